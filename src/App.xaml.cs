@@ -73,7 +73,7 @@ namespace PELNETO
 				int msg = stCallBackInfo.nMsg;
                 switch (msg)
                 {
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_MESSAGE:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_MESSAGE:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "WM_SHOW_MESSAGE");
                             MppApi.REQUEST_SHOW_MESSAGE_INFO dataMessage = new MppApi.REQUEST_SHOW_MESSAGE_INFO();
@@ -84,7 +84,7 @@ namespace PELNETO
                             Marshal.StructureToPtr(dataMessage, stCallBackInfo.wParam, false);
                         }
                         break;
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_ENGINE_ERROR_MESSAGE:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_ENGINE_ERROR_MESSAG:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "WM_SHOW_MESSAGE");
                             MppApi.REQUEST_SHOW_ENGINE_ERROR_MESSAGE_INFO dataEngineError = new MppApi.REQUEST_SHOW_ENGINE_ERROR_MESSAGE_INFO();
@@ -95,7 +95,7 @@ namespace PELNETO
                             Marshal.StructureToPtr(dataEngineError, stCallBackInfo.wParam, false);
                         }
                         break;
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_FORMAT_MESSAGE_NUMBER:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_FORMAT_MESSAGE_NUMBER:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "WM_SHOW_MESSAGE");
                             MppApi.REQUEST_SHOW_FORMAT_MESSAGE_NUMBER_INFO dataMessageEx = new MppApi.REQUEST_SHOW_FORMAT_MESSAGE_NUMBER_INFO();
@@ -104,7 +104,7 @@ namespace PELNETO
                             Marshal.StructureToPtr(dataMessageEx, stCallBackInfo.wParam, false);
                         }
                         break;
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_DIALOG_MODE_SELECT:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_MODE_SELECT:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "CallBackDll():WM_SHOW_DIALOG_MODE_SELECT");
                             MppApi.MODE_SELECT_INFO measureData = new MppApi.MODE_SELECT_INFO();
@@ -129,7 +129,7 @@ namespace PELNETO
                             return 0;
                         }
 
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_DIALOG_NIC_SELECT:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_NIC_SELECT:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "CallBackDll():WM_SHOW_DIALOG_NIC_SELECT");
                             int SelectIndex = -1;
@@ -144,20 +144,20 @@ namespace PELNETO
                             // index.
                             return SelectIndex;
                         }
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_MODELESS_DIALOG_INITIALIZE:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_MODELESS_DIALOG_INITIALIZE:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "CallBackDll():WM_SHOW_MODELESS_DIALOG_INITIALIZE");
                             ShowWaitDialog();
                         }
                         break;
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_CLOSE_MODELESS_DIALOG_INITIALIZE:
+                    case (int)MppApi._e_CallbackMsg.WM_CLOSE_MODELESS_DIALOG_INITIALIZE:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "CallBackDll():WM_CLOSE_MODELESS_DIALOG_INITIALIZE");
                             CloseWaitingDialog();
                         }
                         break;
 
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_DIALOG_VERIFICATION:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_VERIFICATION:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "CallBackDll():WM_SHOW_DIALOG_VERIFICATION");
                             MppApi.VERIFICATION_INFO verificationData = new MppApi.VERIFICATION_INFO();
@@ -175,20 +175,20 @@ namespace PELNETO
                             return 0;
                         }
 
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_DIALOG_DRM_READ_USAGE_RIGHTS:
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_SHOW_DIALOG_DRM_PRINT_USAGE_RIGHTS:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_DRM_READ_USAGE_RIGHTS:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_DRM_PRINT_USAGE_RIGHTS:
                         // Both requests get 9 and no dialog is shown.
                         nRet = 9;
                         break;
 
-                    case (int)MppApi.CALLBACK_DLL_COMMAND_ID.WM_NOTIFY_LANGUAGE:
+                    case (int)MppApi._e_CallbackMsg.WM_NOTIFY_LANGUAGE:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "CallBackDll():WM_NOTIFY_LANGUAGE");
                             MppApi.SelectLanguage = (MppApi.SELECT_LANGUAGE)Marshal.PtrToStructure(stCallBackInfo.wParam, typeof(MppApi.SELECT_LANGUAGE));
                             // GetCultureInfo throws CultureNotFoundException for a name it does
                             // not know. Setting the culture here means resource strings loaded
                             // afterwards use the chosen language.
-                            Properties.Resources.Culture = System.Globalization.CultureInfo.GetCultureInfo(MppApi.SelectLanguage.strSelectLanguage);
+                            PELNETO.Properties.Resources.Culture = System.Globalization.CultureInfo.GetCultureInfo(MppApi.SelectLanguage.strSelectLanguage);
                             MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_APPLICATION, MppApi.LOG_LEVEL.LOG_LEVEL_TRACE, "SelectLanguage:" + MppApi.SelectLanguage.strSelectLanguage + ", RtlFlg:" + MppApi.SelectLanguage.bRtlFlg.ToString());
 
                             string fileName = "";

@@ -11,15 +11,6 @@ using CM = PELNETO.Model.MppApi;
 namespace PELNETO
 {
     /// <summary>
-    /// The constructor gives every value other than ReserachUsageSituation the privacy statement
-    /// texts.
-    /// </summary>
-    public enum _e_VerificationType
-    {
-        PrivacySatement,
-        ReserachUsageSituation,
-    }
-    /// <summary>
     /// VerificationMessageBox.xaml の相互作用ロジック
     /// </summary>
     public partial class VerificationMessageBox : Window

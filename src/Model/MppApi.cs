@@ -479,6 +479,102 @@ namespace PELNETO.Model
             WM_DM_USER_ADD,               // ユーザ追加通知
             WM_DM_USER_DISCON,          // ユーザ切断通知
             WM_DM_USER_DEL,                // ユーザ削除通知
+            WM_SHOW_DIALOG_DRM_READ_USAGE_RIGHTS,
+            WM_SHOW_DIALOG_DRM_PRINT_USAGE_RIGHTS,
+            WM_CONNECT_DISCONNECT_REQUEST,
+            WM_CONNECT_CONNECT_START,
+            WM_CONNECT_AUTHENTICATION_START,
+            WM_CONNECT_AUTHENTICATION_OK,
+            WM_CONNECT_AUTHENTICATION_ERROR,
+            WM_CONNECT_AUTHENTICATION_PASSPHRASE_INPUT,
+            WM_CONNECT_AUTHENTICATION_PASSPHRASE_RE_INPUT,
+            WM_CONNECT_AUTHENTICATION_PASSPHRASE_SETUP,
+            WM_CONNECT_RECOVER_REQUEST,
+            WM_CONNECT_RECOVER_REQUEST_SETUP,
+            WM_CONNECT_HOLE_PUNCHING_USED_PORT_CHANGE,
+            WM_PMP_FATAL_EVENT,
+            WM_PMP_ERROR_EVENT,
+            WM_PMP_WARNING_EVENT,
+            WM_CONNECT_ERROR_RETRY,
+            WM_DISCONNECT_COMMAND,
+            WM_INITED,
+            WM_ACCEPT_OK,
+            WM_ACCEPT_NG,
+            WM_INIT_OK,
+            WM_INIT_NG,
+            WM_PJ_CONNECT_REQUEST,
+            WM_RELESE_DMA,
+            WM_RELESE_PROJECTION,
+            WM_RESET_PRJ_SIZE,
+            WM_MODERATOR_PLAY_REQUEST,
+            WM_MODERATOR_START_FILE,
+            WM_MODERATOR_END_FILE,
+            WM_MODERATOR_RELEASE_REQUEST,
+            WM_SEARCH_DEVICE_OK,
+            WM_SEARCH_DEVICE_NG,
+            WM_MODERATOR_OPEN_FILE_END,
+            WM_MODERATOR_EVENTLOG_WRITE_END,
+            WM_CONNECT_ERROR_END,
+        };
+
+        // 探索画面のcaseラベル用 (_e_CallbackMsg の番号)
+        public const int WM_INPUT_PASSPHRASE = (int)_e_CallbackMsg.WM_INPUT_PASSPHRASE;
+        public const int WM_CONNECT_ERROR = (int)_e_CallbackMsg.WM_CONNECT_ERROR;
+        public const int WM_CHANGE_AUDIO_DRIVER = (int)_e_CallbackMsg.WM_CHANGE_AUDIO_DRIVER;
+        public const int WM_MODERATOR_SUPPORT_PJ_ERROR = (int)_e_CallbackMsg.WM_MODERATOR_SUPPORT_PJ_ERROR;
+        public const int WM_SHOW_MESSAGE = (int)_e_CallbackMsg.WM_SHOW_MESSAGE;
+        public const int WM_SHOW_ENGINE_ERROR_MESSAGE = (int)_e_CallbackMsg.WM_SHOW_ENGINE_ERROR_MESSAG;
+        public const int WM_SHOW_FORMAT_MESSAGE_NUMBER = (int)_e_CallbackMsg.WM_SHOW_FORMAT_MESSAGE_NUMBER;
+        public const int WM_SHOW_DIALOG_NIC_SELECT = (int)_e_CallbackMsg.WM_SHOW_DIALOG_NIC_SELECT;
+        public const int WM_CONNECT_DISCONNECT_REQUEST = (int)_e_CallbackMsg.WM_CONNECT_DISCONNECT_REQUEST;
+        public const int WM_CONNECT_CONNECT_START = (int)_e_CallbackMsg.WM_CONNECT_CONNECT_START;
+        public const int WM_CONNECT_AUTHENTICATION_START = (int)_e_CallbackMsg.WM_CONNECT_AUTHENTICATION_START;
+        public const int WM_CONNECT_AUTHENTICATION_OK = (int)_e_CallbackMsg.WM_CONNECT_AUTHENTICATION_OK;
+        public const int WM_CONNECT_AUTHENTICATION_ERROR = (int)_e_CallbackMsg.WM_CONNECT_AUTHENTICATION_ERROR;
+        public const int WM_CONNECT_AUTHENTICATION_PASSPHRASE_INPUT = (int)_e_CallbackMsg.WM_CONNECT_AUTHENTICATION_PASSPHRASE_INPUT;
+        public const int WM_CONNECT_AUTHENTICATION_PASSPHRASE_RE_INPUT = (int)_e_CallbackMsg.WM_CONNECT_AUTHENTICATION_PASSPHRASE_RE_INPUT;
+        public const int WM_CONNECT_AUTHENTICATION_PASSPHRASE_SETUP = (int)_e_CallbackMsg.WM_CONNECT_AUTHENTICATION_PASSPHRASE_SETUP;
+        public const int WM_CONNECT_RECOVER_REQUEST = (int)_e_CallbackMsg.WM_CONNECT_RECOVER_REQUEST;
+        public const int WM_CONNECT_RECOVER_REQUEST_SETUP = (int)_e_CallbackMsg.WM_CONNECT_RECOVER_REQUEST_SETUP;
+        public const int WM_CONNECT_HOLE_PUNCHING_USED_PORT_CHANGE = (int)_e_CallbackMsg.WM_CONNECT_HOLE_PUNCHING_USED_PORT_CHANGE;
+        public const int WM_PMP_FATAL_EVENT = (int)_e_CallbackMsg.WM_PMP_FATAL_EVENT;
+        public const int WM_PMP_ERROR_EVENT = (int)_e_CallbackMsg.WM_PMP_ERROR_EVENT;
+        public const int WM_PMP_WARNING_EVENT = (int)_e_CallbackMsg.WM_PMP_WARNING_EVENT;
+        public const int WM_CONNECT_ERROR_RETRY = (int)_e_CallbackMsg.WM_CONNECT_ERROR_RETRY;
+        public const int WM_DISCONNECT_COMMAND = (int)_e_CallbackMsg.WM_DISCONNECT_COMMAND;
+        public const int WM_INITED = (int)_e_CallbackMsg.WM_INITED;
+        public const int WM_ACCEPT_OK = (int)_e_CallbackMsg.WM_ACCEPT_OK;
+        public const int WM_ACCEPT_NG = (int)_e_CallbackMsg.WM_ACCEPT_NG;
+        public const int WM_INIT_OK = (int)_e_CallbackMsg.WM_INIT_OK;
+        public const int WM_INIT_NG = (int)_e_CallbackMsg.WM_INIT_NG;
+        public const int WM_PJ_CONNECT_REQUEST = (int)_e_CallbackMsg.WM_PJ_CONNECT_REQUEST;
+        public const int WM_RELESE_DMA = (int)_e_CallbackMsg.WM_RELESE_DMA;
+        public const int WM_RELESE_PROJECTION = (int)_e_CallbackMsg.WM_RELESE_PROJECTION;
+        public const int WM_RESET_PRJ_SIZE = (int)_e_CallbackMsg.WM_RESET_PRJ_SIZE;
+        public const int WM_MODERATOR_PLAY_REQUEST = (int)_e_CallbackMsg.WM_MODERATOR_PLAY_REQUEST;
+        public const int WM_MODERATOR_START_FILE = (int)_e_CallbackMsg.WM_MODERATOR_START_FILE;
+        public const int WM_MODERATOR_END_FILE = (int)_e_CallbackMsg.WM_MODERATOR_END_FILE;
+        public const int WM_MODERATOR_RELEASE_REQUEST = (int)_e_CallbackMsg.WM_MODERATOR_RELEASE_REQUEST;
+        public const int WM_SEARCH_DEVICE_OK = (int)_e_CallbackMsg.WM_SEARCH_DEVICE_OK;
+        public const int WM_SEARCH_DEVICE_NG = (int)_e_CallbackMsg.WM_SEARCH_DEVICE_NG;
+        public const int WM_MODERATOR_OPEN_FILE_END = (int)_e_CallbackMsg.WM_MODERATOR_OPEN_FILE_END;
+        public const int WM_MODERATOR_EVENTLOG_WRITE_END = (int)_e_CallbackMsg.WM_MODERATOR_EVENTLOG_WRITE_END;
+        public const int WM_CONNECT_ERROR_END = (int)_e_CallbackMsg.WM_CONNECT_ERROR_END;
+
+        // エンジンへ返す結果 (_e_MessageBoxResult と同じ値)
+        public const int OK = (int)_e_MessageBoxResult._e_MessageBoxResultOK;
+        public const int CANCEL = (int)_e_MessageBoxResult._e_MessageBoxResultCancel;
+
+        // ShowMessage のメッセージ番号
+        public class LZDmsgID
+        {
+            public const int LZD_ERR_LOST_VIDEO_CONTENTS = 620;
+        }
+
+        public enum _e_MessageType
+        {
+            _MESSAGE_COMMENT_UNAVAILABLE = 621,
+            _MESSAGE_COMMENT_LIMIT_OVER = 622,
         };
 
         public enum _e_MessageBoxButton

@@ -53,6 +53,17 @@ namespace PELNETO.View
 		}
 
 		/// <summary>
+		/// OKボタンクリック時のイベント
+		/// </summary>
+		private void Btn_OK_Click(object sender, RoutedEventArgs e)
+		{
+			IsManual = radioButton_Manual.IsChecked == true;
+			IsCheck = checkBox_SelectMode.IsChecked == true;
+			DialogResult = true;
+			Close();
+		}
+
+		/// <summary>
 		/// キャンセルボタンクリック時のイベント
 		/// </summary>
 		private void Btn_Cancel_Click(object sender, RoutedEventArgs e)

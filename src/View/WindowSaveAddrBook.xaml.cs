@@ -108,7 +108,7 @@ namespace PELNETO.View
                     // falls through and closes with DialogResult true.
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_UNAVAILABLE,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning,this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         return;
@@ -118,7 +118,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_LIMIT_OVER,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         return;
@@ -165,7 +165,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_UNAVAILABLE,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         e.Handled = true;
@@ -175,7 +175,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_LIMIT_OVER,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         e.Handled = true;
@@ -190,7 +190,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_UNAVAILABLE,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         e.Handled = true;
@@ -200,7 +200,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_LIMIT_OVER,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         e.Handled = true;

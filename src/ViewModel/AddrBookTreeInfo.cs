@@ -30,7 +30,7 @@ namespace PELNETO.ViewModel
         public void Initialize()
         {
             //共有資産の表示はスタンドアロンモード以外のみ
-            if (m_nTreeType == _e_tree_mode.TREE_MODE_PUBLIC && MppApiEnvironment.MppApi_GetMode() != MppApiEnvironment.MPP_APP_MODE.MPP_APP_MODE_STANDALONE)
+            if (m_nTreeType == _e_tree_mode.TREE_MODE_MAIN && (MppApiEnvironment.MPP_APP_MODE)MppApiEnvironment.MppApi_GetMode() != MppApiEnvironment.MPP_APP_MODE.MPP_APP_MODE_STANDALONE)
             {
                 //共有アドレス帳取得
                 MppApiAddrFile.ADDR_FILE_INFO oInfoAddrFileShare = default(MppApiAddrFile.ADDR_FILE_INFO);
@@ -409,7 +409,7 @@ namespace PELNETO.ViewModel
             }
             MppApiAddrFile.ADDR_FILE_INFO infoPublicAddrFile = new MppApiAddrFile.ADDR_FILE_INFO();
             MppApiAddrFile.ADDR_FILE_INFO infoProjectAddrFile = new MppApiAddrFile.ADDR_FILE_INFO();
-            MppApiEnvironment.MPP_APP_MODE iMode = MppApiEnvironment.MppApi_GetMode();
+            MppApiEnvironment.MPP_APP_MODE iMode = (MppApiEnvironment.MPP_APP_MODE)MppApiEnvironment.MppApi_GetMode();
             // The import file fills both a project book and a public book. Which one is used, and
             // must have been read, depends on the application mode.
             switch (MppApiAddrFile.MppApi_ReadImportFile(strFileName, ref infoProjectAddrFile, ref infoPublicAddrFile))
@@ -626,7 +626,7 @@ namespace PELNETO.ViewModel
             int dwNumberOfChild = MppApiAddrFile.MPP_ADDRFILE_GetCountAddrFileChild(ref addrbookInfoTarget.infoDllData);
 
             //**公共のみ**
-            if (m_nTreeType != _e_tree_mode.TREE_MODE_PUBLIC)
+            if (m_nTreeType != _e_tree_mode.TREE_MODE_MAIN)
             {
                 return;
             }
@@ -1140,7 +1140,7 @@ namespace PELNETO.ViewModel
         public int UpdateShareFile(int shareAddrStatus)
         {
             //共有アドレス帳の表示はスタンドアロンモード以外のみ
-            if (MppApiEnvironment.MppApi_GetMode() != MppApiEnvironment.MPP_APP_MODE.MPP_APP_MODE_STANDALONE)
+            if ((MppApiEnvironment.MPP_APP_MODE)MppApiEnvironment.MppApi_GetMode() != MppApiEnvironment.MPP_APP_MODE.MPP_APP_MODE_STANDALONE)
             {
                 UpdateShareFileCore(shareAddrStatus);
             }

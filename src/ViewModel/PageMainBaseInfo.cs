@@ -4,12 +4,9 @@ using System.Windows;
 using System.ComponentModel;
 using System.Windows.Interop;
 using PELNETO.Model;
-using PELNETO.Model.Entity;
 using PELNETO.Model.Core;
-using PELNETO.Model.Global;
 using PELNETO.View;
 using static PELNETO.Global.Glb;
-using static PELNETO.Model.Global.GlbMethod;
 
 namespace PELNETO.ViewModel
 {

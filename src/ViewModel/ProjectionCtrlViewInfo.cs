@@ -1,8 +1,6 @@
 using System.Collections.ObjectModel;
 using PELNETO.Model;
 using PELNETO.Model.Core;
-using PELNETO.Model.Multilang;
-using PELNETO.Model.Information;
 
 namespace PELNETO.ViewModel
 {

@@ -19,6 +19,12 @@ namespace PELNETO.ViewModel
   /// </summary>
   public class UserInfo : INotifyPropertyChanged
   {
+    // 表示モード (0 は一覧に表示せず、サムネイル要求の対象外)
+    public static class SHOW_MODE
+    {
+      public const int SHOW_MODE_1 = 0;
+    }
+
     #region プロパティ
     private bool _isSelected;
     /// <summary>

@@ -18,6 +18,23 @@ namespace PELNETO.Model.Core
         public const int ADDR_FILE_TYPE_FOLDER     = 2;
         public const int ADDR_FILE_TYPE_ROOT       = 3;
 
+        // ツリー項目の種別 (m_nType と比較する)
+        public static class ADDR_FILE_ITEM_TYPE
+        {
+            public const int ADDR_FILE_ITEM_TYPE_PROJECT = ADDR_FILE_TYPE_FILE;
+            public const int ADDR_FILE_ITEM_TYPE_DIR = ADDR_FILE_TYPE_FOLDER;
+            public const int ADDR_FILE_ITEM_TYPE_ROOT = ADDR_FILE_TYPE_ROOT;
+        }
+
+        // 名前チェック結果
+        public enum eAddrFileNameCheckResult
+        {
+            ADDR_FILE_NAME_CHECK_RESULT_OK = 0,
+            ADDR_FILE_NAME_CHECK_RESULT_CANCELED,
+            ADDR_FILE_NAME_CHECK_RESULT_TOO_LONG,
+            ADDR_FILE_NAME_CHECK_RESULT_SAME,
+        }
+
         /// <summary>
         /// Zero means success and every failure is negative, so a "&lt; 0" test catches all errors.
         /// </summary>

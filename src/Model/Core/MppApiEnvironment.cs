@@ -19,6 +19,13 @@ namespace PELNETO.Model.Core
         public const int OS_VERSION_9x          = 400;    // Windows9x Other
         public const int OS_VERSION_ERROR       = -1;     // Error
 
+        // MppApi_GetMode() の値
+        public enum MPP_APP_MODE
+        {
+            MPP_APP_MODE_STANDALONE = 0,
+            MPP_APP_MODE_PRJ = 1,
+        }
+
         // [オプション]「接続方法」を非表示設定で保存する／しない定義
         public const int ENV_HIDE_SHOW_CONNECTIONMODE_ITEM_SHOW      = 0;
         public const int ENV_HIDE_SHOW_CONNECTIONMODE_ITEM_HIDE      = 1;

@@ -1,10 +1,8 @@
 using System.Windows.Controls;
 using PELNETO.Model.Core;
-using PELNETO.Model.MppApi;
-using PELNETO.Model.UserData;
+using static PELNETO.Model.MppApi;
 using PELNETO.View.Control.Parts;
 using PELNETO.ViewModel;
-using ucCtrlPad;
 
 namespace PELNETO.View.Control.Main
 {

@@ -9,7 +9,6 @@ using System.Collections.ObjectModel;
 using System.Windows.Media;
 using System.Windows.Data;
 
-using PELNETO.Util;
 using PELNETO.Model;
 using PELNETO.ViewModel;
 using PELNETO.Properties;
