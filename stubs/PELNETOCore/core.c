@@ -2,9 +2,28 @@
  * PELNETOCore stand-in: a plain stand-in for the native engine PELNETOCore.dll, which can't be had.
  * Common part: initialisation, the registered callback and UTF-16 helpers.
  */
+#ifndef _WIN32
+#define _GNU_SOURCE /* dladdr */
+#endif
 #include "stub.h"
 
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#ifdef _WIN32
+#include <windows.h>
+#else
+#include <dirent.h>
+#include <dlfcn.h>
+#include <fcntl.h>
+#include <sys/stat.h>
+#include <sys/types.h>
+#endif
+
 PFUNC_CALLBACK_DLL g_callback = NULL;
+
+/* First command line argument that is not an option ("-..."), kept by MppApi_Initialize. */
+static WCHAR16 g_cmdLineFile[BUFF_SIZE_STRING];
 
 int32_t stub_send(int32_t msg, intptr_t wParam, intptr_t lParam)
 {
@@ -75,8 +94,14 @@ int wcmp(const WCHAR16 *a, const WCHAR16 *b)
 
 EXPORT BOOL32 CDECL MppApi_Initialize(PFUNC_CALLBACK_DLL callback, WCHAR16 **args, int32_t argsLength)
 {
-    (void)args;
-    (void)argsLength;
+    int32_t i;
+    g_cmdLineFile[0] = 0;
+    for (i = 0; args != NULL && i < argsLength; i++) {
+        if (args[i] != NULL && args[i][0] != 0 && args[i][0] != '-') {
+            wcopy(g_cmdLineFile, BUFF_SIZE_STRING, args[i]);
+            break;
+        }
+    }
     g_callback = callback;
     return 1;
 }
@@ -84,4 +109,725 @@ EXPORT BOOL32 CDECL MppApi_Initialize(PFUNC_CALLBACK_DLL callback, WCHAR16 **arg
 EXPORT void CDECL MppApi_UnInitialize(void)
 {
     g_callback = NULL;
+}
+
+/* ---------------------------------------------------------------------------------------------
+ * Shared helpers of this file
+ * ------------------------------------------------------------------------------------------- */
+
+/* MppApi.MESSAGE_BOX_INFO */
+typedef struct {
+    WCHAR16 strTitle[1024];
+    WCHAR16 strText[1024];
+    int32_t nButton;
+    int32_t nIcon;
+    BOOL32 bRTL;
+    BOOL32 bEnd;
+} MESSAGE_BOX_INFO;
+
+#define APP_NAME "PELNETO"
+/* The screen the position functions place windows on. */
+#define SCREEN_WIDTH 1920
+#define SCREEN_HEIGHT 1080
+/* Longest share profile folder path: a folder path must leave room for an 8.3 file name in MAX_PATH. */
+#define SHARE_PROFILE_PATH_MAX 247
+
+/* Appends src to the UTF-16 string in dst (cap code units including the terminator). */
+static void wappend(WCHAR16 *dst, size_t cap, const WCHAR16 *src)
+{
+    size_t n = wlen(dst);
+    if (n + 1 < cap) {
+        wcopy(dst + n, cap - n, src);
+    }
+}
+
+static int is_digit16(WCHAR16 c)
+{
+    return c >= '0' && c <= '9';
+}
+
+#ifndef _WIN32
+/* UTF-16 to UTF-8, for file names on Linux. */
+static void utf8_from_w(char *dst, size_t cap, const WCHAR16 *src)
+{
+    size_t n = 0;
+    if (cap == 0) {
+        return;
+    }
+    while (src != NULL && *src != 0) {
+        uint32_t c = *src++;
+        unsigned char b[4];
+        size_t k;
+        if (c >= 0xD800 && c < 0xDC00 && *src >= 0xDC00 && *src < 0xE000) {
+            c = 0x10000 + ((c - 0xD800) << 10) + (uint32_t)(*src++ - 0xDC00);
+        }
+        if (c < 0x80) {
+            b[0] = (unsigned char)c;
+            k = 1;
+        } else if (c < 0x800) {
+            b[0] = (unsigned char)(0xC0 | (c >> 6));
+            b[1] = (unsigned char)(0x80 | (c & 0x3F));
+            k = 2;
+        } else if (c < 0x10000) {
+            b[0] = (unsigned char)(0xE0 | (c >> 12));
+            b[1] = (unsigned char)(0x80 | ((c >> 6) & 0x3F));
+            b[2] = (unsigned char)(0x80 | (c & 0x3F));
+            k = 3;
+        } else {
+            b[0] = (unsigned char)(0xF0 | (c >> 18));
+            b[1] = (unsigned char)(0x80 | ((c >> 12) & 0x3F));
+            b[2] = (unsigned char)(0x80 | ((c >> 6) & 0x3F));
+            b[3] = (unsigned char)(0x80 | (c & 0x3F));
+            k = 4;
+        }
+        if (n + k + 1 > cap) {
+            break;
+        }
+        memcpy(dst + n, b, k);
+        n += k;
+    }
+    dst[n] = 0;
+}
+
+/* UTF-8 to UTF-16, for file names on Linux. */
+static void w_from_utf8(WCHAR16 *dst, size_t cap, const char *src)
+{
+    const unsigned char *s = (const unsigned char *)src;
+    size_t n = 0;
+    if (cap == 0) {
+        return;
+    }
+    while (s != NULL && *s != 0) {
+        uint32_t c = *s++;
+        int k = 0;
+        if (c >= 0xF0) {
+            c &= 0x07;
+            k = 3;
+        } else if (c >= 0xE0) {
+            c &= 0x0F;
+            k = 2;
+        } else if (c >= 0xC0) {
+            c &= 0x1F;
+            k = 1;
+        }
+        while (k-- > 0 && (*s & 0xC0) == 0x80) {
+            c = (c << 6) | (*s++ & 0x3F);
+        }
+        if (c >= 0x10000) {
+            if (n + 2 >= cap) {
+                break;
+            }
+            dst[n++] = (WCHAR16)(0xD800 + ((c - 0x10000) >> 10));
+            dst[n++] = (WCHAR16)(0xDC00 + ((c - 0x10000) & 0x3FF));
+        } else {
+            if (n + 1 >= cap) {
+                break;
+            }
+            dst[n++] = (WCHAR16)c;
+        }
+    }
+    dst[n] = 0;
+}
+#endif
+
+/* Any object of this library: its address tells the loader which module is ours. */
+static const char s_moduleAnchor = 0;
+
+/* ---------------------------------------------------------------------------------------------
+ * MppApi.cs
+ * ------------------------------------------------------------------------------------------- */
+
+EXPORT int32_t CDECL MppApi_GetOSVersion(void)
+{
+    return 604; /* Windows 10 */
+}
+
+EXPORT void CDECL MppApi_GetCmdLineFileName(WCHAR16 *sbProfpath, int32_t nTextSize)
+{
+    if (nTextSize > 0) {
+        wcopy(sbProfpath, (size_t)nTextSize, g_cmdLineFile);
+    }
+}
+
+/* Title and RTL flag common to every message box; the caller's nButton, nIcon and bEnd stay. */
+static void msgbox_begin(MESSAGE_BOX_INFO *stIfo, const char *text)
+{
+    wfromc(stIfo->strTitle, 1024, APP_NAME);
+    wfromc(stIfo->strText, 1024, text);
+    stIfo->bRTL = 0;
+}
+
+EXPORT int32_t CDECL MppApi_GetShowMessage(MESSAGE_BOX_INFO *stIfo, int32_t nMsgCode, BOOL32 bMutexCheckTitle, int32_t nDetailError)
+{
+    char text[64];
+    (void)bMutexCheckTitle;
+    if (stIfo == NULL) {
+        return 0;
+    }
+    if (nDetailError != 0) {
+        snprintf(text, sizeof text, "Message %d (%d)", (int)nMsgCode, (int)nDetailError);
+    } else {
+        snprintf(text, sizeof text, "Message %d", (int)nMsgCode);
+    }
+    msgbox_begin(stIfo, text);
+    return 0;
+}
+
+EXPORT int32_t CDECL MppApi_GetShowEngineErrorMessage(MESSAGE_BOX_INFO *stIfo, int32_t nErrCode, BOOL32 *pbEnd, int32_t nDetailError, BOOL32 *pbIsNonShow)
+{
+    char text[64];
+    (void)pbEnd;
+    if (stIfo != NULL) {
+        /* The error code is the last bracketed number: GetEngineErrorCode reads it from there. */
+        if (nDetailError != 0) {
+            snprintf(text, sizeof text, "Engine error, detail %d (%d)", (int)nDetailError, (int)nErrCode);
+        } else {
+            snprintf(text, sizeof text, "Engine error (%d)", (int)nErrCode);
+        }
+        msgbox_begin(stIfo, text);
+    }
+    if (pbIsNonShow != NULL) {
+        *pbIsNonShow = 0;
+    }
+    return 0;
+}
+
+EXPORT int32_t CDECL MppApi_GetShowFormatMessageNumber(MESSAGE_BOX_INFO *stIfo, int32_t nMsgFormatCode, int32_t nNum, BOOL32 bMutexCheckTitle)
+{
+    char text[64];
+    (void)bMutexCheckTitle;
+    if (stIfo == NULL) {
+        return 0;
+    }
+    snprintf(text, sizeof text, "Message %d: %d", (int)nMsgFormatCode, (int)nNum);
+    msgbox_begin(stIfo, text);
+    return 0;
+}
+
+EXPORT int32_t CDECL MppApi_GetShowFormatMessage(MESSAGE_BOX_INFO *stIfo, int32_t nMsgFormatCode, const WCHAR16 *lpszStr1, BOOL32 bMutexCheckTitle)
+{
+    char text[64];
+    (void)bMutexCheckTitle;
+    if (stIfo == NULL) {
+        return 0;
+    }
+    snprintf(text, sizeof text, "Message %d: ", (int)nMsgFormatCode);
+    msgbox_begin(stIfo, text);
+    wappend(stIfo->strText, 1024, lpszStr1);
+    return 0;
+}
+
+EXPORT BOOL32 CDECL MppApi_IsDebugUI(void)
+{
+    return 0;
+}
+
+EXPORT BOOL32 CDECL MppApi_IsDebugUI2(void)
+{
+    return 0;
+}
+
+EXPORT void CDECL MppApi_Exit(BOOL32 bNowShutdown)
+{
+    (void)bNowShutdown;
+}
+
+EXPORT void CDECL MppApi_GetWindowTitle(WCHAR16 *sbTitle)
+{
+    wfromc(sbTitle, BUFF_SIZE_STRING, APP_NAME);
+}
+
+/* Whether the pass phrase dialog is shown without "save"; nothing sets it in this stand-in. */
+static BOOL32 g_showDlgPassPhrase = 0;
+
+EXPORT BOOL32 CDECL MppApi_GetShowDlgPassPhraseFlg(void)
+{
+    return g_showDlgPassPhrase;
+}
+
+EXPORT BOOL32 CDECL MppApi_EditWlanPwSettingFile(void)
+{
+    return 0;
+}
+
+EXPORT void CDECL MppApi_DeleteAllWlanPwSettingFile(void)
+{
+}
+
+EXPORT BOOL32 CDECL MppApi_SavePassPhraseProfileUser(void)
+{
+    return 0;
+}
+
+EXPORT BOOL32 CDECL MppApi_LoadPassPhraseProfileUser(void)
+{
+    return 0;
+}
+
+EXPORT BOOL32 CDECL MppApi_ChkWLANPower(void)
+{
+    return 0;
+}
+
+EXPORT void CDECL MppApi_StartupViewer(void)
+{
+}
+
+EXPORT void CDECL MppApi_ExitViewer(void)
+{
+}
+
+EXPORT int32_t CDECL MppApi_CloseMessageBox(intptr_t handle)
+{
+    (void)handle;
+    return 0;
+}
+
+EXPORT void CDECL MppApi_GetDefNameFolder(WCHAR16 *sbProfpath, int32_t nTextSize)
+{
+    if (nTextSize > 0) {
+        wfromc(sbProfpath, (size_t)nTextSize, "New Folder");
+    }
+}
+
+EXPORT void CDECL MppApi_GetDefNameProjector(WCHAR16 *sbProfpath, int32_t nTextSize)
+{
+    if (nTextSize > 0) {
+        wfromc(sbProfpath, (size_t)nTextSize, "New Projector");
+    }
+}
+
+EXPORT BOOL32 CDECL MppApi_InitUsbKeyInfo(BOOL32 *pbIsUpdate)
+{
+    if (pbIsUpdate != NULL) {
+        *pbIsUpdate = 0;
+    }
+    return 0;
+}
+
+/* There is no UI here: the dialog counts as cancelled. */
+EXPORT BOOL32 CDECL MppApi_ShowFileDialog(int32_t eShowKind, BOOL32 bOpenFile, int32_t nFlags, const WCHAR16 *strDefault, WCHAR16 *sbOutput, int32_t nTextSize)
+{
+    (void)eShowKind;
+    (void)bOpenFile;
+    (void)nFlags;
+    (void)strDefault;
+    if (nTextSize > 0) {
+        wcopy(sbOutput, (size_t)nTextSize, NULL);
+    }
+    return 0;
+}
+
+EXPORT void CDECL MppApi_UI_TRACE(const WCHAR16 *log)
+{
+    (void)log;
+}
+
+/* Dotted IPv4: four decimal parts of 1 to 3 digits, each at most 255. */
+EXPORT BOOL32 CDECL MppApiTool_IsIP(const WCHAR16 *lpszParam)
+{
+    const WCHAR16 *p = lpszParam;
+    int part;
+    if (p == NULL) {
+        return 0;
+    }
+    for (part = 0; part < 4; part++) {
+        int digits = 0;
+        int value = 0;
+        while (is_digit16(*p) && digits < 4) {
+            value = value * 10 + (*p - '0');
+            digits++;
+            p++;
+        }
+        if (digits == 0 || digits > 3 || value > 255) {
+            return 0;
+        }
+        if (part < 3) {
+            if (*p != '.') {
+                return 0;
+            }
+            p++;
+        }
+    }
+    return *p == 0;
+}
+
+/* Drops spaces and the leading zeros of each dotted number ("192.168.001.010 " -> "192.168.1.10"). */
+EXPORT void CDECL MppApiTool_IPAddrCorrect(const WCHAR16 *input, WCHAR16 *sbOutput, int32_t nTextSize)
+{
+    size_t n = 0;
+    size_t cap;
+    const WCHAR16 *p = input;
+    if (sbOutput == NULL || nTextSize <= 0) {
+        return;
+    }
+    cap = (size_t)nTextSize;
+    while (p != NULL && *p != 0 && n + 1 < cap) {
+        if (*p == ' ' || *p == 0x3000) {
+            p++;
+            continue;
+        }
+        /* At the start of a part, a '0' followed by another digit is a leading zero. */
+        if (*p == '0' && (n == 0 || sbOutput[n - 1] == '.')) {
+            const WCHAR16 *q = p + 1;
+            while (*q == ' ' || *q == 0x3000) {
+                q++;
+            }
+            if (is_digit16(*q)) {
+                p = q;
+                continue;
+            }
+        }
+        sbOutput[n++] = *p++;
+    }
+    sbOutput[n] = 0;
+}
+
+EXPORT int32_t CDECL MppApiTool_GetDeliveryFileCount(const WCHAR16 *strTargetFolderPath)
+{
+    int32_t count = 0;
+#ifdef _WIN32
+    wchar_t pattern[BUFF_SIZE_STRING + 2];
+    WIN32_FIND_DATAW data;
+    HANDLE h;
+    size_t n;
+    wcopy((WCHAR16 *)pattern, BUFF_SIZE_STRING, strTargetFolderPath);
+    n = wlen((const WCHAR16 *)pattern);
+    if (n == 0) {
+        return 0;
+    }
+    if (pattern[n - 1] != L'\\' && pattern[n - 1] != L'/') {
+        pattern[n++] = L'\\';
+    }
+    pattern[n++] = L'*';
+    pattern[n] = 0;
+    h = FindFirstFileW(pattern, &data);
+    if (h == INVALID_HANDLE_VALUE) {
+        return 0;
+    }
+    do {
+        if ((data.dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) == 0) {
+            count++;
+        }
+    } while (FindNextFileW(h, &data));
+    FindClose(h);
+#else
+    char path[BUFF_SIZE_STRING * 3 + 1];
+    DIR *dir;
+    struct dirent *entry;
+    struct stat st;
+    utf8_from_w(path, sizeof path, strTargetFolderPath);
+    if (path[0] == 0 || (dir = opendir(path)) == NULL) {
+        return 0;
+    }
+    while ((entry = readdir(dir)) != NULL) {
+        if (fstatat(dirfd(dir), entry->d_name, &st, 0) == 0 && S_ISREG(st.st_mode)) {
+            count++;
+        }
+    }
+    closedir(dir);
+#endif
+    return count;
+}
+
+/* The length of the share profile path that can be kept: the path itself, cut to the limit. */
+EXPORT int32_t CDECL MppApiTool_CorrectionShareProfile(const WCHAR16 *strPath)
+{
+    size_t n = wlen(strPath);
+    return (int32_t)(n > SHARE_PROFILE_PATH_MAX ? SHARE_PROFILE_PATH_MAX : n);
+}
+
+/* Makes the folder and any missing parent; true when it exists as a folder afterwards. */
+EXPORT BOOL32 CDECL MppApiTool_CreateFolder(const WCHAR16 *strPath)
+{
+#ifdef _WIN32
+    wchar_t path[BUFF_SIZE_STRING];
+    size_t i;
+    DWORD attr;
+    wcopy((WCHAR16 *)path, BUFF_SIZE_STRING, strPath);
+    if (path[0] == 0) {
+        return 0;
+    }
+    for (i = 1; path[i] != 0; i++) {
+        if (path[i] == L'\\' || path[i] == L'/') {
+            wchar_t c = path[i];
+            path[i] = 0;
+            CreateDirectoryW(path, NULL);
+            path[i] = c;
+        }
+    }
+    CreateDirectoryW(path, NULL);
+    attr = GetFileAttributesW(path);
+    return attr != INVALID_FILE_ATTRIBUTES && (attr & FILE_ATTRIBUTE_DIRECTORY) != 0;
+#else
+    char path[BUFF_SIZE_STRING * 3 + 1];
+    size_t i;
+    struct stat st;
+    utf8_from_w(path, sizeof path, strPath);
+    if (path[0] == 0) {
+        return 0;
+    }
+    for (i = 1; path[i] != 0; i++) {
+        if (path[i] == '/') {
+            path[i] = 0;
+            mkdir(path, 0777);
+            path[i] = '/';
+        }
+    }
+    mkdir(path, 0777);
+    return stat(path, &st) == 0 && S_ISDIR(st.st_mode);
+#endif
+}
+
+/* Characters not allowed in a node name (the same set as WindowSaveAddrBook's check). */
+static int is_forbidden_node_char(WCHAR16 c)
+{
+    return c == '/' || c == ':' || c == '*' || c == '?' || c == '"' || c == '\\' || c == '<' || c == '>' || c == '|';
+}
+
+/* Removes forbidden characters; the selection [nStart, nEnd) moves with the text left before it. */
+EXPORT void CDECL MppApiTool_NormalizationNodeName(const WCHAR16 *strNowText, WCHAR16 *sbOutput, int32_t nTextSize, int32_t *nStart, int32_t *nEnd)
+{
+    int32_t start = nStart != NULL ? *nStart : 0;
+    int32_t end = nEnd != NULL ? *nEnd : 0;
+    int32_t i;
+    int32_t n = 0;
+    if (sbOutput == NULL || nTextSize <= 0) {
+        return;
+    }
+    for (i = 0; strNowText != NULL && strNowText[i] != 0; i++) {
+        if (is_forbidden_node_char(strNowText[i]) || n + 1 >= nTextSize) {
+            /* Each character dropped before a selection edge moves that edge one to the left. */
+            if (i < (nStart != NULL ? *nStart : 0)) {
+                start--;
+            }
+            if (i < (nEnd != NULL ? *nEnd : 0)) {
+                end--;
+            }
+            continue;
+        }
+        sbOutput[n++] = strNowText[i];
+    }
+    sbOutput[n] = 0;
+    if (nStart != NULL) {
+        *nStart = start < 0 ? 0 : (start > n ? n : start);
+    }
+    if (nEnd != NULL) {
+        *nEnd = end < 0 ? 0 : (end > n ? n : end);
+    }
+}
+
+/* Keeps v within [lo, hi]; lo wins when the window is larger than the screen. */
+static int32_t clamp_pos(int32_t v, int32_t lo, int32_t hi)
+{
+    if (v > hi) {
+        v = hi;
+    }
+    return v < lo ? lo : v;
+}
+
+/* Moves the window so that all of it is on the screen. */
+static void fit_on_screen(int32_t *x, int32_t *y, int32_t width, int32_t height)
+{
+    if (x != NULL) {
+        *x = clamp_pos(*x, 0, SCREEN_WIDTH - width);
+    }
+    if (y != NULL) {
+        *y = clamp_pos(*y, 0, SCREEN_HEIGHT - height);
+    }
+}
+
+/* Where the tool bar was last put (MppApiTool_SetToolBarPosition). */
+static BOOL32 g_toolBarSet = 0;
+static int32_t g_toolBarX = 0;
+static int32_t g_toolBarY = 0;
+
+EXPORT void CDECL MppApiTool_CorretionPosition(int32_t *x, int32_t *y, int32_t width, int32_t height)
+{
+    fit_on_screen(x, y, width, height);
+}
+
+/* The tool bar goes where it was last put, or else to the top centre of the screen. */
+EXPORT void CDECL MppApiTool_GetInitializeToolBarPosition(int32_t *x, int32_t *y, int32_t width, int32_t height)
+{
+    if (x == NULL || y == NULL) {
+        return;
+    }
+    if (g_toolBarSet) {
+        *x = g_toolBarX;
+        *y = g_toolBarY;
+    } else {
+        *x = (SCREEN_WIDTH - width) / 2;
+        *y = 0;
+    }
+    fit_on_screen(x, y, width, height);
+}
+
+EXPORT void CDECL MppApiTool_GetInitializeCenterPosition(int32_t *x, int32_t *y, int32_t width, int32_t height)
+{
+    if (x == NULL || y == NULL) {
+        return;
+    }
+    *x = (SCREEN_WIDTH - width) / 2;
+    *y = (SCREEN_HEIGHT - height) / 2;
+    fit_on_screen(x, y, width, height);
+}
+
+EXPORT void CDECL MppApiTool_CorretionPositionForChangeToolBarMode(int32_t *x, int32_t *y, int32_t width, int32_t height)
+{
+    fit_on_screen(x, y, width, height);
+}
+
+EXPORT void CDECL MppApiTool_GetInitializeRightBottomPosition(int32_t *x, int32_t *y, int32_t width, int32_t height)
+{
+    if (x == NULL || y == NULL) {
+        return;
+    }
+    *x = SCREEN_WIDTH - width;
+    *y = SCREEN_HEIGHT - height;
+    fit_on_screen(x, y, width, height);
+}
+
+EXPORT void CDECL MppApiTool_SetToolBarPosition(int32_t x, int32_t y, int32_t width, int32_t height)
+{
+    g_toolBarX = x;
+    g_toolBarY = y;
+    fit_on_screen(&g_toolBarX, &g_toolBarY, width, height);
+    g_toolBarSet = 1;
+}
+
+EXPORT BOOL32 CDECL MppApi_OpenDeliverySavefolder(void)
+{
+    return 0; /* no file browser to open here */
+}
+
+/* The folder of this library with a trailing separator, or "" when unknown. */
+EXPORT void CDECL MppApi_GetModulePath(WCHAR16 *sbTitle)
+{
+#ifdef _WIN32
+    HMODULE h = NULL;
+    wchar_t path[BUFF_SIZE_STRING];
+    DWORD n = 0;
+    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+    if (GetModuleHandleExW(GET_MODULE_HANDLE_EX_FLAG_FROM_ADDRESS | GET_MODULE_HANDLE_EX_FLAG_UNCHANGED_REFCOUNT,
+                           (LPCWSTR)(const void *)&s_moduleAnchor, &h)) {
+        n = GetModuleFileNameW(h, path, BUFF_SIZE_STRING);
+    }
+    if (n == 0 || n >= BUFF_SIZE_STRING) {
+        return;
+    }
+    while (n > 0 && path[n - 1] != L'\\' && path[n - 1] != L'/') {
+        n--;
+    }
+    path[n] = 0;
+    wcopy(sbTitle, BUFF_SIZE_STRING, (const WCHAR16 *)path);
+#else
+    Dl_info info;
+    char *full;
+    char *slash;
+    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+    if (dladdr((const void *)&s_moduleAnchor, &info) == 0 || info.dli_fname == NULL) {
+        return;
+    }
+    full = realpath(info.dli_fname, NULL);
+    if (full == NULL) {
+        return;
+    }
+    slash = strrchr(full, '/');
+    if (slash != NULL) {
+        slash[1] = 0;
+        w_from_utf8(sbTitle, BUFF_SIZE_STRING, full);
+    }
+    free(full);
+#endif
+}
+
+/* No proxy and no test server are configured in this stand-in. */
+EXPORT BOOL32 CDECL MppApi_GetUseTestServerFlg(void)
+{
+    return 0;
+}
+
+EXPORT BOOL32 CDECL MppApi_IsProxySetting(void)
+{
+    return 0;
+}
+
+EXPORT void CDECL MppApi_GetProxy(WCHAR16 *sbTitle)
+{
+    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+}
+
+EXPORT int32_t CDECL MppApi_GetProxyPort(void)
+{
+    return 0;
+}
+
+EXPORT void CDECL MppApi_GetProxyUserName(WCHAR16 *sbTitle)
+{
+    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+}
+
+EXPORT void CDECL MppApi_GetProxyPassword(WCHAR16 *sbTitle)
+{
+    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+}
+
+EXPORT BOOL32 CDECL MppApi_GetShowWebRTCSettingFlg(void)
+{
+    return 0;
+}
+
+/* ---------------------------------------------------------------------------------------------
+ * MppApiStringTable.cs
+ * ------------------------------------------------------------------------------------------- */
+
+EXPORT BOOL32 CDECL MppApi_GetLocalizedString(int32_t nID, WCHAR16 *sbText, int32_t nTextSize)
+{
+    char text[32];
+    if (sbText == NULL || nTextSize <= 0) {
+        return 0;
+    }
+    snprintf(text, sizeof text, "String %d", (int)nID);
+    wfromc(sbText, (size_t)nTextSize, text);
+    return 1;
+}
+
+EXPORT BOOL32 CDECL MppApi_GetFormatLocalizedString(int32_t nFormatID, int32_t nID, WCHAR16 *sbText, int32_t nTextSize)
+{
+    char text[64];
+    if (sbText == NULL || nTextSize <= 0) {
+        return 0;
+    }
+    snprintf(text, sizeof text, "String %d: String %d", (int)nFormatID, (int)nID);
+    wfromc(sbText, (size_t)nTextSize, text);
+    return 1;
+}
+
+EXPORT BOOL32 CDECL MppApi_GetRTLFlg(void)
+{
+    return 0;
+}
+
+EXPORT BOOL32 CDECL MppApi_IsUseSysFontByTbsDlg(void)
+{
+    return 0;
+}
+
+EXPORT BOOL32 CDECL MppApi_GetLanguage(WCHAR16 *sbLang, int32_t nTextSize)
+{
+    if (sbLang == NULL || nTextSize <= 0) {
+        return 0;
+    }
+    wfromc(sbLang, (size_t)nTextSize, "en");
+    return 1;
+}
+
+EXPORT BOOL32 CDECL MppApi_GetVersionInfoString(WCHAR16 *sbLang, int32_t nTextSize)
+{
+    if (sbLang == NULL || nTextSize <= 0) {
+        return 0;
+    }
+    wfromc(sbLang, (size_t)nTextSize, APP_NAME " Version 1.0");
+    return 1;
 }

@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using PELNETO.Model;
+using PELNETO.Model.Core;
+using Xunit;
+
+namespace PELNETO.Tests
+{
+    /// <summary>
+    /// The model's marshalling wrappers, run on the engine stand-in.
+    /// </summary>
+    [Collection("Engine")]
+    public class ModelTests
+    {
+        [Fact]
+        public void InitializeRegistersTheCallbackTheEngineCalls()
+        {
+            var received = new List<int>();
+            Assert.True(MppApi.Initialize((ref MppApi.CALLBACK_DLL_INFO info) =>
+            {
+                received.Add(info.nMsg);
+                return 7;
+            }, new string[0]));
+
+            var msg = new MppApi.CALLBACK_DLL_INFO { nMsg = MppApi.WM_SHOW_MESSAGE };
+            Assert.Equal(7, MppApi._CallBackDll(ref msg));
+            Assert.Contains(MppApi.WM_SHOW_MESSAGE, received);
+        }
+
+        [Fact]
+        public void StringsFilledByTheEngineComeBackForTheIdAsked()
+        {
+            string text20 = MppApiStringTable.MppApi_GetLocalizedString(LocalizeDefine.LZD_ERR_PROFILE_NAME_MAX_OVER);
+            string text21 = MppApiStringTable.MppApi_GetLocalizedString(LocalizeDefine.LZD_ERR_INPUT_FOLDER_NAME);
+            Assert.NotEqual("", text20);
+            Assert.NotEqual(text20, text21);
+            Assert.NotEqual("", MppApi.MppApi_GetWindowTitle());
+        }
+
+        [Fact]
+        public void ProjectorInfoIsFilledThroughTheStruct()
+        {
+            MppApiProjectorInfo.MppApi_ClearAllProjectorList();
+            MppApiProjectorInfo.MppApi_SetDummyData();
+            Assert.True(MppApiProjectorInfo.MppApi_GetProjectorInfoCount() > 0);
+
+            var info = new MppApiProjectorInfo.PROJECTOR_INFO();
+            Assert.True(MppApiProjectorInfo.MppApi_GetProjectorInfo(0, ref info));
+            Assert.NotEqual("", info.m_strProjectorName);
+            Assert.StartsWith("127.", info.m_strIPAddr);
+            Assert.False(MppApiProjectorInfo.MppApi_GetProjectorInfo(MppApiProjectorInfo.MppApi_GetProjectorInfoCount(), ref info));
+        }
+    }
+}
