@@ -165,9 +165,15 @@ namespace PELNETO
                             VerificationMessageBox dlg = new VerificationMessageBox((_e_VerificationType)verificationData.type);
                             dlg.Owner = null;
                             dlg.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+                            bool? result = dlg.ShowDialog();
+                            if ((_e_VerificationType)verificationData.type == _e_VerificationType.ReserachUsageSituation)
+                            {
+                                // 利用状況調査への協力可否を保存する（協力しない間は利用状況を送らない）。
+                                Model.Core.MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(result != false, true);
+                            }
                             // Only an explicit false result returns 1. Every other result returns
                             // 0.
-                            if (dlg.ShowDialog() == false)
+                            if (result == false)
                             {
                                 // OK以外ダイアログを閉じた場合
                                 return 1;
@@ -282,6 +288,8 @@ namespace PELNETO
 			MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_APPLICATION, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "ProxyUserName:" + MppApi.MppApi_GetProxyUserName());
 			// Only whether a password is set is logged, never its value.
 			MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_APPLICATION, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "ProxyPassword:" + (string.IsNullOrEmpty(MppApi.MppApi_GetProxyPassword()) ? "" : "********"));
+			// 利用状況の送信を開始する（前回送れなかった分もここで読み込む）。
+			SendDataToGA.GetInstance();
 
             wnd = new WindowMain();
             MainWindow = wnd;

@@ -53,9 +53,11 @@ namespace PELNETO.ViewModel
     }
 
     //送れなかった分をプールするJSONファイル＆履歴的にためておくJSONファイル
+    public static string PoolFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "IXVOMEX MIVOLIX CORPORATION\\EasyMP Multi PC Projection\\PoolPayLoadDataForGA.json");
+
     public void CreatePoolPayLoadJSONFile()
     {
-      string FilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "IXVOMEX MIVOLIX CORPORATION\\EasyMP Multi PC Projection\\PoolPayLoadDataForGA.json");
+      string FilePath = PoolFilePath;
       // Setting this flag first makes later timer ticks return without sending while the exit
       // flush runs.
       timerEndFlag = true;
