@@ -1100,14 +1100,14 @@ namespace PELNETO.Model
         public static void ShowHyperLinkPrivacyStatement()
         {
             // The module path and the file name are joined as they are, without adding a
-            // separator.
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(MppApi_GetModulePath() + statementFileName));
+            // separator. The file is opened with its default handler through the shell.
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(MppApi_GetModulePath() + statementFileName) { UseShellExecute = true });
         }
         public static void ShowLicenseFile()
         {
             // The licence file is opened with its default handler through the shell, using the
             // same path join as the privacy statement.
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(MppApi_GetModulePath() + licenseFileName));
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(MppApi_GetModulePath() + licenseFileName) { UseShellExecute = true });
         }
 
         public static string MppApi_GetProxy()

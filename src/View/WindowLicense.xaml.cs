@@ -137,7 +137,8 @@ namespace PELNETO.View
 
         private void HyperLink_PrivacyStatementLink_Click(object sender, RoutedEventArgs e)
         {
-
+            MppApi.ShowHyperLinkPrivacyStatement();
+            e.Handled = true;
         }
     }
 
