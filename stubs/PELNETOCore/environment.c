@@ -66,7 +66,7 @@ typedef struct {
     .audioTransfer = 1,                                                                 \
     .showUserNameCtrl = 1,                                                              \
     .enableSearchButton = 0,         /* ENV_ENABLE_SEARCHBUTTON_DEFAULT: all */         \
-    .showOptionPage = 1,                                                                \
+    .showOptionPage = 0,                                                                \
     .freezeCtrlUI = 0,                                                                  \
     .researchUsageSituation = 0,                                                        \
     .uploadProjectorLog = 0,                                                            \
