@@ -288,6 +288,7 @@ namespace PELNETO
             // From here, closing the main window ends the application.
             ShutdownMode = System.Windows.ShutdownMode.OnMainWindowClose;
             wnd.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
+            wnd.Show();
         }
 
         private void Application_Exit(object sender, System.Windows.ExitEventArgs e)

@@ -1,16 +1,15 @@
-using System;
-using System.ComponentModel;
-using System.Collections.ObjectModel;
 using System.Windows;
-using System.Windows.Controls;
-using PELNETO.Model;
-using PELNETO.Model.Core;
-using PELNETO.ViewModel;
-using PELNETO.View;
-using PELNETO.View.Control.Main;
 
 namespace PELNETO.View
 {
-// SKELETON: to be written
-public partial class WindowInputModeratorPassword : Window {}
+    /// <summary>
+    /// モデレーターパスワード入力ダイアログ（PageMainBaseInfo のサブウィンドウ枠の型）
+    /// </summary>
+    public partial class WindowInputModeratorPassword : Window
+    {
+        public WindowInputModeratorPassword()
+        {
+            InitializeComponent();
+        }
+    }
 }

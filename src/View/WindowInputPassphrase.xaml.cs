@@ -1,16 +1,37 @@
-using System;
-using System.ComponentModel;
-using System.Collections.ObjectModel;
 using System.Windows;
-using System.Windows.Controls;
 using PELNETO.Model;
-using PELNETO.Model.Core;
-using PELNETO.ViewModel;
-using PELNETO.View;
-using PELNETO.View.Control.Main;
 
 namespace PELNETO.View
 {
-// SKELETON: to be written
-public partial class WindowInputPassphrase : Window { public TextBlock textBlock_InputPassphrase, textBlock_PassSave; public CheckBox checkBox_PassSave; public PasswordBox passwordBox_Passphrase; }
+    /// <summary>
+    /// パスフレーズ入力ダイアログ（文言は呼び出し側が設定する）
+    /// </summary>
+    public partial class WindowInputPassphrase : Window
+    {
+        public WindowInputPassphrase()
+        {
+            InitializeComponent();
+            FlowDirection = MppApi.LanguageFlowDirection();
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (passwordBox_Passphrase.IsVisible)
+            {
+                passwordBox_Passphrase.Focus();
+            }
+        }
+
+        private void Btn_Ok_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+            Close();
+        }
+
+        private void Btn_Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = false;
+            Close();
+        }
+    }
 }

@@ -1,16 +1,15 @@
-using System;
-using System.ComponentModel;
-using System.Collections.ObjectModel;
 using System.Windows;
-using System.Windows.Controls;
-using PELNETO.Model;
-using PELNETO.Model.Core;
-using PELNETO.ViewModel;
-using PELNETO.View;
-using PELNETO.View.Control.Main;
 
 namespace PELNETO.View
 {
-// SKELETON: to be written
-public partial class WindowScreenLock : Window {}
+    /// <summary>
+    /// ロック画面（PageMain.ShowScreenLock が表示・非表示を切り替える）
+    /// </summary>
+    public partial class WindowScreenLock : Window
+    {
+        public WindowScreenLock()
+        {
+            InitializeComponent();
+        }
+    }
 }

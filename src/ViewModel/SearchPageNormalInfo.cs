@@ -1,16 +1,68 @@
-using System;
-using System.ComponentModel;
-using System.Collections.ObjectModel;
-using System.Windows;
-using System.Windows.Controls;
 using PELNETO.Model;
-using PELNETO.Model.Core;
-using PELNETO.ViewModel;
 using PELNETO.View;
-using PELNETO.View.Control.Main;
 
 namespace PELNETO.ViewModel
 {
-// SKELETON: to be written
-public class SearchPageNormalInfo : SearchPageBaseInfo { public ProjectionPageCommonInfo prjPageCommonInfo; }
+    /// <summary>
+    /// 探索ページ（通常）の情報。探索中のエンジンのメッセージを受け、接続したらプロジェクション
+    /// 操作ページへ切り替える。
+    /// </summary>
+    public class SearchPageNormalInfo : SearchPageBaseInfo
+    {
+        /// <summary>
+        /// プロジェクションページ共通情報（prjPageInfo と同じもの）
+        /// </summary>
+        public ProjectionPageCommonInfo prjPageCommonInfo = new ProjectionPageCommonInfo();
+
+        /// <summary>
+        /// 探索したプロジェクターリスト情報
+        /// </summary>
+        public SearchProjectorListInfo searchProjectorListInfo = new SearchProjectorListInfo();
+
+        public SearchPageNormalInfo()
+        {
+            prjPageInfo = prjPageCommonInfo;
+        }
+
+        public override void InitPage(WindowMain wnd)
+        {
+            _mainWindow = wnd;
+        }
+
+        /// <summary>
+        /// コールバック
+        /// </summary>
+        /// <param name="stCallBackInfo"></param>
+        /// <returns></returns>
+        public int _CallBackDll(ref MppApi.CALLBACK_DLL_INFO stCallBackInfo)
+        {
+            switch (stCallBackInfo.nMsg)
+            {
+                case (int)MppApi._e_CallbackMsg.WM_UPDATE_LIST:
+                case (int)MppApi._e_CallbackMsg.WM_CLEAR_LIST:
+                    // 探索結果一覧の更新
+                    searchProjectorListInfo.Update();
+                    return 0;
+
+                case (int)MppApi._e_CallbackMsg.WM_CONNET_END:
+                    MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_SEARCH_NORMAL, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "WM_CONNET_END Carry:" + carryCallBackInfoPrjectionMsgList.Count.ToString());
+                    // プロジェクション操作ページへ切り替え、退避していたメッセージを渡す
+                    ChangePage(_e_ctrl_pad_show_mode.ctrl_pad_show_mode_ctrl_pad);
+                    foreach (MppApi.CALLBACK_DLL_INFO stCarryInfo in carryCallBackInfoPrjectionMsgList)
+                    {
+                        MppApi.CALLBACK_DLL_INFO stInfo = stCarryInfo;
+                        GetMainWindow()._CallBackDll(ref stInfo);
+                    }
+                    carryCallBackInfoPrjectionMsgList.Clear();
+                    return 0;
+
+                case (int)MppApi._e_CallbackMsg.WM_SCREEN_LOCK_STATUS:
+                    page.ShowScreenLock((int)stCallBackInfo.wParam);
+                    return 0;
+
+                default:
+                    return _CallBackDllBase(ref stCallBackInfo);
+            }
+        }
+    }
 }

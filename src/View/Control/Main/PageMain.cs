@@ -1,25 +1,113 @@
-using System;
 using System.ComponentModel;
-using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using PELNETO.Model;
-using PELNETO.Model.Core;
-using PELNETO.ViewModel;
-using PELNETO.View;
-using PELNETO.View.Control.Main;
 
 namespace PELNETO.View.Control.Main
 {
-// SKELETON: to be written
-public class PageMain : Page {
-  public WindowMain mainWindow;
-  public WindowMain GetMainWindow() { return mainWindow; }
-  public bool IsNewWindow() { throw new NotImplementedException(); }
-  public void InitializePosition(e_InitPositionType t) { throw new NotImplementedException(); }
-  public virtual void SavePosition() { throw new NotImplementedException(); }
-  public virtual int _CallBackDll(ref MppApi.CALLBACK_DLL_INFO st) { throw new NotImplementedException(); }
-  public virtual void Closing(CancelEventArgs e, bool closeFlg) { throw new NotImplementedException(); }
-  public virtual void ShowScreenLock(int nShow) { throw new NotImplementedException(); }
- }
+    /// <summary>
+    /// メインウィンドウに表示するページの基底クラス
+    /// </summary>
+    public class PageMain : Page
+    {
+        public WindowMain mainWindow;
+
+        /// <summary>
+        /// 一度も表示を終えていない（初めて表示される）ページか
+        /// </summary>
+        private bool bNewWindow = true;
+
+        private WindowScreenLock windowScreenLock = null;
+
+        public PageMain()
+        {
+            Unloaded += PageMain_Unloaded;
+        }
+
+        private void PageMain_Unloaded(object sender, RoutedEventArgs e)
+        {
+            bNewWindow = false;
+        }
+
+        public WindowMain GetMainWindow()
+        {
+            return mainWindow;
+        }
+
+        public bool IsNewWindow()
+        {
+            return bNewWindow;
+        }
+
+        /// <summary>
+        /// メインウィンドウの初期位置設定
+        /// </summary>
+        /// <param name="type">位置の種類</param>
+        public void InitializePosition(e_InitPositionType type)
+        {
+            int x = 0;
+            int y = 0;
+            int width = (int)mainWindow.ActualWidth;
+            int height = (int)mainWindow.ActualHeight;
+
+            switch (type)
+            {
+                case e_InitPositionType.ToolBar:
+                    MppApi.MppApiTool_GetInitializeToolBarPosition(mainWindow, ref x, ref y, width, height);
+                    break;
+                case e_InitPositionType.DeliveryToolBar:
+                    MppApi.MppApiTool_GetInitializeRightBottomPosition(mainWindow, ref x, ref y, width, height);
+                    break;
+                default:
+                    // メインウィンドウには親が無いので、ParentCenter も画面中央
+                    MppApi.MppApiTool_GetInitializeCenterPosition(mainWindow, ref x, ref y, width, height);
+                    break;
+            }
+            mainWindow.Left = x;
+            mainWindow.Top = y;
+        }
+
+        //ウィンドウ位置の保存
+        public virtual void SavePosition()
+        {
+            MppApi.MppApiTool_SetToolBarPosition((int)mainWindow.Left, (int)mainWindow.Top, (int)mainWindow.ActualWidth, (int)mainWindow.ActualHeight);
+        }
+
+        /// <summary>
+        /// コールバック
+        /// </summary>
+        public virtual int _CallBackDll(ref MppApi.CALLBACK_DLL_INFO stCallBackInfo)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// クローズ制御（既定では閉じる）
+        /// </summary>
+        public virtual void Closing(CancelEventArgs e, bool closeFlg)
+        {
+        }
+
+        /// <summary>
+        /// ロック画面表示切り替え
+        /// </summary>
+        /// <param name="nShow">表示(0以外)/非表示(0)</param>
+        public virtual void ShowScreenLock(int nShow)
+        {
+            if (0 != nShow)
+            {
+                if (null == windowScreenLock)
+                {
+                    windowScreenLock = new WindowScreenLock();
+                    windowScreenLock.Owner = mainWindow;
+                    windowScreenLock.Show();
+                }
+            }
+            else if (null != windowScreenLock)
+            {
+                windowScreenLock.Close();
+                windowScreenLock = null;
+            }
+        }
+    }
 }

@@ -1,16 +1,296 @@
-using System;
-using System.ComponentModel;
-using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
 using PELNETO.Model;
 using PELNETO.Model.Core;
 using PELNETO.ViewModel;
-using PELNETO.View;
-using PELNETO.View.Control.Main;
 
 namespace PELNETO.View.Control.Main
 {
-// SKELETON: to be written
-public class PageMainGroupSearch : PageMain { public void OnDisplayChange() { throw new NotImplementedException(); } }
+    /// <summary>
+    /// 探索ページ：アドレス帳ツリー、探索したプロジェクター一覧、探索・接続・環境設定ボタン
+    /// </summary>
+    public partial class PageMainGroupSearch : PageMain
+    {
+        public SearchPageNormalInfo spnInfo = new SearchPageNormalInfo();
+
+        private AddrBookTreeInfo addrBookTreeInfo = new AddrBookTreeInfo(_e_tree_mode.TREE_MODE_MAIN);
+
+        private TextEditSupport _TxtEditSup = new TextEditSupport();
+
+        public PageMainGroupSearch(WindowMain wnd)
+        {
+            InitializeComponent();
+            FlowDirection = MppApi.LanguageFlowDirection();
+            mainWindow = wnd;
+            spnInfo.InitPage(wnd);
+            spnInfo.Page = this;
+            listView_Projector.ItemsSource = spnInfo.searchProjectorListInfo.pjInfos;
+        }
+
+        private void PageMainGroupSearch_Loaded(object sender, RoutedEventArgs e)
+        {
+            GetMainWindow().Title = PELNETO.Properties.Resources.LZD_APPLICATION_NAME;
+            // 他のページが設定したウインドウサイズの制限を外す
+            GetMainWindow().ClearValue(FrameworkElement.MinWidthProperty);
+            GetMainWindow().ClearValue(FrameworkElement.MinHeightProperty);
+            GetMainWindow().ClearValue(FrameworkElement.MaxWidthProperty);
+            GetMainWindow().ClearValue(FrameworkElement.MaxHeightProperty);
+
+            if (IsNewWindow())
+            {
+                // アドレス帳ツリーの作成
+                addrBookTreeInfo.Initialize();
+                addrBookTreeInfo.Parent = GetMainWindow();
+                treeView_AddrBook.ItemsSource = addrBookTreeInfo.treeSource.Childs;
+
+                // 起動時の探索
+                MppApiNetwork.MppApi_AddCommuCmdAutoSearch();
+            }
+            spnInfo.searchProjectorListInfo.Update();
+        }
+
+        /// <summary>
+        /// コールバック
+        /// </summary>
+        public override int _CallBackDll(ref MppApi.CALLBACK_DLL_INFO stCallBackInfo)
+        {
+            return spnInfo._CallBackDll(ref stCallBackInfo);
+        }
+
+        /// <summary>
+        /// 表示変更時：メインウィンドウを画面内に補正する
+        /// </summary>
+        public void OnDisplayChange()
+        {
+            int x = (int)GetMainWindow().Left;
+            int y = (int)GetMainWindow().Top;
+            MppApi.MppApiTool_CorretionPosition(GetMainWindow(), ref x, ref y, (int)GetMainWindow().ActualWidth, (int)GetMainWindow().ActualHeight);
+            GetMainWindow().Left = x;
+            GetMainWindow().Top = y;
+        }
+
+        #region ボタン
+        private void Btn_Search_Click(object sender, RoutedEventArgs e)
+        {
+            MppApiNetwork.MppApi_AddCommuCmdAutoSearch();
+        }
+
+        private void Btn_Connect_Click(object sender, RoutedEventArgs e)
+        {
+            spnInfo.searchProjectorListInfo.Connect(listView_Projector.SelectedItems.Cast<ProjectorInfo>().ToList());
+        }
+
+        private void Btn_Option_Click(object sender, RoutedEventArgs e)
+        {
+            bool bIsErrorEnumNic = false;
+            bool bResetSearchHistory = false;
+            bool bChangeShareProfilePath = false;
+            spnInfo.ShowOptionDlg(GetMainWindow().IsConnected(), ref bIsErrorEnumNic, ref bResetSearchHistory, ref bChangeShareProfilePath);
+            // 共有アドレス帳のパスが変わったら読み直す
+            if (bChangeShareProfilePath)
+            {
+                UpdateShareFile();
+            }
+        }
+        #endregion
+
+        #region アドレス帳ツリー
+        /// <summary>
+        /// 共有アドレス帳の更新
+        /// </summary>
+        private void UpdateShareFile()
+        {
+            if (addrBookTreeInfo.GetUpdateShareFileStart())
+            {
+                addrBookTreeInfo.UpdateShareFile((int)AddrBookInfo.SHARE_ADDR_STATUS.SHARE_ADDR_STATUS_FALSE);
+            }
+        }
+
+        private void TreeView_AddrBook_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            // 右クリックしたアイテムを選択してからメニューを開く
+            DependencyObject source = (DependencyObject)e.OriginalSource;
+            while (source != null && !(source is TreeViewItem))
+            {
+                source = VisualTreeHelper.GetParent(source);
+            }
+            if (source != null)
+            {
+                ((TreeViewItem)source).IsSelected = true;
+            }
+        }
+
+        private void TreeView_AddrBook_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        {
+            AddrBookInfo selectNode = treeView_AddrBook.SelectedItem as AddrBookInfo;
+            //アイテムが無い場合はメニューを開かせない
+            if (selectNode == null)
+            {
+                e.Handled = true;
+                return;
+            }
+            addrBookTreeInfo.MenuTreeCtrl_Init(selectNode, treeView_AddrBook.ContextMenu);
+        }
+
+        private void MenuItem_ProjSearch_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            // アドレス帳のプロジェクターを探索
+            MppApiNetwork.MppApi_AddCommuCmdProfileSearch(ref selectNode.infoDllData, false);
+        }
+
+        private void MenuItem_NewFolder_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            AddrBookInfo newItemInfo = addrBookTreeInfo.NewFolder(ref selectNode);
+            if (newItemInfo != null && addrBookTreeInfo.Beginlabeledit(newItemInfo))
+            {
+                newItemInfo.StartEdit();
+            }
+        }
+
+        private void MenuItem_Import_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            addrBookTreeInfo.Import(ref selectNode);
+        }
+
+        private void MenuItem_Export_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            addrBookTreeInfo.Export(ref selectNode);
+        }
+
+        private void MenuItem_CreateShortcut_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            addrBookTreeInfo.CreateShortCut(ref selectNode);
+        }
+
+        private void MenuItem_Cut_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            addrBookTreeInfo.Cut(ref selectNode);
+        }
+
+        private void MenuItem_Copy_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            addrBookTreeInfo.Copy(ref selectNode);
+        }
+
+        private void MenuItem_Paste_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            addrBookTreeInfo.Paste(ref selectNode);
+        }
+
+        private void MenuItem_Delete_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            addrBookTreeInfo.Delete(ref selectNode);
+        }
+
+        private void MenuItem_Rename_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            if (addrBookTreeInfo.Beginlabeledit(selectNode))
+            {
+                selectNode.StartEdit();
+            }
+        }
+
+        private void MenuItem_Property_Click(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
+            WindowProjectorProperty wndProperty = new WindowProjectorProperty();
+            spnInfo.windowProjectorProperty = wndProperty;
+            wndProperty.Owner = GetMainWindow();
+            // 共有アドレス帳のコメントは編集不可
+            wndProperty.SetInfo(selectNode.infoDllData.m_strPrjName, selectNode.infoDllData.m_strSSID, selectNode.infoDllData.m_strIPAddr, selectNode.infoDllData.m_strComment, !selectNode.ShareFlg);
+            if (wndProperty.ShowDialog() == true && !selectNode.ShareFlg)
+            {
+                MppApiAddrFile.MPP_ADDRFILE_SetComment(ref selectNode.infoDllData, wndProperty.textBox_Comment.Text);
+            }
+        }
+
+        private void MenuItem_UpdateShareFile_Click(object sender, RoutedEventArgs e)
+        {
+            UpdateShareFile();
+        }
+        #endregion
+
+        #region 名称変更
+        /// <summary>
+        /// 名称変更の確定。名称が受け付けられなければ編集を続ける。
+        /// </summary>
+        private void EndEdit(AddrBookInfo item)
+        {
+            bool ret = false;
+            item.ProfileName = item.ProfileNameEdit;
+            addrBookTreeInfo.Endlabeledit(item, ref ret);
+            if (ret)
+            {
+                item.StopEdit();
+            }
+            else
+            {
+                item.ProfileNameEdit = item.ProfileName;
+            }
+        }
+
+        private void TvEditableTextBox_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            TextBox textBox = (TextBox)sender;
+            // 編集開始時は全選択して入力で置き換える
+            if (textBox.IsVisible)
+            {
+                textBox.Focus();
+                textBox.SelectAll();
+            }
+        }
+
+        private void TvEditableTextBox_KeyDown(object sender, KeyEventArgs e)
+        {
+            AddrBookInfo item = (AddrBookInfo)((TextBox)sender).DataContext;
+            if (e.Key == Key.Escape)
+            {
+                // 入力を捨てて元の名称で確定
+                item.ProfileNameEdit = item.ProfileName;
+            }
+            if (e.Key == Key.Return || e.Key == Key.Escape)
+            {
+                EndEdit(item);
+                e.Handled = true;
+            }
+        }
+
+        private void TvEditableTextBox_LostFocus(object sender, RoutedEventArgs e)
+        {
+            AddrBookInfo item = (AddrBookInfo)((TextBox)sender).DataContext;
+            if (item.IsInEditMode)
+            {
+                EndEdit(item);
+            }
+        }
+
+        private void TvEditableTextBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        {
+            _TxtEditSup.TextInput(sender, e);
+        }
+
+        private void TvEditableTextBox_PreviewExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            _TxtEditSup.Executed(sender, e);
+        }
+
+        private void TvEditableTextBox_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            _TxtEditSup.TextChanged(sender, e);
+        }
+        #endregion
+    }
 }
