@@ -19,6 +19,11 @@ namespace PELNETO.ViewModel
         /// </summary>
         public SearchProjectorListInfo searchProjectorListInfo = new SearchProjectorListInfo();
 
+        /// <summary>
+        /// アドレス帳ツリー情報
+        /// </summary>
+        public AddrBookTreeInfo addrBookTreeInfo = new AddrBookTreeInfo(_e_tree_mode.TREE_MODE_MAIN);
+
         public SearchPageNormalInfo()
         {
             prjPageInfo = prjPageCommonInfo;
@@ -44,16 +49,25 @@ namespace PELNETO.ViewModel
                     searchProjectorListInfo.Update();
                     return 0;
 
+                case (int)MppApi._e_CallbackMsg.WM_SHOW_OPTION_DIALOG:
+                    // 環境設定コマンドでエンジンから表示を求められる
+                    ShowOption();
+                    return 0;
+
                 case (int)MppApi._e_CallbackMsg.WM_CONNET_END:
-                    MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_SEARCH_NORMAL, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "WM_CONNET_END Carry:" + carryCallBackInfoPrjectionMsgList.Count.ToString());
-                    // プロジェクション操作ページへ切り替え、退避していたメッセージを渡す
-                    ChangePage(_e_ctrl_pad_show_mode.ctrl_pad_show_mode_ctrl_pad);
-                    foreach (MppApi.CALLBACK_DLL_INFO stCarryInfo in carryCallBackInfoPrjectionMsgList)
+                case (int)MppApi._e_CallbackMsg.WM_MGR_CONNET_END:
+                    MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_SEARCH_NORMAL, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "Connect End Connected:" + GetMainWindow().IsConnected().ToString() + " Carry:" + carryCallBackInfoPrjectionMsgList.Count.ToString());
+                    if (GetMainWindow().IsConnected())
                     {
-                        MppApi.CALLBACK_DLL_INFO stInfo = stCarryInfo;
-                        GetMainWindow()._CallBackDll(ref stInfo);
+                        // プロジェクション操作ページへ切り替え、退避していたメッセージを渡す
+                        ChangePage(_e_ctrl_pad_show_mode.ctrl_pad_show_mode_ctrl_pad);
+                        foreach (MppApi.CALLBACK_DLL_INFO stCarryInfo in carryCallBackInfoPrjectionMsgList)
+                        {
+                            MppApi.CALLBACK_DLL_INFO stInfo = stCarryInfo;
+                            GetMainWindow()._CallBackDll(ref stInfo);
+                        }
+                        carryCallBackInfoPrjectionMsgList.Clear();
                     }
-                    carryCallBackInfoPrjectionMsgList.Clear();
                     return 0;
 
                 case (int)MppApi._e_CallbackMsg.WM_SCREEN_LOCK_STATUS:
@@ -62,6 +76,33 @@ namespace PELNETO.ViewModel
 
                 default:
                     return _CallBackDllBase(ref stCallBackInfo);
+            }
+        }
+
+        /// <summary>
+        /// 環境設定ダイアログ表示
+        /// </summary>
+        private void ShowOption()
+        {
+            bool bIsErrorEnumNic = false;
+            bool bResetSearchHistory = false;
+            bool bChangeShareProfilePath = false;
+            ShowOptionDlg(GetMainWindow().IsConnected(), ref bIsErrorEnumNic, ref bResetSearchHistory, ref bChangeShareProfilePath);
+            // 共有アドレス帳のパスが変わったら読み直す
+            if (bChangeShareProfilePath)
+            {
+                UpdateShareFile();
+            }
+        }
+
+        /// <summary>
+        /// 共有アドレス帳の更新
+        /// </summary>
+        public void UpdateShareFile()
+        {
+            if (addrBookTreeInfo.GetUpdateShareFileStart())
+            {
+                addrBookTreeInfo.UpdateShareFile((int)AddrBookInfo.SHARE_ADDR_STATUS.SHARE_ADDR_STATUS_FALSE);
             }
         }
     }

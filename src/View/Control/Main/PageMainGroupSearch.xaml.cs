@@ -16,8 +16,6 @@ namespace PELNETO.View.Control.Main
     {
         public SearchPageNormalInfo spnInfo = new SearchPageNormalInfo();
 
-        private AddrBookTreeInfo addrBookTreeInfo = new AddrBookTreeInfo(_e_tree_mode.TREE_MODE_MAIN);
-
         private TextEditSupport _TxtEditSup = new TextEditSupport();
 
         public PageMainGroupSearch(WindowMain wnd)
@@ -42,9 +40,9 @@ namespace PELNETO.View.Control.Main
             if (IsNewWindow())
             {
                 // アドレス帳ツリーの作成
-                addrBookTreeInfo.Initialize();
-                addrBookTreeInfo.Parent = GetMainWindow();
-                treeView_AddrBook.ItemsSource = addrBookTreeInfo.treeSource.Childs;
+                spnInfo.addrBookTreeInfo.Initialize();
+                spnInfo.addrBookTreeInfo.Parent = GetMainWindow();
+                treeView_AddrBook.ItemsSource = spnInfo.addrBookTreeInfo.treeSource.Childs;
 
                 // 起動時の探索
                 MppApiNetwork.MppApi_AddCommuCmdAutoSearch();
@@ -85,30 +83,12 @@ namespace PELNETO.View.Control.Main
 
         private void Btn_Option_Click(object sender, RoutedEventArgs e)
         {
-            bool bIsErrorEnumNic = false;
-            bool bResetSearchHistory = false;
-            bool bChangeShareProfilePath = false;
-            spnInfo.ShowOptionDlg(GetMainWindow().IsConnected(), ref bIsErrorEnumNic, ref bResetSearchHistory, ref bChangeShareProfilePath);
-            // 共有アドレス帳のパスが変わったら読み直す
-            if (bChangeShareProfilePath)
-            {
-                UpdateShareFile();
-            }
+            // エンジンの環境設定コマンド（エンジンから WM_SHOW_OPTION_DIALOG で表示を求められる）
+            MppApiNetwork.MppApi_AddCommuCmdShowDialogOption();
         }
         #endregion
 
         #region アドレス帳ツリー
-        /// <summary>
-        /// 共有アドレス帳の更新
-        /// </summary>
-        private void UpdateShareFile()
-        {
-            if (addrBookTreeInfo.GetUpdateShareFileStart())
-            {
-                addrBookTreeInfo.UpdateShareFile((int)AddrBookInfo.SHARE_ADDR_STATUS.SHARE_ADDR_STATUS_FALSE);
-            }
-        }
-
         private void TreeView_AddrBook_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             // 右クリックしたアイテムを選択してからメニューを開く
@@ -132,7 +112,7 @@ namespace PELNETO.View.Control.Main
                 e.Handled = true;
                 return;
             }
-            addrBookTreeInfo.MenuTreeCtrl_Init(selectNode, treeView_AddrBook.ContextMenu);
+            spnInfo.addrBookTreeInfo.MenuTreeCtrl_Init(selectNode, treeView_AddrBook.ContextMenu);
         }
 
         private void MenuItem_ProjSearch_Click(object sender, RoutedEventArgs e)
@@ -145,8 +125,8 @@ namespace PELNETO.View.Control.Main
         private void MenuItem_NewFolder_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            AddrBookInfo newItemInfo = addrBookTreeInfo.NewFolder(ref selectNode);
-            if (newItemInfo != null && addrBookTreeInfo.Beginlabeledit(newItemInfo))
+            AddrBookInfo newItemInfo = spnInfo.addrBookTreeInfo.NewFolder(ref selectNode);
+            if (newItemInfo != null && spnInfo.addrBookTreeInfo.Beginlabeledit(newItemInfo))
             {
                 newItemInfo.StartEdit();
             }
@@ -155,49 +135,49 @@ namespace PELNETO.View.Control.Main
         private void MenuItem_Import_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            addrBookTreeInfo.Import(ref selectNode);
+            spnInfo.addrBookTreeInfo.Import(ref selectNode);
         }
 
         private void MenuItem_Export_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            addrBookTreeInfo.Export(ref selectNode);
+            spnInfo.addrBookTreeInfo.Export(ref selectNode);
         }
 
         private void MenuItem_CreateShortcut_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            addrBookTreeInfo.CreateShortCut(ref selectNode);
+            spnInfo.addrBookTreeInfo.CreateShortCut(ref selectNode);
         }
 
         private void MenuItem_Cut_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            addrBookTreeInfo.Cut(ref selectNode);
+            spnInfo.addrBookTreeInfo.Cut(ref selectNode);
         }
 
         private void MenuItem_Copy_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            addrBookTreeInfo.Copy(ref selectNode);
+            spnInfo.addrBookTreeInfo.Copy(ref selectNode);
         }
 
         private void MenuItem_Paste_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            addrBookTreeInfo.Paste(ref selectNode);
+            spnInfo.addrBookTreeInfo.Paste(ref selectNode);
         }
 
         private void MenuItem_Delete_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            addrBookTreeInfo.Delete(ref selectNode);
+            spnInfo.addrBookTreeInfo.Delete(ref selectNode);
         }
 
         private void MenuItem_Rename_Click(object sender, RoutedEventArgs e)
         {
             AddrBookInfo selectNode = (AddrBookInfo)treeView_AddrBook.SelectedItem;
-            if (addrBookTreeInfo.Beginlabeledit(selectNode))
+            if (spnInfo.addrBookTreeInfo.Beginlabeledit(selectNode))
             {
                 selectNode.StartEdit();
             }
@@ -219,7 +199,7 @@ namespace PELNETO.View.Control.Main
 
         private void MenuItem_UpdateShareFile_Click(object sender, RoutedEventArgs e)
         {
-            UpdateShareFile();
+            spnInfo.UpdateShareFile();
         }
         #endregion
 
@@ -231,7 +211,7 @@ namespace PELNETO.View.Control.Main
         {
             bool ret = false;
             item.ProfileName = item.ProfileNameEdit;
-            addrBookTreeInfo.Endlabeledit(item, ref ret);
+            spnInfo.addrBookTreeInfo.Endlabeledit(item, ref ret);
             if (ret)
             {
                 item.StopEdit();
