@@ -29,6 +29,9 @@ namespace PELNETO.View
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             Title = Properties.Resources.LZD_APPLICATION_NAME;
+            label_ProjectorInfo.Content = Properties.Resources.LZD_CAP_PROJECTOR_INFO;
+            // 表示前に差し替えられた一覧も表示するため、ここで設定する
+            ProjectorInfoWrapPanelItem.ItemsSource = pjInfos;
         }
 
         private void Btn_Ok_Click(object sender, RoutedEventArgs e)

@@ -25,6 +25,9 @@ namespace PELNETO.View
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
+            label_Name.Content = Properties.Resources.LZD_COLUMN_PROJECTOR_NAME;
+            label_Comment.Content = Properties.Resources.LZD_COLUMN_IP_COMMENT;
+            label_Moderation.Content = Properties.Resources.LZD_CAP_PROPERTY_MODERATION;
             // Focus goes to the comment only when it is editable, so a read-only dialog leaves
             // focus where WPF puts it.
             Title = Properties.Resources.LZD_MENU_PROPERTY;

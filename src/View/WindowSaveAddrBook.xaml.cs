@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -22,9 +21,9 @@ namespace PELNETO.View
         private TextEditSupport _TxtEditSup;
         private AddrBookTreeInfo addrBookTreeInfo = new AddrBookTreeInfo(_e_tree_mode.TREE_MODE_SAVE);
         /// <summary>
-        /// Matches any name holding a character that is not allowed in file names.
+        /// 保存するアドレス帳 (ConnectProjectorListInfo.CreateAddAddrBookInfoAll で作成)。OKで選択フォルダに追加する。
         /// </summary>
-        private Regex Nodereg = new Regex(".*[/:*?\"\\\\<>|].*");    //不正文字列(ファイル名では使用禁止の文字列)
+        public AddrBookInfo addrBookInfoAdd = null;
         public string Backup_PrjName {get;set;}
 
         public WindowSaveAddrBook()
@@ -37,6 +36,8 @@ namespace PELNETO.View
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             Title = Properties.Resources.LZD_CAP_SAVE;
+            label_SaveProfile.Content = Properties.Resources.LZD_CAP_SAVE_PROFILE;
+            groupBox_SaveLocation.Header = Properties.Resources.LZD_CAP_SAVE_IN;
             addrBookTreeInfo.Initialize();
             addressTreeView.ItemsSource = addrBookTreeInfo.treeSource.Childs;
             // Assumes Initialize leaves at least one top-level node; the first is selected as the
@@ -125,6 +126,9 @@ namespace PELNETO.View
                     }
                 }
             }
+            // 選択フォルダに追加 (階層・同名の確認はAddItemが行う)。追加できなければ閉じない。
+            if (addrBookInfoAdd != null && !addrBookTreeInfo.AddItem(false, selectNode.infoDllData, addrBookInfoAdd.infoDllData))
+                return;
             DialogResult = true;
             Close();
         }

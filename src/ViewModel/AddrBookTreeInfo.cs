@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using PELNETO.Model;
 using PELNETO.Model.Core;
+using PELNETO.View;
 
 namespace PELNETO.ViewModel
 {
@@ -512,6 +513,26 @@ namespace PELNETO.ViewModel
             }
         }
 
+        //プロパティ
+        private void PropertyCore(ref AddrBookInfo addrbookInfoTarget)
+        {
+            // プロジェクターファイルのみ (メニューもファイルのときのみ表示)
+            if (MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_PROJECT != addrbookInfoTarget.Type)
+            {
+                return;
+            }
+            MppApiAddrFile.ADDR_FILE_INFO infoAddrFile = addrbookInfoTarget.infoDllData;
+            // 共有資産のコメントは変更できない
+            bool bCommentEditing = (addrbookInfoTarget.ShareFlg == false);
+            WindowProjectorProperty wndProperty = new WindowProjectorProperty();
+            wndProperty.Owner = Parent;
+            wndProperty.SetInfo(infoAddrFile.m_strPrjName, infoAddrFile.m_strSSID, infoAddrFile.m_strIPAddr, infoAddrFile.m_strComment, bCommentEditing);
+            if (wndProperty.ShowDialog() == true && bCommentEditing)
+            {
+                MppApiAddrFile.MPP_ADDRFILE_SetComment(ref addrbookInfoTarget.infoDllData, wndProperty.textBox_Comment.Text);
+            }
+        }
+
         ///編集開始
         public bool Beginlabeledit(AddrBookInfo info)
         {
@@ -568,20 +589,20 @@ namespace PELNETO.ViewModel
             // OK or an unknown result commits the name and sets bIsReEdit.
             switch (iRet)
             {
-                case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_CANCELED:
+                case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_SAME:
                     if (MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_DIR == info.infoDllData.m_nType)
                     {
-                        MppApi.ShowFormatMessage(23, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null);  // 「{0}」は先頭にスペースがあります。
+                        MppApi.ShowFormatMessage(23, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null);  // 同一名のフォルダあり
                     }
                     else
                     {
-                        MppApi.ShowFormatMessage(24, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null);  // 「{0}」は先頭にスペースがあります。
+                        MppApi.ShowFormatMessage(24, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null);  // 同一名のプロジェクトファイルあり
                     }
                     //元の名称に戻す
                     info.ProfileName = strBeforeFileName;
                     bIsReEdit = false;
                     break;
-                case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_TOO_LONG:
+                case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_CANCELED:
                     if (MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_DIR == info.infoDllData.m_nType)
                     {
                         MppApi.ShowMessage(21, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
@@ -594,7 +615,7 @@ namespace PELNETO.ViewModel
                     info.ProfileName = strBeforeFileName;
                     bIsReEdit = false;
                     break;
-                case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_SAME:
+                case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_TOO_LONG:
                     MppApi.ShowFormatMessage(20, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, Parent);
                     //元の名称に戻す
                     info.ProfileName = strBeforeFileName;
@@ -1104,6 +1125,11 @@ namespace PELNETO.ViewModel
         public void Delete(ref AddrBookInfo addrbookInfoTarget)
         {
             DeleteItem(addrbookInfoTarget, true);
+        }
+        //プロパティ
+        public void Property(ref AddrBookInfo addrbookInfoTarget)
+        {
+            PropertyCore(ref addrbookInfoTarget);
         }
 
         // 共有資産アドレス帳の読込を行います。

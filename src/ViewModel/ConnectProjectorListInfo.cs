@@ -73,9 +73,10 @@ namespace PELNETO.ViewModel
             int index = 0;
             int nOtherMirrorCount = 0;
 
-            // Existing children are dropped first so that a rebuild never leaves stale or
-            // duplicated mirror entries in the list.
+            // Existing children are dropped first, from the list and from childs, so that a
+            // rebuild never leaves stale or duplicated mirror entries in either.
             RemoveChildRecord(nRecordIndexParent, ref recordInfo);
+            recordInfo.childs.Clear();
             nOtherMirrorCount = MppApiProjectorInfo.MPP_PROJECTOR_GetOtherMirrorCount(ref recordInfo.infoDllData);
             for (index = 0; nOtherMirrorCount > index; index++)
             {
