@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using PELNETO.Model;
 using PELNETO.Model.Core;
-using PELNETO.View;
 
 namespace PELNETO.ViewModel
 {
@@ -510,26 +509,6 @@ namespace PELNETO.ViewModel
             {
                 MppApi.ShowMessage(73, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                 return;
-            }
-        }
-
-        //プロパティ
-        private void PropertyCore(ref AddrBookInfo addrbookInfoTarget)
-        {
-            // プロジェクターファイルのみ (メニューもファイルのときのみ表示)
-            if (MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_PROJECT != addrbookInfoTarget.Type)
-            {
-                return;
-            }
-            MppApiAddrFile.ADDR_FILE_INFO infoAddrFile = addrbookInfoTarget.infoDllData;
-            // 共有資産のコメントは変更できない
-            bool bCommentEditing = (addrbookInfoTarget.ShareFlg == false);
-            WindowProjectorProperty wndProperty = new WindowProjectorProperty();
-            wndProperty.Owner = Parent;
-            wndProperty.SetInfo(infoAddrFile.m_strPrjName, infoAddrFile.m_strSSID, infoAddrFile.m_strIPAddr, infoAddrFile.m_strComment, bCommentEditing);
-            if (wndProperty.ShowDialog() == true && bCommentEditing)
-            {
-                MppApiAddrFile.MPP_ADDRFILE_SetComment(ref addrbookInfoTarget.infoDllData, wndProperty.textBox_Comment.Text);
             }
         }
 
@@ -1125,11 +1104,6 @@ namespace PELNETO.ViewModel
         public void Delete(ref AddrBookInfo addrbookInfoTarget)
         {
             DeleteItem(addrbookInfoTarget, true);
-        }
-        //プロパティ
-        public void Property(ref AddrBookInfo addrbookInfoTarget)
-        {
-            PropertyCore(ref addrbookInfoTarget);
         }
 
         // 共有資産アドレス帳の読込を行います。

@@ -186,7 +186,7 @@ namespace PELNETO.ViewModel
                 }
                 if (!sentConnectProjectors.Contains(info))
                 {
-                    SendDataToGA4_event(CONNECT_PROJECTOR_SEARCHTYPE, info.infoDllData.m_nDetectMode);
+                    SendDataToGA4_event(CONNECT_PROJECTOR_SEARCHTYPE, info.SearchType);
                 }
                 connectProjectors.Add(info);
             }

@@ -109,9 +109,9 @@ namespace PELNETO.Tests
         {
             var ga = new SendDataToGA();
             var a = new ProjectorInfo();
-            a.infoDllData.m_nDetectMode = 2;
+            a.SetSearchType(2);
             var b = new ProjectorInfo();
-            b.infoDllData.m_nDetectMode = 3;
+            b.SetSearchType(3);
             var list = new ObservableCollection<ProjectorInfo> { a };
             ga.SetConnectProjectorSearchType(list);
             list.Add(b);
