@@ -56,7 +56,8 @@ namespace PELNETO.ViewModel
       set
       {
         bIsShow = value;
-        this.OnPropertyChanged("IsVisible");
+        this.OnPropertyChanged("IsShow");
+        this.OnPropertyChanged("VisibleState");
       }
     } //IsShow
 
@@ -200,7 +201,7 @@ namespace PELNETO.ViewModel
         screenAreaNo = value;
 
         this.Stroke = Stroke;
-        this.OnPropertyChanged("screenAreaNo");
+        this.OnPropertyChanged("ScreenAreaNo");
       }
     }
 
