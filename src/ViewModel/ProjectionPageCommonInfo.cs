@@ -136,6 +136,11 @@ namespace PELNETO.ViewModel
                     // wParam:サムネイルが届いたユーザの uniqID
                     tnlInfo.UpdateThumbnailByUserUniqID((int)stCallBackInfo.wParam);
                     break;
+                case (int)MppApi._e_CallbackMsg.WM_DISCONNECT_END:
+                    // 切断したので探索画面に戻す
+                    ShowScreenLock(0);
+                    ShowProjectionWindow(_e_ctrl_pad_show_mode.ctrl_pad_show_mode_search);
+                    break;
                 case (int)MppApi._e_CallbackMsg.WM_SCREEN_LOCK_STATUS:
                     // wParam:表示/非表示
                     ShowScreenLock((int)stCallBackInfo.wParam);

@@ -98,6 +98,14 @@ namespace PELNETO.View.Control.Main
         }
 
         /// <summary>
+        /// 切断（切断終了の通知で探索画面に戻る）
+        /// </summary>
+        private void Btn_Disconnect_Click(object sender, RoutedEventArgs e)
+        {
+            MppApiNetwork.MppApi_AddCommuCmdDisConnect(false, false);
+        }
+
+        /// <summary>
         /// 接続中のプロジェクター情報を表示
         /// </summary>
         private void Btn_ProjectorInfo_Click(object sender, RoutedEventArgs e)
