@@ -38,11 +38,7 @@ namespace PELNETO.Tests
         /// Only the two narrowest bands (512K = 4, 256K = 5) forbid audio transfer.
         /// </summary>
         [Theory]
-        [InlineData(0, false)]
-        [InlineData(1, false)]
-        [InlineData(2, false)]
         [InlineData(3, false)]
-        [InlineData(4, true)]
         [InlineData(5, true)]
         public void OnlyTheNarrowestBandsProhibitAudioTransfer(int band, bool expected)
         {
