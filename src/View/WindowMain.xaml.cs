@@ -46,6 +46,7 @@ namespace PELNETO.View
             // 最初に表示するのは探索ページ
             pageSearch = new PageMainGroupSearch(this);
             prjPageInfo = pageSearch.spnInfo.PrjPageInfo;
+            prjPageInfo.InitPage(this);
             ChangePage(_e_ctrl_pad_show_mode.ctrl_pad_show_mode_search, false);
         }
 

@@ -3,7 +3,7 @@ using System.Windows;
 namespace PELNETO.View
 {
     /// <summary>
-    /// ロック画面（PageMain.ShowScreenLock が表示・非表示を切り替える）
+    /// ロック画面（ProjectionPageCommonInfo.ShowScreenLock が表示・非表示を切り替える）
     /// </summary>
     public partial class WindowScreenLock : Window
     {

@@ -71,7 +71,8 @@ namespace PELNETO.ViewModel
                     return 0;
 
                 case (int)MppApi._e_CallbackMsg.WM_SCREEN_LOCK_STATUS:
-                    page.ShowScreenLock((int)stCallBackInfo.wParam);
+                    // ロック画面はプロジェクションページと同じ ProjectionPageCommonInfo のものを使う
+                    prjPageInfo.ShowScreenLock((int)stCallBackInfo.wParam);
                     return 0;
 
                 default:

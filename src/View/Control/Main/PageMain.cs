@@ -17,8 +17,6 @@ namespace PELNETO.View.Control.Main
         /// </summary>
         private bool bNewWindow = true;
 
-        private WindowScreenLock windowScreenLock = null;
-
         public PageMain()
         {
             Unloaded += PageMain_Unloaded;
@@ -67,10 +65,9 @@ namespace PELNETO.View.Control.Main
             mainWindow.Top = y;
         }
 
-        //ウィンドウ位置の保存
+        //ウィンドウ位置の保存（プロジェクションページがツールバー位置として登録する）
         public virtual void SavePosition()
         {
-            MppApi.MppApiTool_SetToolBarPosition((int)mainWindow.Left, (int)mainWindow.Top, (int)mainWindow.ActualWidth, (int)mainWindow.ActualHeight);
         }
 
         /// <summary>
@@ -89,25 +86,11 @@ namespace PELNETO.View.Control.Main
         }
 
         /// <summary>
-        /// ロック画面表示切り替え
+        /// ロック画面表示切り替え（プロジェクションページが ProjectionPageCommonInfo で行う）
         /// </summary>
         /// <param name="nShow">表示(0以外)/非表示(0)</param>
         public virtual void ShowScreenLock(int nShow)
         {
-            if (0 != nShow)
-            {
-                if (null == windowScreenLock)
-                {
-                    windowScreenLock = new WindowScreenLock();
-                    windowScreenLock.Owner = mainWindow;
-                    windowScreenLock.Show();
-                }
-            }
-            else if (null != windowScreenLock)
-            {
-                windowScreenLock.Close();
-                windowScreenLock = null;
-            }
         }
     }
 }

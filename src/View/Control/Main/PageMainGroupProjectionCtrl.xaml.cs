@@ -29,7 +29,6 @@ namespace PELNETO.View.Control.Main
             MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_PROJECTION_CONTROLUI, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "ControlUI Page Loaded");
             GetMainWindow().Title = PELNETO.Properties.Resources.LZD_APPLICATION_NAME;
 
-            projectionInfo.InitPage(GetMainWindow());
             DataContext = projectionInfo;
 
             // 現在の分割表示モードをエンジンに設定し、参加者一覧とスクリーンエリアを更新
