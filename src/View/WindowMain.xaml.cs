@@ -62,11 +62,11 @@ namespace PELNETO.View
         }
 
         /// <summary>
-        /// コールバック（表示中のページへ渡す）
+        /// コールバック（接続中も探索ページの処理が受け、プロジェクションページのメッセージは共通情報へ渡す）
         /// </summary>
         public int _CallBackDll(ref MppApi.CALLBACK_DLL_INFO stCallBackInfo)
         {
-            return page._CallBackDll(ref stCallBackInfo);
+            return pageSearch._CallBackDll(ref stCallBackInfo);
         }
 
         /// <summary>

@@ -20,10 +20,6 @@ namespace PELNETO.View
         /// </summary>
         private TextEditSupport _TxtEditSup;
         private AddrBookTreeInfo addrBookTreeInfo = new AddrBookTreeInfo(_e_tree_mode.TREE_MODE_SAVE);
-        /// <summary>
-        /// 保存するアドレス帳 (ConnectProjectorListInfo.CreateAddAddrBookInfoAll で作成)。OKで選択フォルダに追加する。
-        /// </summary>
-        public AddrBookInfo addrBookInfoAdd = null;
         public string Backup_PrjName {get;set;}
 
         public WindowSaveAddrBook()
@@ -126,9 +122,6 @@ namespace PELNETO.View
                     }
                 }
             }
-            // 選択フォルダに追加 (階層・同名の確認はAddItemが行う)。追加できなければ閉じない。
-            if (addrBookInfoAdd != null && !addrBookTreeInfo.AddItem(false, selectNode.infoDllData, addrBookInfoAdd.infoDllData))
-                return;
             DialogResult = true;
             Close();
         }

@@ -1,4 +1,5 @@
 using PELNETO.Model;
+using PELNETO.Model.Core;
 using PELNETO.View;
 
 namespace PELNETO.ViewModel
@@ -70,10 +71,15 @@ namespace PELNETO.ViewModel
                     }
                     return 0;
 
+                case (int)MppApi._e_CallbackMsg.WM_DM_USER_ADD:
+                case (int)MppApi._e_CallbackMsg.WM_DM_USER_DISCON:
+                case (int)MppApi._e_CallbackMsg.WM_DM_USER_DEL:
+                case (int)MppApi._e_CallbackMsg.WM_UPDATE_USER_LIST:
+                case (int)MppApi._e_CallbackMsg.WM_UPDATE_THUMBNAIL:
+                case (int)MppApi._e_CallbackMsg.WM_DISCONNECT_END:
                 case (int)MppApi._e_CallbackMsg.WM_SCREEN_LOCK_STATUS:
-                    // ロック画面はプロジェクションページと同じ ProjectionPageCommonInfo のものを使う
-                    prjPageInfo.ShowScreenLock((int)stCallBackInfo.wParam);
-                    return 0;
+                    // プロジェクションページのメッセージ（ロック画面も含め ProjectionPageCommonInfo が処理する）
+                    return prjPageInfo._CallBackDll(ref stCallBackInfo);
 
                 default:
                     return _CallBackDllBase(ref stCallBackInfo);
@@ -89,6 +95,12 @@ namespace PELNETO.ViewModel
             bool bResetSearchHistory = false;
             bool bChangeShareProfilePath = false;
             ShowOptionDlg(GetMainWindow().IsConnected(), ref bIsErrorEnumNic, ref bResetSearchHistory, ref bChangeShareProfilePath);
+            // 入力履歴の削除
+            if (bResetSearchHistory)
+            {
+                MppApiEnvironment.MppApi_SetPrjSearchHistory("", true);
+                searchProjectorListInfo.UpdateSearchHistory();
+            }
             // 共有アドレス帳のパスが変わったら読み直す
             if (bChangeShareProfilePath)
             {

@@ -14,6 +14,11 @@ namespace PELNETO.ViewModel
         public ObservableCollection<ProjectorInfo> pjInfos = new ObservableCollection<ProjectorInfo>();
 
         /// <summary>
+        /// IP指定検索の入力履歴（エンジンが保持する順）
+        /// </summary>
+        public ObservableCollection<string> searchHistory = new ObservableCollection<string>();
+
+        /// <summary>
         /// 探索一覧情報を更新（エンジンの表示リストに合わせる）
         /// </summary>
         public void Update()
@@ -77,6 +82,35 @@ namespace PELNETO.ViewModel
             MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_SEARCH_NORMAL, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "Connect Count:" + MppApiProjectorInfo.MppApi_GetSelectProjectorCount().ToString());
             MppApiNetwork.MppApi_AddCommuCmdConnect();
             return true;
+        }
+
+        /// <summary>
+        /// IP指定検索（空の入力は送らない）。入力は履歴の先頭になる。
+        /// </summary>
+        /// <param name="strAddr">入力したアドレス</param>
+        /// <returns>true:検索コマンド発行，false:入力なし</returns>
+        public bool SpecifiedSearch(string strAddr)
+        {
+            if (string.IsNullOrEmpty(strAddr))
+            {
+                return false;
+            }
+            MppApiNetwork.MppApi_AddCommuCmdFixedSearch(strAddr);
+            MppApiEnvironment.MppApi_SetPrjSearchHistory(strAddr, false);
+            UpdateSearchHistory();
+            return true;
+        }
+
+        /// <summary>
+        /// 入力履歴をエンジンから読み直す
+        /// </summary>
+        public void UpdateSearchHistory()
+        {
+            searchHistory.Clear();
+            for (int i = 0; i < MppApiEnvironment.MppApi_GetPrjSearchHistoryCount(); i++)
+            {
+                searchHistory.Add(MppApiEnvironment.MppApi_GetPrjSearchHistory(i));
+            }
         }
     }
 }

@@ -82,15 +82,18 @@ namespace PELNETO.ViewModel
 
         internal SendDataToGA()
         {
-            // 前回送信できずにプールしたデータを送信保留リストに戻す。
+            // 前回送信できずにプールしたデータを送信保留リストに戻す（協力しない設定の間は戻さずに捨てる）。
             // 戻したデータは終了時に送れていなければ再度プールされるため、ファイルは削除する。
             try
             {
                 if (File.Exists(SendThread.PoolFilePath))
                 {
-                    foreach (string payload in File.ReadAllLines(SendThread.PoolFilePath))
+                    if (MppApiEnvironment.MppApi_GetReserachUsageSituationFlg())
                     {
-                        sendThread.SetItemAtPayloadPool(payload);
+                        foreach (string payload in File.ReadAllLines(SendThread.PoolFilePath))
+                        {
+                            sendThread.SetItemAtPayloadPool(payload);
+                        }
                     }
                     File.Delete(SendThread.PoolFilePath);
                 }

@@ -84,6 +84,21 @@ namespace PELNETO.Tests
         }
 
         [Fact]
+        public void PoolOfEarlierRunIsDroppedUnsentWithoutConsent()
+        {
+            var first = new SendDataToGA();
+            first.SendDataToGA4_screen(first.SCREEN_OPTION);
+            first.CreatePoolPayLoadData();
+            Assert.True(File.Exists(SendThread.PoolFilePath));
+
+            MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(false, false);
+            var next = new SendDataToGA();
+            Assert.False(File.Exists(SendThread.PoolFilePath));
+            next.CreatePoolPayLoadData();
+            Assert.False(File.Exists(SendThread.PoolFilePath));
+        }
+
+        [Fact]
         public void NothingIsQueuedWithoutConsent()
         {
             MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(false, false);

@@ -62,6 +62,24 @@ namespace PELNETO.Tests
         }
 
         [Fact]
+        public void SpecifiedSearchFindsTheTypedAddressAndPutsItFirstInTheHistory()
+        {
+            MppApiNetwork.MppApi_AddCommuCmdAutoSearch();
+            list.Update();
+            string strAddr = list.pjInfos[1].IpAddr;
+            MppApiEnvironment.MppApi_SetPrjSearchHistory("", true);
+
+            // An empty box sends nothing.
+            Assert.False(list.SpecifiedSearch(""));
+            Assert.Empty(list.searchHistory);
+
+            Assert.True(list.SpecifiedSearch(strAddr));
+            list.Update();
+            Assert.Equal(strAddr, Assert.Single(list.pjInfos).IpAddr);
+            Assert.Equal(new[] { strAddr }, list.searchHistory);
+        }
+
+        [Fact]
         public void RefreshKeepsTheListedRecordsAndDropsTheOnesTheEngineCleared()
         {
             list.Update();

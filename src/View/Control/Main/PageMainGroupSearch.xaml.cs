@@ -26,6 +26,8 @@ namespace PELNETO.View.Control.Main
             spnInfo.InitPage(wnd);
             spnInfo.Page = this;
             listView_Projector.ItemsSource = spnInfo.searchProjectorListInfo.pjInfos;
+            spnInfo.searchProjectorListInfo.UpdateSearchHistory();
+            comboBox_SearchAddress.ItemsSource = spnInfo.searchProjectorListInfo.searchHistory;
         }
 
         private void PageMainGroupSearch_Loaded(object sender, RoutedEventArgs e)
@@ -37,13 +39,14 @@ namespace PELNETO.View.Control.Main
             GetMainWindow().ClearValue(FrameworkElement.MaxWidthProperty);
             GetMainWindow().ClearValue(FrameworkElement.MaxHeightProperty);
 
+            // アドレス帳ツリーの作成（表示のたびに読み直す。共有アドレス帳はスタンドアロンモード以外のみ読む）
+            spnInfo.addrBookTreeInfo.Initialize();
+            spnInfo.addrBookTreeInfo.Parent = GetMainWindow();
+            spnInfo.addrBookTreeInfo.UpdateShareFile((int)AddrBookInfo.SHARE_ADDR_STATUS.SHARE_ADDR_STATUS_FALSE);
+            treeView_AddrBook.ItemsSource = spnInfo.addrBookTreeInfo.treeSource.Childs;
+
             if (IsNewWindow())
             {
-                // アドレス帳ツリーの作成
-                spnInfo.addrBookTreeInfo.Initialize();
-                spnInfo.addrBookTreeInfo.Parent = GetMainWindow();
-                treeView_AddrBook.ItemsSource = spnInfo.addrBookTreeInfo.treeSource.Childs;
-
                 // 起動時の探索
                 MppApiNetwork.MppApi_AddCommuCmdAutoSearch();
             }
@@ -78,7 +81,21 @@ namespace PELNETO.View.Control.Main
 
         private void Btn_Connect_Click(object sender, RoutedEventArgs e)
         {
-            spnInfo.searchProjectorListInfo.Connect(listView_Projector.SelectedItems.Cast<ProjectorInfo>().ToList());
+            if (!spnInfo.searchProjectorListInfo.Connect(listView_Projector.SelectedItems.Cast<ProjectorInfo>().ToList()))
+            {
+                // プロジェクターが選択されていない
+                MppApi.ShowMessage(LocalizeDefine.LZD_ERR_CONNECT_SELECT_PROJECTOR, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, GetMainWindow());
+            }
+        }
+
+        private void Btn_SpecifiedSearch_Click(object sender, RoutedEventArgs e)
+        {
+            // IP指定検索（検索すると入力は履歴の先頭になる）
+            string strAddr = comboBox_SearchAddress.Text;
+            if (spnInfo.searchProjectorListInfo.SpecifiedSearch(strAddr))
+            {
+                comboBox_SearchAddress.Text = strAddr;
+            }
         }
 
         private void Btn_Option_Click(object sender, RoutedEventArgs e)
