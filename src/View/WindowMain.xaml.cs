@@ -144,7 +144,7 @@ namespace PELNETO.View
         }
 
         /// <summary>
-        /// サブウィンドウを閉じる。エンジンのメッセージで呼ばれるのは探索ページの表示中なので、
+        /// サブウィンドウを閉じる。エンジンのメッセージは探索ページの処理が受けるので、
         /// サブウィンドウを持つ探索ページの情報から閉じる。
         /// </summary>
         public bool CloseProjectionSubWindows()
