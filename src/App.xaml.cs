@@ -165,15 +165,9 @@ namespace PELNETO
                             VerificationMessageBox dlg = new VerificationMessageBox((_e_VerificationType)verificationData.type);
                             dlg.Owner = null;
                             dlg.WindowStartupLocation = WindowStartupLocation.CenterScreen;
-                            bool? result = dlg.ShowDialog();
-                            if ((_e_VerificationType)verificationData.type == _e_VerificationType.ReserachUsageSituation)
-                            {
-                                // 利用状況調査への協力可否を保存する（協力しない間は利用状況を送らない）。
-                                Model.Core.MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(result != false, true);
-                            }
                             // Only an explicit false result returns 1. Every other result returns
                             // 0.
-                            if (result == false)
+                            if (dlg.ShowDialog() == false)
                             {
                                 // OK以外ダイアログを閉じた場合
                                 return 1;

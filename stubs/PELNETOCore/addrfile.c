@@ -26,11 +26,6 @@
 
 #ifdef _WIN32
 #include <wchar.h>
-/* A returned string is freed by the marshaller with CoTaskMemFree (ole32). */
-__declspec(dllimport) void *__stdcall CoTaskMemAlloc(size_t cb);
-#ifdef _MSC_VER
-#pragma comment(lib, "ole32.lib")
-#endif
 #define PATH_SEP '\\'
 #else
 #define PATH_SEP '/'
@@ -48,7 +43,6 @@ __declspec(dllimport) void *__stdcall CoTaskMemAlloc(size_t cb);
 #define READ_FILE_ERROR_OVER_FOLDER (-4)
 
 #define HTTP_FILE_ACCESS_RET_SUCCESS        0
-#define HTTP_FILE_ACCESS_RET_ERR_PARAM      (-20)
 #define HTTP_FILE_ACCESS_RET_ERR_FILEOPEN   (-1)
 #define HTTP_FILE_ACCESS_RET_ERR_URL        (-2)
 #define HTTP_FILE_ACCESS_RET_ERR_HTTPCONNECT (-3)
@@ -61,8 +55,7 @@ __declspec(dllimport) void *__stdcall CoTaskMemAlloc(size_t cb);
 #define MPPAPI_ERR_NO_FILE       (-1)
 #define MPPAPI_ERR_INVALID_PARAM (-4)
 
-/* MppApi_GetFileType results (no C# constants exist for them). */
-#define FILE_KIND_UNKNOWN  0
+/* Kinds of file by their header (no C# constants exist for them). */
 #define FILE_KIND_ADDRBOOK 1
 #define FILE_KIND_SHORTCUT 2
 
@@ -74,7 +67,6 @@ __declspec(dllimport) void *__stdcall CoTaskMemAlloc(size_t cb);
 #define PATH_CAP 4096
 
 static const char FILE_MAGIC[] = "PELNETO-ADDRBOOK";
-static const char DEF_FILE[] = "PELNETOAddrBook.def";
 static const char SHARE_FILE[] = "PELNETOAddrBookShare.def";
 static const char SHARE_TEMP_FILE[] = "PELNETOAddrBookShare.tmp";
 static const char DRAG_ADDR_FILE[] = "PELNETODragDropAddr.mplist";
@@ -584,17 +576,6 @@ static FILE *wopen(const WCHAR16 *path, int write)
 #endif
 }
 
-static int wremove(const WCHAR16 *path)
-{
-#ifdef _WIN32
-    return _wremove((const wchar_t *)path);
-#else
-    char p[PATH_CAP];
-    w_to_utf8(path, p, sizeof p);
-    return remove(p);
-#endif
-}
-
 /* The folder named by environment variable var, "" when unset. */
 static void env_dir(WCHAR16 *out, size_t cap, const char *var)
 {
@@ -834,7 +815,7 @@ static Node *new_book(void)
  * A book missing from the file comes back empty with its read flag clear. Returns
  * READ_FILE_ERROR_*; the books are set only on success.
  */
-static int read_book(const WCHAR16 *path, Node **pmain, Node **peasy, BOOL32 *pfirst_easy)
+static int read_book(const WCHAR16 *path, Node **pmain, Node **peasy)
 {
     size_t size = 0;
     char *buf;
@@ -845,7 +826,6 @@ static int read_book(const WCHAR16 *path, Node **pmain, Node **peasy, BOOL32 *pf
     Node *cur = NULL;
     Node *stack[MAX_FILE_LEVEL + 1];
     int top = 0;
-    int first = -1;                  /* 0 MAIN, 1 EASY, 2 ANY */
     int code = READ_FILE_ERROR_SUCCESS;
     int entries = 0;
     int i;
@@ -898,9 +878,6 @@ static int read_book(const WCHAR16 *path, Node **pmain, Node **peasy, BOOL32 *pf
                 any = cur;
             } else {
                 sec[slot] = cur;
-            }
-            if (first < 0) {
-                first = slot;
             }
             stack[0] = cur;
             top = 0;
@@ -983,25 +960,16 @@ static int read_book(const WCHAR16 *path, Node **pmain, Node **peasy, BOOL32 *pf
     }
     *pmain = sec[0];
     *peasy = sec[1];
-    if (pfirst_easy != NULL) {
-        *pfirst_easy = first == 1 ? 1 : 0;
-    }
     return READ_FILE_ERROR_SUCCESS;
 }
 
 /* Reads a file into the read slots and hands them out. */
-static int read_to_slots(const WCHAR16 *path, ADDR_FILE_INFO *main_info, ADDR_FILE_INFO *easy_info,
-                         BOOL32 *pfirst_easy, int keep)
+static int read_to_slots(const WCHAR16 *path, ADDR_FILE_INFO *main_info, ADDR_FILE_INFO *easy_info)
 {
     Node *m = NULL;
     Node *e = NULL;
-    int code = read_book(path, &m, &e, pfirst_easy);
+    int code = read_book(path, &m, &e);
     if (code != READ_FILE_ERROR_SUCCESS) {
-        return code;
-    }
-    if (!keep) {
-        node_free(m);
-        node_free(e);
         return code;
     }
     node_free(g_read_main);
@@ -1018,7 +986,7 @@ static int read_into(const WCHAR16 *path, Node *root)
 {
     Node *m = NULL;
     Node *e = NULL;
-    int code = read_book(path, &m, &e, NULL);
+    int code = read_book(path, &m, &e);
     if (code != READ_FILE_ERROR_SUCCESS) {
         return code;
     }
@@ -1068,103 +1036,14 @@ EXPORT BOOL32 CDECL MppApi_GetInfoAddrFileShare(ADDR_FILE_INFO *stInfo)
 
 /* ---------------------------------------------------------------- files */
 
-static int ieq_ascii(const WCHAR16 *w, const char *a)
-{
-    for (; *w != 0 && *a != 0; w++, a++) {
-        WCHAR16 c = *w;
-        if (c >= 'A' && c <= 'Z') {
-            c = (WCHAR16)(c - 'A' + 'a');
-        }
-        if (c != (WCHAR16)(unsigned char)*a) {
-            return 0;
-        }
-    }
-    return *w == 0 && *a == 0;
-}
-
-/* FILE_KIND_*: from the file's header when it has one of ours, else from the extension. */
-EXPORT int32_t CDECL MppApi_GetFileType(const WCHAR16 *strFileName)
-{
-    FILE *f;
-    const WCHAR16 *ext = NULL;
-    const WCHAR16 *p;
-    if (strFileName == NULL || strFileName[0] == 0) {
-        return FILE_KIND_UNKNOWN;
-    }
-    f = wopen(strFileName, 0);
-    if (f != NULL) {
-        char head[64];
-        size_t n = fread(head, 1, sizeof head - 1, f);
-        int kind;
-        fclose(f);
-        head[n] = 0;
-        kind = header_kind(head);
-        if (kind >= 0) {
-            return kind;
-        }
-    }
-    for (p = strFileName; *p != 0; p++) {
-        if (*p == '.') {
-            ext = p + 1;
-        } else if (*p == '/' || *p == '\\') {
-            ext = NULL;
-        }
-    }
-    if (ext != NULL && (ieq_ascii(ext, "mplist") || ieq_ascii(ext, "plist"))) {
-        return FILE_KIND_ADDRBOOK;
-    }
-    if (ext != NULL && ieq_ascii(ext, "pme")) {
-        return FILE_KIND_SHORTCUT;
-    }
-    return FILE_KIND_UNKNOWN;
-}
-
-EXPORT int32_t CDECL MppApi_ReadDefFile(void)
-{
-    WCHAR16 path[PATH_CAP];
-    ensure_roots();
-    if (g_root == NULL) {
-        return READ_FILE_ERROR_NON_DATA;
-    }
-    data_path(path, PATH_CAP, DEF_FILE);
-    return read_into(path, g_root);
-}
-
-EXPORT BOOL32 CDECL MppApi_WriteDefFile(void)
-{
-    WCHAR16 path[PATH_CAP];
-    ensure_roots();
-    if (g_root == NULL) {
-        return 0;
-    }
-    data_path(path, PATH_CAP, DEF_FILE);
-    return write_book(path, "BOOK", "MAIN", g_root, NULL, NULL);
-}
-
-EXPORT int32_t CDECL MppApi_ReadFile(const WCHAR16 *strFileName, ADDR_FILE_INFO *stInfoAddrFile, ADDR_FILE_INFO *stInfoAddrFileEasy)
-{
-    return read_to_slots(strFileName, stInfoAddrFile, stInfoAddrFileEasy, NULL, 1);
-}
-
 EXPORT int32_t CDECL MppApi_ReadImportFile(const WCHAR16 *strFileName, ADDR_FILE_INFO *stInfoAddrFile, ADDR_FILE_INFO *stInfoAddrFileEasy)
 {
-    return read_to_slots(strFileName, stInfoAddrFile, stInfoAddrFileEasy, NULL, 1);
-}
-
-EXPORT BOOL32 CDECL MppApi_WriteFile(const WCHAR16 *strFileName, ADDR_FILE_INFO *stInfoAddrFile, ADDR_FILE_INFO *stInfoAddrFileEasy)
-{
-    return write_book(strFileName, "BOOK", "MAIN", node_of(stInfoAddrFile), "EASY", node_of(stInfoAddrFileEasy));
+    return read_to_slots(strFileName, stInfoAddrFile, stInfoAddrFileEasy);
 }
 
 EXPORT BOOL32 CDECL MppApi_WriteExportFile(const WCHAR16 *strFileName, ADDR_FILE_INFO *stInfoAddrFile)
 {
     return write_book(strFileName, "EXPORT", "ANY", node_of(stInfoAddrFile), NULL, NULL);
-}
-
-/* bTest: only check the file, leaving the books and the structs alone. */
-EXPORT int32_t CDECL MppApi_ReadShortCutFile(const WCHAR16 *strFileName, ADDR_FILE_INFO *stInfoAddrFile, ADDR_FILE_INFO *stInfoAddrFileEasy, BOOL32 *bFirstEasy, BOOL32 bTest)
-{
-    return read_to_slots(strFileName, stInfoAddrFile, stInfoAddrFileEasy, bFirstEasy, !bTest);
 }
 
 EXPORT BOOL32 CDECL MppApi_WriteShortCutFile(const WCHAR16 *strFileName, ADDR_FILE_INFO *stInfoAddrFile)
@@ -1190,31 +1069,9 @@ static int read_share(const char *name)
     return code;
 }
 
-static BOOL32 del_data_file(const char *name)
-{
-    WCHAR16 path[PATH_CAP];
-    data_path(path, PATH_CAP, name);
-    return wremove(path) == 0 ? 1 : 0;
-}
-
 EXPORT int32_t CDECL MppApi_ReadDefFileShare(void)
 {
     return read_share(SHARE_FILE);
-}
-
-EXPORT BOOL32 CDECL MppApi_DelDefFileShare(void)
-{
-    return del_data_file(SHARE_FILE);
-}
-
-EXPORT int32_t CDECL MppApi_ReadDefFileShareTemp(void)
-{
-    return read_share(SHARE_TEMP_FILE);
-}
-
-EXPORT BOOL32 CDECL MppApi_DelDefFileShareTemp(void)
-{
-    return del_data_file(SHARE_TEMP_FILE);
 }
 
 /* Writes n to a file of the temp folder and puts its path in the buffer. */
@@ -1294,7 +1151,7 @@ static void prj_build(const Node *n)
     prj_collect(n);
 }
 
-/* Projector entries anywhere below the node; the list is kept for GetChildPrjFileInfo. */
+/* Projector entries anywhere below the node; the list is kept for MppApi_CreateDragDropProj. */
 EXPORT int32_t CDECL MPP_ADDRFILE_GetChildPrjFileCount(ADDR_FILE_INFO *stInfo, BOOL32 bUpdateChildPrjFileList)
 {
     Node *n = node_of(stInfo);
@@ -1307,24 +1164,49 @@ EXPORT int32_t CDECL MPP_ADDRFILE_GetChildPrjFileCount(ADDR_FILE_INFO *stInfo, B
     return g_prj_count;
 }
 
-EXPORT BOOL32 CDECL MPP_ADDRFILE_GetChildPrjFileInfo(ADDR_FILE_INFO *stInfo, int32_t nIndex, ADDR_FILE_INFO *stInfoChild)
+/* Whether a projector entry names the projector: by unique id, or else by address. */
+static int entry_names(const WCHAR16 *entryID, const WCHAR16 *entryIP, const WCHAR16 *uniqueID, const WCHAR16 *ipAddr)
 {
-    Node *n = node_of(stInfo);
-    Node *k;
-    if (n == NULL || stInfoChild == NULL) {
-        return 0;
+    return (entryID[0] != 0 && wcmp(entryID, uniqueID) == 0) || (entryIP[0] != 0 && wcmp(entryIP, ipAddr) == 0);
+}
+
+/* The node itself when it is a projector entry naming the projector, or the first such entry below it. */
+static const Node *entry_below(const Node *n, const WCHAR16 *uniqueID, const WCHAR16 *ipAddr)
+{
+    int i;
+    if (n->type == ADDR_FILE_TYPE_FILE) {
+        return entry_names(n->uniqueid, n->ip, uniqueID, ipAddr) ? n : NULL;
     }
-    if (g_prj_owner != n->id) {
-        prj_build(n);
+    for (i = 0; i < n->nkids; i++) {
+        const Node *k = entry_below(n->kids[i], uniqueID, ipAddr);
+        if (k != NULL) {
+            return k;
+        }
     }
-    if (nIndex < 0 || nIndex >= g_prj_count) {
-        return 0;
+    return NULL;
+}
+
+/* For the profile search (stub.h). A snapshot whose node is gone is judged by its own fields. */
+int addr_names_projector(const void *info, const WCHAR16 *uniqueID, const WCHAR16 *ipAddr,
+                         WCHAR16 *name, WCHAR16 *comment, size_t cap)
+{
+    const ADDR_FILE_INFO *a = (const ADDR_FILE_INFO *)info;
+    const Node *n = node_of(a);
+    const Node *k;
+    if (n == NULL) {
+        if (a == NULL || !entry_names(a->m_strUniqueID, a->m_strIPAddr, uniqueID, ipAddr)) {
+            return 0;
+        }
+        wcopy(name, cap, a->m_strName);
+        wcopy(comment, cap, a->m_strComment);
+        return 1;
     }
-    k = g_reg[g_prj[nIndex]];
+    k = entry_below(n, uniqueID, ipAddr);
     if (k == NULL) {
         return 0;
     }
-    fill_info(stInfoChild, k);
+    wcopy(name, cap, k->name);
+    wcopy(comment, cap, k->comment);
     return 1;
 }
 
@@ -1465,12 +1347,6 @@ EXPORT BOOL32 CDECL MPP_ADDRFILE_AddProjectorFile(ADDR_FILE_INFO *pstInfo, const
     return 1;
 }
 
-EXPORT int32_t CDECL MPP_ADDRFILE_GetLayeredDirectoryCount(ADDR_FILE_INFO *stInfo)
-{
-    Node *n = node_of(stInfo);
-    return n ? layer_of(n) : 0;
-}
-
 EXPORT int32_t CDECL MPP_ADDRFILE_GetChildLayeredDirectoryCount(ADDR_FILE_INFO *stInfo)
 {
     Node *n = node_of(stInfo);
@@ -1535,34 +1411,6 @@ EXPORT BOOL32 CDECL MPP_ADDRFILE_IsEnableAddNewFolder(ADDR_FILE_INFO *pstInfo, i
     return layer_of(n) + (nAddLayeredCount > 0 ? nAddLayeredCount : 0) <= MAX_LAYER;
 }
 
-/* dwIPaddr as "a.b.c.d" (a in the high byte); 0 gives the node's own address text. */
-EXPORT WCHAR16 *CDECL MPP_ADDRFILE_GetIPAddrString(ADDR_FILE_INFO *pstInfo, uint32_t dwIPaddr)
-{
-    WCHAR16 text[FIELD];
-    WCHAR16 *out;
-    size_t n;
-    Node *node = node_of(pstInfo);
-    text[0] = 0;
-    if (dwIPaddr != 0 || node == NULL) {
-        char a[16];
-        snprintf(a, sizeof a, "%u.%u.%u.%u", (unsigned)(dwIPaddr >> 24) & 255, (unsigned)(dwIPaddr >> 16) & 255,
-                 (unsigned)(dwIPaddr >> 8) & 255, (unsigned)dwIPaddr & 255);
-        wfromc(text, FIELD, a);
-    } else {
-        wcopy(text, FIELD, node->ip);
-    }
-    n = wlen(text) + 1;
-#ifdef _WIN32
-    out = (WCHAR16 *)CoTaskMemAlloc(n * sizeof(WCHAR16));
-#else
-    out = (WCHAR16 *)malloc(n * sizeof(WCHAR16));
-#endif
-    if (out != NULL) {
-        memcpy(out, text, n * sizeof(WCHAR16));
-    }
-    return out;
-}
-
 EXPORT void CDECL MPP_ADDRFILE_SetName(ADDR_FILE_INFO *pstInfo, const WCHAR16 *strName)
 {
     Node *n = node_of(pstInfo);
@@ -1585,28 +1433,10 @@ EXPORT void CDECL MPP_ADDRFILE_SetComment(ADDR_FILE_INFO *pstInfo, const WCHAR16
 
 /* ---------------------------------------------------------------- shared book download */
 
-/* Result of the last MppApi_GetFile; it runs to its end inside the call, so nothing is running. */
-static int g_dl_done;
-static int g_dl_http;
-static int32_t g_dl_result;
-
+/* MppApi_GetFile runs to its end inside the call: there is nothing to prepare. */
 EXPORT int32_t CDECL MppApi_InitProcess(void)
 {
-    g_dl_done = 0;
-    g_dl_http = 0;
-    g_dl_result = HTTP_FILE_ACCESS_RET_SUCCESS;
     return HTTP_FILE_ACCESS_RET_SUCCESS;
-}
-
-EXPORT int32_t CDECL MppApi_CancelProcess(void)
-{
-    /* Nothing runs in the background: there is nothing to stop. */
-    return HTTP_FILE_ACCESS_RET_SUCCESS;
-}
-
-EXPORT BOOL32 CDECL MppApi_IsRunning(void)
-{
-    return 0;
 }
 
 static int starts_with_ci(const WCHAR16 *w, const char *a)
@@ -1628,7 +1458,7 @@ static int share_file_ok(const WCHAR16 *path)
 {
     Node *m = NULL;
     Node *e = NULL;
-    int code = read_book(path, &m, &e, NULL);
+    int code = read_book(path, &m, &e);
     if (code == READ_FILE_ERROR_SUCCESS) {
         node_free(m);
         node_free(e);
@@ -1649,7 +1479,6 @@ static int32_t get_file(const WCHAR16 *url)
         return HTTP_FILE_ACCESS_RET_ERR_FILEPATH_EMPTY;
     }
     if (starts_with_ci(url, "http://") || starts_with_ci(url, "https://")) {
-        g_dl_http = 1;
         return HTTP_FILE_ACCESS_RET_ERR_HTTPCONNECT;   /* no network in the stand-in */
     }
     p = url;
@@ -1694,30 +1523,6 @@ static int32_t get_file(const WCHAR16 *url)
  */
 EXPORT int32_t CDECL MppApi_GetFile(const WCHAR16 *strURL)
 {
-    g_dl_http = 0;
-    g_dl_result = get_file(strURL);
-    g_dl_done = 1;
-    return g_dl_result;
+    return get_file(strURL);
 }
 
-EXPORT int32_t CDECL MppApi_MainProcess(void)
-{
-    return g_dl_done ? g_dl_result : HTTP_FILE_ACCESS_RET_ERR_PARAM;
-}
-
-EXPORT int32_t CDECL MppApi_MainProcessHTTP(void)
-{
-    return (g_dl_done && g_dl_http) ? g_dl_result : HTTP_FILE_ACCESS_RET_ERR_PARAM;
-}
-
-EXPORT int32_t CDECL MppApi_MainProcessFile(void)
-{
-    return (g_dl_done && !g_dl_http) ? g_dl_result : HTTP_FILE_ACCESS_RET_ERR_PARAM;
-}
-
-EXPORT BOOL32 CDECL MppApi_CheckDLFileShare(void)
-{
-    WCHAR16 tmp[PATH_CAP];
-    data_path(tmp, PATH_CAP, SHARE_TEMP_FILE);
-    return share_file_ok(tmp) ? 1 : 0;
-}

@@ -1,6 +1,6 @@
 /*
  * PELNETOCore stand-in: a plain stand-in for the native engine PELNETOCore.dll, which can't be had.
- * Common part: initialisation, the registered callback and UTF-16 helpers.
+ * Common part: initialisation and its start-up messages, the registered callback and UTF-16 helpers.
  */
 #ifndef _WIN32
 #define _GNU_SOURCE /* dladdr */
@@ -12,12 +12,12 @@
 #include <string.h>
 #ifdef _WIN32
 #include <windows.h>
+#include <commdlg.h> /* GetOpenFileNameW / GetSaveFileNameW: comdlg32 */
+#ifdef _MSC_VER
+#pragma comment(lib, "comdlg32.lib")
+#endif
 #else
-#include <dirent.h>
 #include <dlfcn.h>
-#include <fcntl.h>
-#include <sys/stat.h>
-#include <sys/types.h>
 #endif
 
 PFUNC_CALLBACK_DLL g_callback = NULL;
@@ -92,9 +92,32 @@ int wcmp(const WCHAR16 *a, const WCHAR16 *b)
     return (int)a[i] - (int)b[i];
 }
 
+/* MppApi.SELECT_LANGUAGE */
+typedef struct {
+    WCHAR16 strSelectLanguage[1024];
+    BOOL32 bRtlFlg;
+} SELECT_LANGUAGE;
+
+EXPORT BOOL32 CDECL MppApi_GetLanguage(WCHAR16 *sbLang, int32_t nTextSize);
+EXPORT BOOL32 CDECL MppApi_GetRTLFlg(void);
+
+/*
+ * Registers the callback, then starts as the engine does, each message through the callback:
+ * the language notice (first, so that every window after it is in that language), the waiting
+ * dialog around the initialisation, and the start-up questions that are still open.
+ */
 EXPORT BOOL32 CDECL MppApi_Initialize(PFUNC_CALLBACK_DLL callback, WCHAR16 **args, int32_t argsLength)
 {
+    SELECT_LANGUAGE lang;
     int32_t i;
+    g_callback = callback;
+
+    memset(&lang, 0, sizeof lang);
+    MppApi_GetLanguage(lang.strSelectLanguage, 1024);
+    lang.bRtlFlg = MppApi_GetRTLFlg();
+    stub_send(WM_NOTIFY_LANGUAGE, (intptr_t)&lang, 0);
+
+    stub_send(WM_SHOW_MODELESS_DIALOG_INITIALIZE, 0, 0);
     g_cmdLineFile[0] = 0;
     for (i = 0; args != NULL && i < argsLength; i++) {
         if (args[i] != NULL && args[i][0] != 0 && args[i][0] != '-') {
@@ -102,7 +125,10 @@ EXPORT BOOL32 CDECL MppApi_Initialize(PFUNC_CALLBACK_DLL callback, WCHAR16 **arg
             break;
         }
     }
-    g_callback = callback;
+    stub_send(WM_CLOSE_MODELESS_DIALOG_INITIALIZE, 0, 0);
+
+    env_ask_consent();
+    net_ask_mode_and_nic();
     return 1;
 }
 
@@ -147,48 +173,6 @@ static int is_digit16(WCHAR16 c)
 }
 
 #ifndef _WIN32
-/* UTF-16 to UTF-8, for file names on Linux. */
-static void utf8_from_w(char *dst, size_t cap, const WCHAR16 *src)
-{
-    size_t n = 0;
-    if (cap == 0) {
-        return;
-    }
-    while (src != NULL && *src != 0) {
-        uint32_t c = *src++;
-        unsigned char b[4];
-        size_t k;
-        if (c >= 0xD800 && c < 0xDC00 && *src >= 0xDC00 && *src < 0xE000) {
-            c = 0x10000 + ((c - 0xD800) << 10) + (uint32_t)(*src++ - 0xDC00);
-        }
-        if (c < 0x80) {
-            b[0] = (unsigned char)c;
-            k = 1;
-        } else if (c < 0x800) {
-            b[0] = (unsigned char)(0xC0 | (c >> 6));
-            b[1] = (unsigned char)(0x80 | (c & 0x3F));
-            k = 2;
-        } else if (c < 0x10000) {
-            b[0] = (unsigned char)(0xE0 | (c >> 12));
-            b[1] = (unsigned char)(0x80 | ((c >> 6) & 0x3F));
-            b[2] = (unsigned char)(0x80 | (c & 0x3F));
-            k = 3;
-        } else {
-            b[0] = (unsigned char)(0xF0 | (c >> 18));
-            b[1] = (unsigned char)(0x80 | ((c >> 12) & 0x3F));
-            b[2] = (unsigned char)(0x80 | ((c >> 6) & 0x3F));
-            b[3] = (unsigned char)(0x80 | (c & 0x3F));
-            k = 4;
-        }
-        if (n + k + 1 > cap) {
-            break;
-        }
-        memcpy(dst + n, b, k);
-        n += k;
-    }
-    dst[n] = 0;
-}
-
 /* UTF-8 to UTF-16, for file names on Linux. */
 static void w_from_utf8(WCHAR16 *dst, size_t cap, const char *src)
 {
@@ -322,16 +306,6 @@ EXPORT BOOL32 CDECL MppApi_IsDebugUI(void)
     return 0;
 }
 
-EXPORT BOOL32 CDECL MppApi_IsDebugUI2(void)
-{
-    return 0;
-}
-
-EXPORT void CDECL MppApi_Exit(BOOL32 bNowShutdown)
-{
-    (void)bNowShutdown;
-}
-
 EXPORT void CDECL MppApi_GetWindowTitle(WCHAR16 *sbTitle)
 {
     wfromc(sbTitle, BUFF_SIZE_STRING, APP_NAME);
@@ -354,23 +328,9 @@ EXPORT void CDECL MppApi_DeleteAllWlanPwSettingFile(void)
 {
 }
 
-EXPORT BOOL32 CDECL MppApi_SavePassPhraseProfileUser(void)
-{
-    return 0;
-}
-
-EXPORT BOOL32 CDECL MppApi_LoadPassPhraseProfileUser(void)
-{
-    return 0;
-}
-
 EXPORT BOOL32 CDECL MppApi_ChkWLANPower(void)
 {
     return 0;
-}
-
-EXPORT void CDECL MppApi_StartupViewer(void)
-{
 }
 
 EXPORT void CDECL MppApi_ExitViewer(void)
@@ -397,17 +357,48 @@ EXPORT void CDECL MppApi_GetDefNameProjector(WCHAR16 *sbProfpath, int32_t nTextS
     }
 }
 
-EXPORT BOOL32 CDECL MppApi_InitUsbKeyInfo(BOOL32 *pbIsUpdate)
-{
-    if (pbIsUpdate != NULL) {
-        *pbIsUpdate = 0;
-    }
-    return 0;
-}
+/* MppApi.eShowFileDialogKind */
+#define FILE_DIALOG_KIND_ADDRBOOK 0
+#define FILE_DIALOG_KIND_SHORTCUT 1
 
-/* There is no UI here: the dialog counts as cancelled. */
+/*
+ * On Windows the common open or save dialog (nFlags: its OFN_* flags), starting at the default
+ * name; true with the chosen path in sbOutput. Elsewhere there is no UI: the dialog counts as
+ * cancelled.
+ */
 EXPORT BOOL32 CDECL MppApi_ShowFileDialog(int32_t eShowKind, BOOL32 bOpenFile, int32_t nFlags, const WCHAR16 *strDefault, WCHAR16 *sbOutput, int32_t nTextSize)
 {
+#ifdef _WIN32
+    OPENFILENAMEW ofn;
+    BOOL ok;
+    if (sbOutput == NULL || nTextSize <= 0) {
+        return 0;
+    }
+    wcopy(sbOutput, (size_t)nTextSize, strDefault);
+    memset(&ofn, 0, sizeof ofn);
+    ofn.lStructSize = sizeof ofn;
+    ofn.hwndOwner = GetActiveWindow();
+    /* Address books as .mplist, shortcuts as .pme, as the engine names them. */
+    if (eShowKind == FILE_DIALOG_KIND_ADDRBOOK) {
+        ofn.lpstrFilter = L"Address book (*.mplist)\0*.mplist\0All files (*.*)\0*.*\0";
+        ofn.lpstrDefExt = L"mplist";
+    } else if (eShowKind == FILE_DIALOG_KIND_SHORTCUT) {
+        ofn.lpstrFilter = L"Shortcut (*.pme)\0*.pme\0All files (*.*)\0*.*\0";
+        ofn.lpstrDefExt = L"pme";
+    } else {
+        ofn.lpstrFilter = L"All files (*.*)\0*.*\0";
+    }
+    ofn.lpstrFile = (wchar_t *)sbOutput;
+    ofn.nMaxFile = (DWORD)nTextSize;
+    /* The working folder stays where it was. */
+    ofn.Flags = (DWORD)nFlags | OFN_NOCHANGEDIR;
+    ok = bOpenFile ? GetOpenFileNameW(&ofn) : GetSaveFileNameW(&ofn);
+    if (!ok) {
+        sbOutput[0] = 0;
+        return 0;
+    }
+    return 1;
+#else
     (void)eShowKind;
     (void)bOpenFile;
     (void)nFlags;
@@ -416,40 +407,12 @@ EXPORT BOOL32 CDECL MppApi_ShowFileDialog(int32_t eShowKind, BOOL32 bOpenFile, i
         wcopy(sbOutput, (size_t)nTextSize, NULL);
     }
     return 0;
+#endif
 }
 
 EXPORT void CDECL MppApi_UI_TRACE(const WCHAR16 *log)
 {
     (void)log;
-}
-
-/* Dotted IPv4: four decimal parts of 1 to 3 digits, each at most 255. */
-EXPORT BOOL32 CDECL MppApiTool_IsIP(const WCHAR16 *lpszParam)
-{
-    const WCHAR16 *p = lpszParam;
-    int part;
-    if (p == NULL) {
-        return 0;
-    }
-    for (part = 0; part < 4; part++) {
-        int digits = 0;
-        int value = 0;
-        while (is_digit16(*p) && digits < 4) {
-            value = value * 10 + (*p - '0');
-            digits++;
-            p++;
-        }
-        if (digits == 0 || digits > 3 || value > 255) {
-            return 0;
-        }
-        if (part < 3) {
-            if (*p != '.') {
-                return 0;
-            }
-            p++;
-        }
-    }
-    return *p == 0;
 }
 
 /* Drops spaces and the leading zeros of each dotted number ("192.168.001.010 " -> "192.168.1.10"). */
@@ -483,100 +446,11 @@ EXPORT void CDECL MppApiTool_IPAddrCorrect(const WCHAR16 *input, WCHAR16 *sbOutp
     sbOutput[n] = 0;
 }
 
-EXPORT int32_t CDECL MppApiTool_GetDeliveryFileCount(const WCHAR16 *strTargetFolderPath)
-{
-    int32_t count = 0;
-#ifdef _WIN32
-    wchar_t pattern[BUFF_SIZE_STRING + 2];
-    WIN32_FIND_DATAW data;
-    HANDLE h;
-    size_t n;
-    wcopy((WCHAR16 *)pattern, BUFF_SIZE_STRING, strTargetFolderPath);
-    n = wlen((const WCHAR16 *)pattern);
-    if (n == 0) {
-        return 0;
-    }
-    if (pattern[n - 1] != L'\\' && pattern[n - 1] != L'/') {
-        pattern[n++] = L'\\';
-    }
-    pattern[n++] = L'*';
-    pattern[n] = 0;
-    h = FindFirstFileW(pattern, &data);
-    if (h == INVALID_HANDLE_VALUE) {
-        return 0;
-    }
-    do {
-        if ((data.dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) == 0) {
-            count++;
-        }
-    } while (FindNextFileW(h, &data));
-    FindClose(h);
-#else
-    char path[BUFF_SIZE_STRING * 3 + 1];
-    DIR *dir;
-    struct dirent *entry;
-    struct stat st;
-    utf8_from_w(path, sizeof path, strTargetFolderPath);
-    if (path[0] == 0 || (dir = opendir(path)) == NULL) {
-        return 0;
-    }
-    while ((entry = readdir(dir)) != NULL) {
-        if (fstatat(dirfd(dir), entry->d_name, &st, 0) == 0 && S_ISREG(st.st_mode)) {
-            count++;
-        }
-    }
-    closedir(dir);
-#endif
-    return count;
-}
-
 /* The length of the share profile path that can be kept: the path itself, cut to the limit. */
 EXPORT int32_t CDECL MppApiTool_CorrectionShareProfile(const WCHAR16 *strPath)
 {
     size_t n = wlen(strPath);
     return (int32_t)(n > SHARE_PROFILE_PATH_MAX ? SHARE_PROFILE_PATH_MAX : n);
-}
-
-/* Makes the folder and any missing parent; true when it exists as a folder afterwards. */
-EXPORT BOOL32 CDECL MppApiTool_CreateFolder(const WCHAR16 *strPath)
-{
-#ifdef _WIN32
-    wchar_t path[BUFF_SIZE_STRING];
-    size_t i;
-    DWORD attr;
-    wcopy((WCHAR16 *)path, BUFF_SIZE_STRING, strPath);
-    if (path[0] == 0) {
-        return 0;
-    }
-    for (i = 1; path[i] != 0; i++) {
-        if (path[i] == L'\\' || path[i] == L'/') {
-            wchar_t c = path[i];
-            path[i] = 0;
-            CreateDirectoryW(path, NULL);
-            path[i] = c;
-        }
-    }
-    CreateDirectoryW(path, NULL);
-    attr = GetFileAttributesW(path);
-    return attr != INVALID_FILE_ATTRIBUTES && (attr & FILE_ATTRIBUTE_DIRECTORY) != 0;
-#else
-    char path[BUFF_SIZE_STRING * 3 + 1];
-    size_t i;
-    struct stat st;
-    utf8_from_w(path, sizeof path, strPath);
-    if (path[0] == 0) {
-        return 0;
-    }
-    for (i = 1; path[i] != 0; i++) {
-        if (path[i] == '/') {
-            path[i] = 0;
-            mkdir(path, 0777);
-            path[i] = '/';
-        }
-    }
-    mkdir(path, 0777);
-    return stat(path, &st) == 0 && S_ISDIR(st.st_mode);
-#endif
 }
 
 /* Characters not allowed in a node name (the same set as WindowSaveAddrBook's check). */
@@ -805,11 +679,6 @@ EXPORT BOOL32 CDECL MppApi_GetFormatLocalizedString(int32_t nFormatID, int32_t n
 }
 
 EXPORT BOOL32 CDECL MppApi_GetRTLFlg(void)
-{
-    return 0;
-}
-
-EXPORT BOOL32 CDECL MppApi_IsUseSysFontByTbsDlg(void)
 {
     return 0;
 }

@@ -5,25 +5,37 @@
  * Three copies of the settings: the defaults, the current values (what every Get* answers) and
  * the registered values (what the real engine keeps in the registry). A Set* with a true
  * bRegEngine/bRegistry flag writes both current and registered; MppApi_RegEnvironment copies
- * current to registered, MppApi_LoadEnvironment registered to current, and
- * MppApi_ResetEnvironment puts the defaults back.
+ * current to registered, and MppApi_ResetEnvironment puts the defaults back (the usage consent
+ * and the log upload flag excepted).
+ *
+ * The application mode (MppApi_GetMode) is the number in the environment variable
+ * PELNETO_APP_MODE: 0 standalone (also when unset), 1 project mode with the shared address book,
+ * 2 AP mode.
  */
 #include "stub.h"
 
+#include <stdlib.h>
 #include <string.h>
 
 #define SEARCH_PRJ_INPUT_MAX 32
 #define SEARCH_PRJ_HISTORY_MAX 10
 #define PERFORMANCE_MAX 4     /* ENV_PERFORMANCE_MAX */
-#define SEARCHBUTTON_MAX 2    /* ENV_SEARCHBUTTON_PROFILEONLY */
 #define PROJECTION_BAND_MAX 5 /* eBandWidthControl_256K */
 
-/* Columns of the projector list (MppApi_SetPjListColumn*). */
-enum {
-    COL_STATUS, COL_PJNAME, COL_IPADDR, COL_COMMENT,
-    COL_STATUS_EASY, COL_PJNAME_EASY, COL_SSID_EASY, COL_SIGNAL_EASY, COL_COMMENT_EASY,
-    COL_COUNT
-};
+/* MppApiEnvironment.MPP_APP_MODE, and MppCmdDefines.MODE_AP after it */
+#define APP_MODE_STANDALONE 0
+#define APP_MODE_AP         2
+
+/* VERIFICATION_INFO.type of the usage consent question (_e_VerificationType.ReserachUsageSituation). */
+#define VERIFICATION_RESEARCH_USAGE_SITUATION 1
+/* The callback's answers to it. */
+#define CONSENT_AGREE  0
+#define CONSENT_REFUSE 1
+
+/* MppApi.VERIFICATION_INFO */
+typedef struct {
+    int32_t type;
+} VERIFICATION_INFO;
 
 typedef struct {
     WCHAR16 userName[BUFF_SIZE_STRING];
@@ -34,14 +46,12 @@ typedef struct {
     uint32_t performance;
     BOOL32 useWebRTC;
     BOOL32 audioTransfer;
-    BOOL32 showUserNameCtrl;
     uint32_t enableSearchButton;
     BOOL32 showOptionPage;
     BOOL32 freezeCtrlUI;
     BOOL32 researchUsageSituation;
     BOOL32 uploadProjectorLog;
     uint32_t connectTypeFlag;
-    BOOL32 showDeliveryConfirm;
     int32_t modeRegistry;
     uint32_t hideShowConnectionModeItem;
     BOOL32 useInteractivePen;
@@ -51,27 +61,23 @@ typedef struct {
     BOOL32 showBandConfirm;
     BOOL32 checkRemoveUSBKey;
     BOOL32 useIDD;
-    uint32_t pjListColumn[COL_COUNT]; /* 0: never stored */
-    int32_t splitter;
     int32_t historyCount;
     WCHAR16 history[SEARCH_PRJ_HISTORY_MAX][SEARCH_PRJ_INPUT_MAX + 1]; /* newest first */
 } ENV_SETTINGS;
 
-/* Strings, column widths, splitter and history start empty / 0. */
+/* Strings and history start empty. */
 #define ENV_DEFAULTS {                                                                  \
     .encrypt = 0,                                                                       \
     .cliresoMultihight = 0,                                                             \
     .performance = 4,                /* ENV_PERFORMANCE_DEFAULT: quality priority */    \
     .useWebRTC = 0,                                                                     \
     .audioTransfer = 1,                                                                 \
-    .showUserNameCtrl = 1,                                                              \
     .enableSearchButton = 0,         /* ENV_ENABLE_SEARCHBUTTON_DEFAULT: all */         \
     .showOptionPage = 0,                                                                \
     .freezeCtrlUI = 0,                                                                  \
     .researchUsageSituation = 0,                                                        \
     .uploadProjectorLog = 0,                                                            \
     .connectTypeFlag = 0,                                                               \
-    .showDeliveryConfirm = 1,                                                           \
     .modeRegistry = 0,               /* MPP_APP_MODE_STANDALONE */                      \
     .hideShowConnectionModeItem = 0, /* ENV_HIDE_SHOW_CONNECTIONMODE_ITEM_DEFAULT */    \
     .useInteractivePen = 0,                                                             \
@@ -87,13 +93,8 @@ static const ENV_SETTINGS g_envDefault = ENV_DEFAULTS;
 static ENV_SETTINGS g_env = ENV_DEFAULTS;
 static ENV_SETTINGS g_envReg = ENV_DEFAULTS;
 
-/* Run-time state, not settings: ResetEnvironment leaves it alone. */
-static uint32_t g_applicationRunningStatus = 0;
-static BOOL32 g_clientMode = 0;
-static int32_t g_mode = 0; /* MPP_APP_MODE_STANDALONE */
-static int32_t g_searchType = 0;
-static BOOL32 g_moderator = 0;
-static BOOL32 g_nonUserList = 0;
+/* Whether the usage consent question was answered (the real engine keeps this in the registry). */
+static BOOL32 g_consentAnswered = 0;
 
 /* Stores a value in the current settings, and in the registered ones when reg is true. */
 #define ENV_SET(field, value, reg) do {         \
@@ -113,23 +114,57 @@ static BOOL32 env_get_string(const WCHAR16 *value, WCHAR16 *sb, int32_t nTextSiz
     return 1;
 }
 
-EXPORT void CDECL MppApi_LoadEnvironment(void)
+/* Asked at start while unanswered; 0 (agree) or 1 (refuse) from the callback is kept and
+   registered, any other answer leaves the question open. */
+void env_ask_consent(void)
 {
-    g_env = g_envReg;
+    VERIFICATION_INFO info;
+    int32_t answer;
+    if (g_callback == NULL || g_consentAnswered) {
+        return;
+    }
+    info.type = VERIFICATION_RESEARCH_USAGE_SITUATION;
+    answer = stub_send(WM_SHOW_DIALOG_VERIFICATION, (intptr_t)&info, 0);
+    if (answer == CONSENT_AGREE || answer == CONSENT_REFUSE) {
+        ENV_SET(researchUsageSituation, answer == CONSENT_AGREE, 1);
+        g_consentAnswered = 1;
+    }
+}
+
+const WCHAR16 *env_user_name(void)
+{
+    return g_env.userName;
+}
+
+uint32_t env_connect_type_flag(void)
+{
+    return g_env.connectTypeFlag;
+}
+
+void env_set_connect_type_flag(uint32_t nFlag)
+{
+    ENV_SET(connectTypeFlag, nFlag, 1);
 }
 
 /* bConnect: while connected, the user name and the share profile path are kept, as the options
-   dialog does not change them during a connection. */
+   dialog does not change them during a connection. The usage consent and the log upload flag are
+   answers of the user, not option values: they are kept too (the options dialog keeps showing
+   them). */
 EXPORT void CDECL MppApi_ResetEnvironment(BOOL32 bConnect, BOOL32 bRegEngine)
 {
     ENV_SETTINGS keep = g_env;
+    ENV_SETTINGS keepReg = g_envReg;
     g_env = g_envDefault;
     if (bConnect) {
         memcpy(g_env.userName, keep.userName, sizeof g_env.userName);
         memcpy(g_env.shareProfilePath, keep.shareProfilePath, sizeof g_env.shareProfilePath);
     }
+    g_env.researchUsageSituation = keep.researchUsageSituation;
+    g_env.uploadProjectorLog = keep.uploadProjectorLog;
     if (bRegEngine) {
         g_envReg = g_env;
+        g_envReg.researchUsageSituation = keepReg.researchUsageSituation;
+        g_envReg.uploadProjectorLog = keepReg.uploadProjectorLog;
     }
 }
 
@@ -152,14 +187,6 @@ EXPORT BOOL32 CDECL MppApi_GetUserName(WCHAR16 *sb, int32_t nTextSize)
     return env_get_string(g_env.userName, sb, nTextSize);
 }
 
-/* The current user's option user name: set and registered at once. */
-EXPORT BOOL32 CDECL MppApi_SetOptionUserNameCurrUser(const WCHAR16 *strUserName)
-{
-    wcopy(g_env.userName, BUFF_SIZE_STRING, strUserName);
-    wcopy(g_envReg.userName, BUFF_SIZE_STRING, strUserName);
-    return 1;
-}
-
 EXPORT BOOL32 CDECL MppApi_SetShareProfilePath(const WCHAR16 *sbPath)
 {
     wcopy(g_env.shareProfilePath, BUFF_SIZE_STRING, sbPath);
@@ -169,11 +196,6 @@ EXPORT BOOL32 CDECL MppApi_SetShareProfilePath(const WCHAR16 *sbPath)
 EXPORT BOOL32 CDECL MppApi_GetShareProfilePath(WCHAR16 *sbProfpath, int32_t nTextSize)
 {
     return env_get_string(g_env.shareProfilePath, sbProfpath, nTextSize);
-}
-
-EXPORT void CDECL MppApi_SetDeliveryOutputPath(const WCHAR16 *strOutputPath)
-{
-    wcopy(g_env.deliveryOutputPath, BUFF_SIZE_STRING, strOutputPath);
 }
 
 EXPORT BOOL32 CDECL MppApi_GetDeliveryOutputPath(WCHAR16 *sbPath, int32_t nTextSize)
@@ -322,59 +344,24 @@ EXPORT uint32_t CDECL MppApi_GetProjectionBand(void)
     return g_env.projectionBand;
 }
 
-/* Audio can be sent unless the band is one of the two narrowest (512K, 256K). */
-EXPORT BOOL32 CDECL MppApi_IsEnableAudioEnableChkBox(void)
-{
-    return g_env.projectionBand < 4;
-}
-
-/* The application mode; with bRegistry it is also the registered mode (GetModeRegistry). */
-EXPORT void CDECL MppApi_SetMode(int32_t nMode, BOOL32 bRegistry)
-{
-    g_mode = nMode;
-    if (bRegistry) {
-        g_env.modeRegistry = nMode;
-        g_envReg.modeRegistry = nMode;
-    }
-}
-
+/* PELNETO_APP_MODE; standalone when unset or not one of the modes. */
 EXPORT int32_t CDECL MppApi_GetMode(void)
 {
-    return g_mode;
+    const char *v = getenv("PELNETO_APP_MODE");
+    char *end;
+    long mode;
+    if (v == NULL || v[0] == 0) {
+        return APP_MODE_STANDALONE;
+    }
+    mode = strtol(v, &end, 10);
+    return (*end == 0 && mode >= APP_MODE_STANDALONE && mode <= APP_MODE_AP) ? (int32_t)mode : APP_MODE_STANDALONE;
 }
 
 /* ---- flags and values without a registry flag ---- */
 
-EXPORT BOOL32 CDECL MppApi_SetShowUserNameCtrl(BOOL32 bVal)
-{
-    g_env.showUserNameCtrl = bVal != 0;
-    return 1;
-}
-
-EXPORT BOOL32 CDECL MppApi_GetShowUserNameCtrl(void)
-{
-    return g_env.showUserNameCtrl;
-}
-
-/* 0..2 (ENV_SEARCHBUTTON_*); anything else is refused. */
-EXPORT BOOL32 CDECL MppApi_SetEnableSearchButton(uint32_t nVal)
-{
-    if (nVal > SEARCHBUTTON_MAX) {
-        return 0;
-    }
-    g_env.enableSearchButton = nVal;
-    return 1;
-}
-
 EXPORT uint32_t CDECL MppApi_GetEnableSearchButton(void)
 {
     return g_env.enableSearchButton;
-}
-
-EXPORT BOOL32 CDECL MppApi_SetShowOptionPage(BOOL32 bVal)
-{
-    g_env.showOptionPage = bVal != 0;
-    return 1;
 }
 
 EXPORT BOOL32 CDECL MppApi_GetShowOptionPage(void)
@@ -382,30 +369,9 @@ EXPORT BOOL32 CDECL MppApi_GetShowOptionPage(void)
     return g_env.showOptionPage;
 }
 
-EXPORT BOOL32 CDECL MppApi_SetShowDeliveryConfirmFlag(BOOL32 bVal)
-{
-    g_env.showDeliveryConfirm = bVal != 0;
-    return 1;
-}
-
-EXPORT BOOL32 CDECL MppApi_GetShowDeliveryConfirmFlag(void)
-{
-    return g_env.showDeliveryConfirm;
-}
-
-EXPORT void CDECL MppApi_SetModeRegistry(int32_t nMode)
-{
-    g_env.modeRegistry = nMode;
-}
-
 EXPORT int32_t CDECL MppApi_GetModeRegistry(void)
 {
     return g_env.modeRegistry;
-}
-
-EXPORT void CDECL MppApi_SetHideShowConnectionModeItem(uint32_t nFlag)
-{
-    g_env.hideShowConnectionModeItem = nFlag;
 }
 
 EXPORT uint32_t CDECL MppApi_GetHideShowConnectionModeItem(void)
@@ -457,72 +423,12 @@ EXPORT BOOL32 CDECL MppApi_GetUseIDD(void)
     return g_env.useIDD;
 }
 
-/* ---- projector list columns and splitter ---- */
-
-static BOOL32 set_column(int col, uint32_t nVal)
-{
-    g_env.pjListColumn[col] = nVal;
-    return 1;
-}
-
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnStatus(uint32_t nVal) { return set_column(COL_STATUS, nVal); }
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnPjName(uint32_t nVal) { return set_column(COL_PJNAME, nVal); }
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnIPAddr(uint32_t nVal) { return set_column(COL_IPADDR, nVal); }
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnComment(uint32_t nVal) { return set_column(COL_COMMENT, nVal); }
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnStatusEasy(uint32_t nVal) { return set_column(COL_STATUS_EASY, nVal); }
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnPjNameEasy(uint32_t nVal) { return set_column(COL_PJNAME_EASY, nVal); }
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnSSIDEasy(uint32_t nVal) { return set_column(COL_SSID_EASY, nVal); }
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnSignalEasy(uint32_t nVal) { return set_column(COL_SIGNAL_EASY, nVal); }
-EXPORT BOOL32 CDECL MppApi_SetPjListColumnCommentEasy(uint32_t nVal) { return set_column(COL_COMMENT_EASY, nVal); }
-
-EXPORT uint32_t CDECL MppApi_GetPjListColumnStatus(void) { return g_env.pjListColumn[COL_STATUS]; }
-EXPORT uint32_t CDECL MppApi_GetPjListColumnPjName(void) { return g_env.pjListColumn[COL_PJNAME]; }
-EXPORT uint32_t CDECL MppApi_GetPjListColumnIPAddr(void) { return g_env.pjListColumn[COL_IPADDR]; }
-EXPORT uint32_t CDECL MppApi_GetPjListColumnComment(void) { return g_env.pjListColumn[COL_COMMENT]; }
-EXPORT uint32_t CDECL MppApi_GetPjListColumnStatusEasy(void) { return g_env.pjListColumn[COL_STATUS_EASY]; }
-EXPORT uint32_t CDECL MppApi_GetPjListColumnPjNameEasy(void) { return g_env.pjListColumn[COL_PJNAME_EASY]; }
-EXPORT uint32_t CDECL MppApi_GetPjListColumnSSIDEasy(void) { return g_env.pjListColumn[COL_SSID_EASY]; }
-EXPORT uint32_t CDECL MppApi_GetPjListColumnSignalEasy(void) { return g_env.pjListColumn[COL_SIGNAL_EASY]; }
-EXPORT uint32_t CDECL MppApi_GetPjListColumnCommentEasy(void) { return g_env.pjListColumn[COL_COMMENT_EASY]; }
-
-/* Whether a comment column width has been stored. */
-EXPORT BOOL32 CDECL MppApi_IsReadColumnComment(void)
-{
-    return g_env.pjListColumn[COL_COMMENT] != 0 || g_env.pjListColumn[COL_COMMENT_EASY] != 0;
-}
-
-EXPORT BOOL32 CDECL MppApi_SetSplitter(int32_t nVal)
-{
-    g_env.splitter = nVal;
-    return 1;
-}
-
-EXPORT int32_t CDECL MppApi_GetSplitter(void)
-{
-    return g_env.splitter;
-}
-
 /* ---- run-time state ---- */
 
-EXPORT void CDECL MppApi_SetApplicationRunningStatus(uint32_t nApplicationRunningStatus)
-{
-    g_applicationRunningStatus = nApplicationRunningStatus;
-}
-
-EXPORT uint32_t CDECL MppApi_GetApplicationRunningStatus(void)
-{
-    return g_applicationRunningStatus;
-}
-
-EXPORT BOOL32 CDECL MppApi_SetClientMode(BOOL32 bVal)
-{
-    g_clientMode = bVal != 0;
-    return 1;
-}
-
+/* The stand-in never runs as a client. */
 EXPORT BOOL32 CDECL MppApi_IsClientMode(void)
 {
-    return g_clientMode;
+    return 0;
 }
 
 /* Desktop composition is always on from Windows 8 (MppApi_GetOSVersion answers Windows 10). */
@@ -531,31 +437,10 @@ EXPORT BOOL32 CDECL MppApi_DwmIsCompositionEnabled(void)
     return 1;
 }
 
-EXPORT BOOL32 CDECL MppApi_SetModeratorFlg(BOOL32 bVal)
-{
-    g_moderator = bVal != 0;
-    return 1;
-}
-
-EXPORT int32_t CDECL MppApi_GetModerationFlg(void)
-{
-    return g_moderator;
-}
-
-EXPORT BOOL32 CDECL MppApi_SetNonUserListFlg(BOOL32 bVal)
-{
-    g_nonUserList = bVal != 0;
-    return 1;
-}
-
-EXPORT void CDECL MppApi_SetSearchType(int32_t nType)
-{
-    g_searchType = nType;
-}
-
+/* No search type is ever set. */
 EXPORT int32_t CDECL MppApi_GetSearchType(void)
 {
-    return g_searchType;
+    return 0;
 }
 
 /* ---- projector search history: newest first, no duplicates, at most 10 entries of 32 ---- */

@@ -13,9 +13,13 @@
 #ifdef _WIN32
 #define EXPORT __declspec(dllexport)
 #define CDECL __cdecl
+/* Only what EXPORT marks leaves a DLL. */
+#define INTERNAL
 #else
 #define EXPORT __attribute__((visibility("default")))
 #define CDECL
+/* Shared between the source files, not exported. */
+#define INTERNAL __attribute__((visibility("hidden")))
 #endif
 
 /* UTF-16 code unit, as the C# side marshals strings (CharSet.Unicode). */
@@ -153,17 +157,37 @@ typedef int32_t (CDECL *PFUNC_CALLBACK_DLL)(CALLBACK_DLL_INFO *info);
 #define WM_CONNECT_ERROR_END                             0x8073
 
 /* The callback that MppApi_Initialize registered (NULL before). core.c owns it. */
-extern PFUNC_CALLBACK_DLL g_callback;
+extern INTERNAL PFUNC_CALLBACK_DLL g_callback;
 /* Sends one message through the registered callback; 0 when none is registered. */
-int32_t stub_send(int32_t msg, intptr_t wParam, intptr_t lParam);
+INTERNAL int32_t stub_send(int32_t msg, intptr_t wParam, intptr_t lParam);
 
 /* UTF-16 helpers (core.c). */
-size_t wlen(const WCHAR16 *s);
+INTERNAL size_t wlen(const WCHAR16 *s);
 /* Copies src into dst, cut to fit cap code units including the terminator. NULL src copies "". */
-void wcopy(WCHAR16 *dst, size_t cap, const WCHAR16 *src);
+INTERNAL void wcopy(WCHAR16 *dst, size_t cap, const WCHAR16 *src);
 /* Copies an ASCII/UTF-8 C string into a UTF-16 buffer of cap code units. */
-void wfromc(WCHAR16 *dst, size_t cap, const char *src);
+INTERNAL void wfromc(WCHAR16 *dst, size_t cap, const char *src);
 /* Compares two UTF-16 strings; 0 when equal. */
-int wcmp(const WCHAR16 *a, const WCHAR16 *b);
+INTERNAL int wcmp(const WCHAR16 *a, const WCHAR16 *b);
+
+/* Start-up questions that MppApi_Initialize asks through the callback, each part its own. */
+/* Usage consent while it was never answered (environment.c). */
+INTERNAL void env_ask_consent(void);
+/* Connection mode while the "ask at start" setting holds, then the adapter while none is chosen (network.c). */
+INTERNAL void net_ask_mode_and_nic(void);
+
+/* Settings read by the other parts (environment.c). */
+INTERNAL const WCHAR16 *env_user_name(void);
+INTERNAL uint32_t env_connect_type_flag(void);
+INTERNAL void env_set_connect_type_flag(uint32_t nFlag);
+
+/*
+ * Whether the address-book node that info (an ADDR_FILE_INFO) names holds the projector with
+ * this unique id or address: the node itself when it is a projector entry, or any projector entry
+ * below a folder or root. The entry's name and comment go to name and comment (cap code units).
+ * (addrfile.c)
+ */
+INTERNAL int addr_names_projector(const void *info, const WCHAR16 *uniqueID, const WCHAR16 *ipAddr,
+                                  WCHAR16 *name, WCHAR16 *comment, size_t cap);
 
 #endif

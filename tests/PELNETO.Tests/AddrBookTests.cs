@@ -19,10 +19,10 @@ namespace PELNETO.Tests
         {
             // No usage data leaves the process (ConnectProjectorListInfo.Update reports to SendDataToGA).
             MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(false, false);
-            MppApiProjectorInfo.MppApi_SetDummyData();
+            MppApiNetwork.MppApi_AddCommuCmdAutoSearch();
         }
 
-        // The dummy projectors "Projector 1..3"; Projector 1 mirrors to two others.
+        // The stand-in's projectors "Projector 1..4"; Projector 1 mirrors to two others.
         private static int IndexOf(string name)
         {
             for (int i = 0; i < MppApiProjectorInfo.MppApi_GetProjectorInfoCount(); i++)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using PELNETO.Model;
 using PELNETO.Model.Core;
 using Xunit;
@@ -27,6 +28,25 @@ namespace PELNETO.Tests
         }
 
         [Fact]
+        public void StartAsksForTheUsageConsentAndKeepsTheAnswer()
+        {
+            var asked = new List<int>();
+            // As App.CallBackDll answers the consent dialog when the user agrees.
+            Assert.True(MppApi.Initialize((ref MppApi.CALLBACK_DLL_INFO info) =>
+            {
+                if (info.nMsg == (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_VERIFICATION)
+                {
+                    asked.Add(Marshal.PtrToStructure<MppApi.VERIFICATION_INFO>(info.wParam).type);
+                }
+                return 0;
+            }, new string[0]));
+
+            Assert.Equal(new[] { (int)_e_VerificationType.ReserachUsageSituation }, asked);
+            Assert.True(MppApiEnvironment.MppApi_GetReserachUsageSituationFlg());
+            MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(false, false);
+        }
+
+        [Fact]
         public void StringsFilledByTheEngineComeBackForTheIdAsked()
         {
             string text20 = MppApiStringTable.MppApi_GetLocalizedString(LocalizeDefine.LZD_ERR_PROFILE_NAME_MAX_OVER);
@@ -40,7 +60,7 @@ namespace PELNETO.Tests
         public void ProjectorInfoIsFilledThroughTheStruct()
         {
             MppApiProjectorInfo.MppApi_ClearAllProjectorList();
-            MppApiProjectorInfo.MppApi_SetDummyData();
+            MppApiNetwork.MppApi_AddCommuCmdAutoSearch();
             Assert.True(MppApiProjectorInfo.MppApi_GetProjectorInfoCount() > 0);
 
             var info = new MppApiProjectorInfo.PROJECTOR_INFO();

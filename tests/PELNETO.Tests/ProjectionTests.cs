@@ -99,11 +99,9 @@ namespace PELNETO.Tests
         public void Play_button_sets_the_area_user_playing_on_the_connected_projectors()
         {
             MppApiNetwork.MppApi_AddCommuCmdDisConnect(false, false);
-            MppApiProjectorInfo.MppApi_SetDummyData();
             MppApiNetwork.MppApi_AddCommuCmdAutoSearch(false);
             Assert.True(MppApiProjectorInfo.MppApi_ChangeSelectProjectorFlg(0));
             Assert.Equal(ErrorCode.ENGINE_ERROR_SUCCESS, MppApiNetwork.MppApi_AddCommuCmdConnect());
-            Assert.True(MppApiUserInfo.MppApi_SetDummyDataUserInfo());
             MppApiUserInfo.USER_INFO stInfo = new MppApiUserInfo.USER_INFO();
             Assert.True(MppApiUserInfo.MppApi_GetOtherUserInfo(1, ref stInfo));
             MppApiUserInfo.MppApi_SetPrjAreaUserInfo(2, ref stInfo);

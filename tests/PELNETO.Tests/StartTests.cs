@@ -17,10 +17,10 @@ namespace PELNETO.Tests
 
         public StartTests()
         {
-            // No connection, no selection, the stand-in's dummy projectors found.
+            // No connection, no selection, the stand-in's projectors found.
             MppApiNetwork.MppApi_AddCommuCmdDisConnect(false, false);
             MppApiProjectorInfo.MppApi_ClearAllProjectorList();
-            MppApiProjectorInfo.MppApi_SetDummyData();
+            MppApiNetwork.MppApi_AddCommuCmdAutoSearch();
             for (int i = 0; i < MppApiProjectorInfo.MppApi_GetProjectorInfoCount(); i++)
             {
                 if (MppApiProjectorInfo.MppApi_IsSelectProjectorFlg(i))
