@@ -324,10 +324,6 @@ EXPORT BOOL32 CDECL MppApi_EditWlanPwSettingFile(void)
     return 0;
 }
 
-EXPORT void CDECL MppApi_DeleteAllWlanPwSettingFile(void)
-{
-}
-
 EXPORT BOOL32 CDECL MppApi_ChkWLANPower(void)
 {
     return 0;

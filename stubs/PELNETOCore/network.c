@@ -374,6 +374,12 @@ static int passphrase_given(const PROJ *p)
     return 1;
 }
 
+/* The options' "delete all": every saved passphrase is forgotten. */
+EXPORT void CDECL MppApi_DeleteAllWlanPwSettingFile(void)
+{
+    memset(g_passphraseSaved, 0, sizeof g_passphraseSaved);
+}
+
 static USER *user_by_id(int32_t id)
 {
     int i;
