@@ -34,9 +34,9 @@ namespace PELNETO
         {
             // This runs when the window handle is created, after the constructor's button switch
             // has set Closebutton. Only Start/Cancel leaves the system menu in place.
+            base.OnSourceInitialized(e);
             if (Closebutton)
             {
-                base.OnSourceInitialized(e);
 
                 // ウィンドウハンドルを取得
                 var handle = new WindowInteropHelper(this).Handle;
@@ -146,7 +146,8 @@ namespace PELNETO
                 // The System.Drawing icon goes through a PNG stream because a WPF Image cannot
                 // show it directly.
                 System.IO.Stream ms = new MemoryStream();
-                icon.ToBitmap().Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                using System.Drawing.Bitmap bitmap = icon.ToBitmap();
+                bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                 // Save leaves the position at the end; without the rewind the decoder would find
                 // no data.
                 ms.Seek(0, SeekOrigin.Begin);
@@ -168,6 +169,7 @@ namespace PELNETO
 
 
         public CheckableMessageBox(string caption, string title, PELNETO.Model.MppApi._e_MessageBoxButton e_MessageBoxButtonOK)
+            : this(caption, title, e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconNon)
         {
             this.caption = caption;
 

@@ -759,8 +759,8 @@ namespace PELNETO.View
 
                         // ネットワークモードチェックボックスを有効
                         checkBox_CliresoNetwork.IsEnabled = true;
-                        // 音声転送チェックボックスを有効
-                        checkBox_AudioTransfer.IsEnabled = true;
+                        // 音声転送チェックボックスを有効 (2プロジェクタ以上投影中は無効のまま)
+                        checkBox_AudioTransfer.IsEnabled = !(BConnecting && spnInfo.prjPageCommonInfo.ConnectProjectorCount >= 2);
                     }
                 }
                 else if ((strSelect == "4") || (strSelect == "5"))
@@ -778,8 +778,8 @@ namespace PELNETO.View
 
                     // ネットワークモードチェックボックスを有効
                     checkBox_CliresoNetwork.IsEnabled = true;
-                    // 音声転送チェックボックスを有効
-                    checkBox_AudioTransfer.IsEnabled = true;
+                    // 音声転送チェックボックスを有効 (2プロジェクタ以上投影中は無効のまま)
+                    checkBox_AudioTransfer.IsEnabled = !(BConnecting && spnInfo.prjPageCommonInfo.ConnectProjectorCount >= 2);
                 }
             }
             // Any selection change enables Apply, including changes raised by code.

@@ -260,7 +260,9 @@ namespace PELNETO.View
                 TreeViewItem tvi = GetTreeViewItem((FrameworkElement)sender, this.addressTreeView);
                 return;
             }
-
+            // The edit box hides when the rename ends, so OK is the default again.
+            btn_Ok.Focusable = true;
+            btn_Ok.IsDefault = true;
         }
 
         private void TvEditableTextBox_KeyDown(object sender, KeyEventArgs e)

@@ -90,7 +90,7 @@ namespace PELNETO.ViewModel
                     }
                     // The import flag is cleared on both refusal and success. A later paste or add
                     // then never shows the import message. When the overwrite question is answered
-                    // Cancel, the function returns before this point and the flag stays set.
+                    // Cancel, the function returns before this point and Import clears the flag.
                     m_bInportFlag = false;
                     return false;
                 }
@@ -1069,6 +1069,7 @@ namespace PELNETO.ViewModel
         {
             m_bInportFlag = true;
             ImportCore(ref addrbookInfoTarget);
+            m_bInportFlag = false;
         }
 
         //出力

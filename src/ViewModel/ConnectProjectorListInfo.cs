@@ -23,11 +23,11 @@ namespace PELNETO.ViewModel
                 int nSearchType = MppApiEnvironment.MppApi_GetSearchType();
                 info.SetSearchType(nSearchType);
                 pjInfos.Add(info);
+                // The new record was just appended, so Count - 1 is its index and its mirror
+                // children go right after it at the end.
+                RecreateChildRecord(pjInfos.Count - 1, ref info);
             }
             MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CONNECT_PROJECTOR_LIST_INFO, MppApi.LOG_LEVEL.LOG_LEVEL_TRACE, "ConnectProjectorList Add:" + info.ProjectorName);
-            // The new record was just appended, so Count - 1 is its index and its mirror children
-            // go right after it at the end.
-            RecreateChildRecord(pjInfos.Count - 1, ref info);
         }
 
         private void RemoveInfo(int nRecordIndex, ProjectorInfo recordInfo)

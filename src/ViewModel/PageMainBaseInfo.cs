@@ -191,9 +191,8 @@ namespace PELNETO.ViewModel
         public void ShowWaitDialog(_e_WindowWaitingType type)
         {
             // ShowDialog blocks until the dialog closes. While one is shown, later calls do
-            // nothing. Only CloseWaitingDialog clears the slot, so a waiting dialog closed any
-            // other way stops new ones from appearing.
-            if (null == windowWaiting)
+            // nothing; a slot that holds a closed dialog gets a new one.
+            if (null == windowWaiting || !IsWindowOpen(windowWaiting))
             {
                 windowWaiting = new WindowWaiting();
                 windowWaiting.Owner = mainWindow();

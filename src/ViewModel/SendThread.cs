@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Text;
 using System.Threading;
@@ -21,11 +22,17 @@ namespace PELNETO.ViewModel
 
     private List<String> Waiting_payLoadData = new List<string>();
     private List<String> Pool_payLoadData = new List<string>();
+    /// <summary>
+    /// Payloads are added from the application thread and removed on the timer's thread, so every
+    /// change to either list takes this lock. A tick and the exit flush never overlap, as both
+    /// methods are synchronized.
+    /// </summary>
+    private readonly object payLoadLock = new object();
 
     Encoding encode = Encoding.GetEncoding("UTF-8");
 
     //総送信回数を加算する。
-    long sendSuccessCount = 1;
+    long sendSuccessCount = 0;
     public long getSendSuccessCount()
     {
       return sendSuccessCount;
@@ -33,11 +40,17 @@ namespace PELNETO.ViewModel
 
     public void AddPayload(string payload)
     {
-      Waiting_payLoadData.Add(payload);
+      lock (payLoadLock)
+      {
+        Waiting_payLoadData.Add(payload);
+      }
     }
     public void SetItemAtPayloadPool(string payload)
     {
-      Pool_payLoadData.Add(payload);
+      lock (payLoadLock)
+      {
+        Pool_payLoadData.Add(payload);
+      }
     }
     public List<String> GetPayloadPool()
     {
@@ -45,16 +58,23 @@ namespace PELNETO.ViewModel
     }
     private void RemoveItemAtPayloadPool(string payload)
     {
-      Pool_payLoadData.Remove(payload);
+      lock (payLoadLock)
+      {
+        Pool_payLoadData.Remove(payload);
+      }
     }
     private void RemoveItemAtWaiting_payLoadData(string payload)
     {
-      Waiting_payLoadData.Remove(payload);
+      lock (payLoadLock)
+      {
+        Waiting_payLoadData.Remove(payload);
+      }
     }
 
     //送れなかった分をプールするJSONファイル＆履歴的にためておくJSONファイル
     public static string PoolFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "IXVOMEX MIVOLIX CORPORATION\\EasyMP Multi PC Projection\\PoolPayLoadDataForGA.json");
 
+    [MethodImpl(MethodImplOptions.Synchronized)]
     public void CreatePoolPayLoadJSONFile()
     {
       string FilePath = PoolFilePath;
@@ -81,7 +101,10 @@ namespace PELNETO.ViewModel
         }
         // Whatever is left in Waiting is added to the Pool, so it is written to the file with the
         // failed ones.
-        Pool_payLoadData.AddRange(Waiting_payLoadData);   //終了時にJSONファイル作成するので、WaitingリストをすべてPollに送っても良い。
+        lock (payLoadLock)
+        {
+          Pool_payLoadData.AddRange(Waiting_payLoadData);   //終了時にJSONファイル作成するので、WaitingリストをすべてPollに送っても良い。
+        }
       }
 
       if (Pool_payLoadData.Count == 0)
@@ -91,7 +114,7 @@ namespace PELNETO.ViewModel
 
       try
       {
-        StreamWriter streamWriter = new StreamWriter(FilePath, false, encode);                           //JSONファイルに保存するデータ
+        using StreamWriter streamWriter = new StreamWriter(FilePath, false, encode);                           //JSONファイルに保存するデータ
         int startIndex = 0;
         // Only the newest 1024 entries are written. With 1500 pooled, startIndex is 476 and
         // entries 476..1499 are saved.
@@ -119,6 +142,7 @@ namespace PELNETO.ViewModel
       t.Change(0, Timeout.Infinite);
     }
 
+    [MethodImpl(MethodImplOptions.Synchronized)]
     public void TimerTrigger(object o)
     {
       if (timerEndFlag)
@@ -144,7 +168,7 @@ namespace PELNETO.ViewModel
           SetItemAtPayloadPool(payload);
         }
         // The head of Waiting is always removed, whether it was sent or moved to the Pool.
-        Waiting_payLoadData.RemoveAt(0);
+        RemoveItemAtWaiting_payLoadData(payload);
       }
       else if (0 < Pool_payLoadData.Count)
       {
@@ -196,7 +220,7 @@ namespace PELNETO.ViewModel
       //送信フォーマット：https://developers.google.com/analytics/devguides/collection/protocol/ga4/sending-events?hl=ja&client_type=gtag
       try
       {
-        HttpClientHandler clientHandler = new HttpClientHandler();
+        using HttpClientHandler clientHandler = new HttpClientHandler();
         if (!IsCheckProxySetting)
         {
           //プロキシ情報を取得：プロキシ有効/無効の判定。クレデンシャル情報が空の場合もあるので、プロキシ有効/無効の判定は、プロキシ情報が入ってるか。
@@ -212,15 +236,13 @@ namespace PELNETO.ViewModel
         {
           WebProxy proxyVar = null;
           proxyVar = new WebProxy(ProxyName, ProxyPort);
-          clientHandler = new HttpClientHandler
-          {
-            Proxy = proxyVar,
-            Credentials = new NetworkCredential(ProxyUserName, ProxyPassword),
-            UseProxy = true,
-          };
+          // The user name and password are the proxy's, so they go with the proxy.
+          proxyVar.Credentials = new NetworkCredential(ProxyUserName, ProxyPassword);
+          clientHandler.Proxy = proxyVar;
+          clientHandler.UseProxy = true;
         }
 
-        HttpClient client = new HttpClient(clientHandler);
+        using HttpClient client = new HttpClient(clientHandler);
         string postUrl = "";
         if (true == Model.MppApi.MppApi_GetUseTestServerFlg())
         {
@@ -230,16 +252,20 @@ namespace PELNETO.ViewModel
         {
           postUrl = "https://www.google-analytics.com/mp/collect?api_secret=API_SECRET_PLACEHOLDER&measurement_id=MEASUREMENT_ID_PLACEHOLDER";
         }
-        HttpContent contentData = new StringContent(payLoad, Encoding.UTF8, @"application/json");
+        using HttpContent contentData = new StringContent(payLoad, Encoding.UTF8, @"application/json");
         // Together with the blocking .Result, a send can hold the timer thread for up to 3 s.
         client.Timeout = TimeSpan.FromMilliseconds(3000);
 
-        var result = client.PostAsync(postUrl, contentData).Result;
+        using var result = client.PostAsync(postUrl, contentData).Result;
+        // An error status from the server is a failed send too, so the payload is kept.
+        if (!result.IsSuccessStatusCode)
+        {
+          return false;
+        }
       }
       catch (System.Exception)
       {
-        // Any exception, including a timeout or proxy failure, counts as a failed send; the HTTP
-        // status of the response is not checked.
+        // Any exception, including a timeout or proxy failure, counts as a failed send.
         return false;
       }
 

@@ -385,6 +385,7 @@ namespace PELNETO.ViewModel
           // BitmapSource has been created from it.
           Common.Tools.DeleteObject(hBitmap);
         }
+        wBitmap.Dispose();
       }
       // Any skipped or failed fetch clears the thumbnail, so an old image never stays after a
       // failure.

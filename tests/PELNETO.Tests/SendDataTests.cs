@@ -63,8 +63,8 @@ namespace PELNETO.Tests
             Assert.Equal("execution", Event(lines[0]).GetProperty("params").GetProperty("value").GetString());
             Assert.Equal(1, Event(lines[0]).GetProperty("params").GetProperty("total_operate_number").GetInt64());
             Assert.Equal("sessiontime", Event(lines[1]).GetProperty("name").GetString());
-            // The post failed, so the success count is still its start value.
-            Assert.Equal(1, Event(lines[2]).GetProperty("params").GetProperty("value").GetInt64());
+            // The post failed, so no send is counted.
+            Assert.Equal(0, Event(lines[2]).GetProperty("params").GetProperty("value").GetInt64());
         }
 
         [Fact]

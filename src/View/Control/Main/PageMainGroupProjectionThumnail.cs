@@ -377,8 +377,9 @@ namespace PELNETO.View.Control.Main
         /// </summary>
         private void CreateUserControll()
         {
-            // The handler is added each time the page loads and is never removed here, so each
-            // later load adds another subscription.
+            // The handler is added each time the page loads, so it is removed first and a page
+            // loaded again keeps one subscription.
+            projectionInfo.tnlInfo.userInfos.CollectionChanged -= CollectionChangedMethod;
             projectionInfo.tnlInfo.userInfos.CollectionChanged += CollectionChangedMethod; ;
 
             comboBox_Pagelist.ItemsSource = PageSelectorList;
@@ -498,9 +499,8 @@ namespace PELNETO.View.Control.Main
         {
             ReCalcPageCount();
             // Rebuilding the page list drops the combo selection, so the previous index is put
-            // back. If the list shrank below that index, the combo box ends up with no item
-            // selected.
-            comboBox_Pagelist.SelectedIndex = _prevSelectedIndex;
+            // back, or the last page if the list shrank below it.
+            comboBox_Pagelist.SelectedIndex = Math.Min(_prevSelectedIndex, PageSelectorList.Count - 1);
         }
 
         /// <summary>

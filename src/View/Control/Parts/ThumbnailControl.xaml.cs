@@ -41,7 +41,7 @@ namespace PELNETO.View.Control.Parts
         {
             if (this.DataContext.GetType() == typeof(UserInfo))
             {
-                UserInfo userInfo = (UserInfo)this.DataContext;
+                this.userInfo = (UserInfo)this.DataContext;
             }
         }
 
