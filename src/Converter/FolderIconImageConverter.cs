@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
+using PELNETO.Model.Core;
 
 namespace PELNETO.Converter
 {
@@ -16,19 +17,19 @@ namespace PELNETO.Converter
         {
             bool IsExpanded = (bool)value[0];
             bool IsSelected = (bool)value[1];
-            int Type = (int)value[2];
-            int ExistItem = (int)value[3];
+            int itemType = (int)value[2];
+            int itemCount = (int)value[3];
 
             BitmapImage image = new BitmapImage();
             image.BeginInit();
-            // Type 1 always gets the project icon, whether it is expanded or not.
-            if (Type == 1)
+            // A projector item always gets the project icon, whether it is expanded or not.
+            if (itemType == MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_PROJECT)
             {
                 image.UriSource = new Uri("pack://application:,,,/PELNETO;component/img/TreeProfileProj.png");
             }
-            else if (Type == 2 || Type == 3)
+            else if (itemType == MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_DIR || itemType == MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_ROOT)
             {
-                // For types 2 and 3 an expanded node shows the open icon, even when it has no
+                // For a folder or the root an expanded node shows the open icon, even when it has no
                 // items.
                 if (IsExpanded)
                 {
@@ -38,7 +39,7 @@ namespace PELNETO.Converter
                 {
                     // Only a count of exactly 0 counts as empty; any other count, negative
                     // included, shows the filled icon.
-                    if (ExistItem == 0)
+                    if (itemCount == 0)
                     {
                         image.UriSource = new Uri("pack://application:,,,/PELNETO;component/img/TreeProfileEmpty.png");
                     }

@@ -9,8 +9,8 @@ using System.Windows.Controls;
 namespace PELNETO.Converter
 {
     /// <summary>
-    /// Picks the user name background: the selected brush first, the default brush when the group
-    /// is -1, otherwise an image for the active or inactive state.
+    /// Picks the user name background: the selected brush first, the default brush when the screen
+    /// area is -1, otherwise an image for the active or inactive state.
     /// </summary>
     public class UserNameLBBGColor : IMultiValueConverter
     {
@@ -21,7 +21,7 @@ namespace PELNETO.Converter
             // selected; the other values are hard-cast and throw if they are missing or of the
             // wrong type.
             if ((value[0]) is bool) IsSelect = (bool)value[0];
-            int groupId = (int)value[1];
+            int screenAreaNo = (int)value[1];
             bool IsActive = (bool)value[2];
             if (IsSelect)
             {
@@ -30,8 +30,8 @@ namespace PELNETO.Converter
             }
             else
             {
-                // A group of -1 gets the plain default brush even when the user is active.
-                if (groupId == -1)
+                // A screen area of -1 gets the plain default brush even when the user is active.
+                if (screenAreaNo == -1)
                 {
                     // non active default color
                     return (Brush)Application.Current.FindResource("BackGroundDefaultBlush");

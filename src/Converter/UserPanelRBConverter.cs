@@ -1,3 +1,5 @@
+using PELNETO.Model.Core;
+
 namespace PELNETO.Converter {
 	
 	/// <summary>
@@ -10,28 +12,28 @@ namespace PELNETO.Converter {
 		
 		public object Convert(object[] value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
-			int userNumber;
+			int dispMode;
 			int radiobuttonNumber;
 			bool flag = false;
 			// Expects two values: [0] is the split count and [1] is the button index, both boxed
 			// ints. A missing value, or a value of another type such as
 			// DependencyProperty.UnsetValue, makes these casts throw.
-			userNumber = (int)value[0];
+			dispMode = (int)value[0];
 			radiobuttonNumber = (int)value[1];
 			switch(radiobuttonNumber)
 			{
 				case 1:
-				if(userNumber == 1) {flag = true;}
+				if(dispMode == MppApiUserInfo.DISP_MODE_1) {flag = true;}
 				break;
 				
 				case 2:
-				if(userNumber == 2) {flag = true;}
+				if(dispMode == MppApiUserInfo.DISP_MODE_2) {flag = true;}
 				break;
 				
 				// Button 3 stands for four screens, not three. For example, a count of 4 with
 				// button 3 gives true, while a count of 3 matches no button.
 				case 3:
-				if(userNumber == 4) {flag = true;}
+				if(dispMode == MppApiUserInfo.DISP_MODE_4) {flag = true;}
 				break;
 			}
 			

@@ -153,17 +153,17 @@ namespace PELNETO.View
 
         private string GetLicenseData(string path)
         {
-            string returnPath = string.Empty;
+            string licenseText = string.Empty;
             try
             {
                 // Any failure, such as a missing file or a bad path, is swallowed and the empty
                 // string is returned. Without a BOM the text is read as UTF-8.
-                returnPath = File.ReadAllText(path);
+                licenseText = File.ReadAllText(path);
             }
             catch
             {
             }
-            return returnPath;
+            return licenseText;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace PELNETO.View
         #region ページ
         private PageMainGroupSearch pageSearch = null;
         private PageMainGroupProjectionCtrl pageCtrl = null;
-        private PageMainGroupProjectionThumnail pageThumbnail = null;
+        private PageMainGroupProjectionThumbnail pageThumbnail = null;
 
         /// <summary>
         /// 表示中のページ
@@ -98,7 +98,7 @@ namespace PELNETO.View
                 case _e_ctrl_pad_show_mode.ctrl_pad_show_mode_thumbnail:
                     if (null == pageThumbnail || bRecreate)
                     {
-                        pageThumbnail = new PageMainGroupProjectionThumnail();
+                        pageThumbnail = new PageMainGroupProjectionThumbnail();
                         pageThumbnail.SetProjectionInfo(this, prjPageInfo);
                     }
                     pageNext = pageThumbnail;

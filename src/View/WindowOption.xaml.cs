@@ -40,7 +40,7 @@ namespace PELNETO.View
         /// True while the band is one that disables the network-mode and audio check boxes. It is
         /// set by UpdateControl from the saved band and by the combo handler from the selection.
         /// </summary>
-        internal bool IsBandValueFunctioRestriction { get; set; }
+        internal bool IsBandValueFunctionRestriction { get; set; }
         internal bool DeleteClick { get; set; }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace PELNETO.View
             InitializeComponent();
             this.FlowDirection = MppApi.LanguageFlowDirection();
             // Open stays true until Window_Loaded has filled the controls;
-            // CmbUsedarea_SelectionChanged reads it.
+            // ComboBox_ProjectionBand_SelectionChanged reads it.
             Open = true;
         }
         
@@ -96,7 +96,7 @@ namespace PELNETO.View
             // 保存されている設定ファイルをロードして、メンバ変数に展開しておく
             LoadSettingData();
             // Open stays true while LoadSettingData fills the controls, so
-            // CmbUsedarea_SelectionChanged skips its band confirmation and restriction logic for
+            // ComboBox_ProjectionBand_SelectionChanged skips its band confirmation and restriction logic for
             // the initial selection. It is cleared before UpdateControl, which decides the
             // restriction from the saved band.
             Open = false;
@@ -336,9 +336,9 @@ namespace PELNETO.View
                 checkBox_AudioTransfer.IsEnabled = false;
 
                 // This flag records whether the saved band, not the combo selection, is
-                // restricted. CmbUsedarea_SelectionChanged reads it to decide whether the
+                // restricted. ComboBox_ProjectionBand_SelectionChanged reads it to decide whether the
                 // confirmation may show, and then updates it from the tag.
-                IsBandValueFunctioRestriction = true;
+                IsBandValueFunctionRestriction = true;
             }
             else
             {
@@ -359,7 +359,7 @@ namespace PELNETO.View
                     // 音声転送チェックボックスを有効
                     checkBox_AudioTransfer.IsEnabled = true;
                 }
-                IsBandValueFunctioRestriction = false;
+                IsBandValueFunctionRestriction = false;
             }
         }
 
@@ -584,7 +584,7 @@ namespace PELNETO.View
             radioButton_ImageQuality.IsChecked = (setting.m_nPerformance == 4);
             radioButton_ImageSpeed.IsChecked = !(setting.m_nPerformance == 4);
             // Open is already false here, so this assignment runs the full band logic in
-            // CmbUsedarea_SelectionChanged and can bring up the band confirmation during a reset.
+            // ComboBox_ProjectionBand_SelectionChanged and can bring up the band confirmation during a reset.
             comboBox_ProjectionBand.SelectedValue = setting.m_nProjectionBand;
 
             checkBox_WebRTC.IsChecked = setting.m_bBtnWebRTC;
@@ -707,7 +707,7 @@ namespace PELNETO.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CmbUsedarea_SelectionChanged( object sender, SelectionChangedEventArgs e ) {
+        private void ComboBox_ProjectionBand_SelectionChanged( object sender, SelectionChangedEventArgs e ) {
 
             //  セレクトされたタグの値(0:size1枚用の値)を文字列として取得します。
             ComboBoxItem oItem = (ComboBoxItem)comboBox_ProjectionBand.SelectedItem;
@@ -722,7 +722,7 @@ namespace PELNETO.View
                 // For a given tag both branches leave the check boxes in the same state. The flag
                 // only decides whether the confirmation can appear, which happens only when moving
                 // to "4" or "5" from a band that was not restricted.
-                if (!IsBandValueFunctioRestriction)
+                if (!IsBandValueFunctionRestriction)
                 {
                     if ((strSelect == "4") || (strSelect == "5"))    // 音声媒体非対応値の場合
                     {
@@ -733,12 +733,12 @@ namespace PELNETO.View
                         {
                             string strAppName = Properties.Resources.LZD_APPLICATION_NAME;
                             string strMessage = MppApiStringTable.MppApi_GetFormatLocalizedString(408, 405);
-                            string strCheckBoxMesaage = Properties.Resources.LZD_ERR_DONOT_SHOW_THIS_DLG;
+                            string strCheckBoxMessage = Properties.Resources.LZD_ERR_DONOT_SHOW_THIS_DLG;
 
                             CheckableMessageBox checkableMsgBox = new CheckableMessageBox(
                             strMessage, strAppName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
                             MppApi._e_MessageBoxIcon._e_MessageBoxIconNon);
-                            checkableMsgBox.SetCheckBoxStatus(true, strCheckBoxMesaage);
+                            checkableMsgBox.SetCheckBoxStatus(true, strCheckBoxMessage);
                             checkableMsgBox.SetCheckboxChecked(false);
                             checkableMsgBox.Owner = this;
                             checkableMsgBox.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
@@ -746,7 +746,7 @@ namespace PELNETO.View
                             MppApiEnvironment.MppApi_SetShowBandConfirmFlag(!checkableMsgBox.GetCheckboxChecked());
                         }
 
-                        IsBandValueFunctioRestriction = true;
+                        IsBandValueFunctionRestriction = true;
 
                         // ネットワークモードチェックボックスを無効
                         checkBox_CliresoNetwork.IsEnabled = false;
@@ -755,7 +755,7 @@ namespace PELNETO.View
                     }
                     else
                     {
-                        IsBandValueFunctioRestriction = false;
+                        IsBandValueFunctionRestriction = false;
 
                         // ネットワークモードチェックボックスを有効
                         checkBox_CliresoNetwork.IsEnabled = true;
@@ -765,7 +765,7 @@ namespace PELNETO.View
                 }
                 else if ((strSelect == "4") || (strSelect == "5"))
                 {
-                    IsBandValueFunctioRestriction = true;
+                    IsBandValueFunctionRestriction = true;
 
                     // ネットワークモードチェックボックスを無効
                     checkBox_CliresoNetwork.IsEnabled = false;
@@ -774,7 +774,7 @@ namespace PELNETO.View
                 }
                 else
                 {
-                    IsBandValueFunctioRestriction = false;
+                    IsBandValueFunctionRestriction = false;
 
                     // ネットワークモードチェックボックスを有効
                     checkBox_CliresoNetwork.IsEnabled = true;
@@ -1132,10 +1132,10 @@ namespace PELNETO.View
 
             //Enviromentに反映する。
             //利用状況リサーの調査
-            bool bResearhCheck = setting.m_bReserachUsageSituation;
+            bool bResearchCheck = setting.m_bReserachUsageSituation;
             // The (bool) casts assume two-state check boxes. A null IsChecked would throw
             // InvalidOperationException.
-            if (bResearhCheck != (bool)checkBox_ReserachUsageSituation.IsChecked)
+            if (bResearchCheck != (bool)checkBox_ReserachUsageSituation.IsChecked)
             {
                 setting.m_bReserachUsageSituation = (bool)checkBox_ReserachUsageSituation.IsChecked;
                 // 保存した設定を、大域変数化しておく。

@@ -9,22 +9,22 @@ namespace PELNETO.Converter
     /// Shows the disconnect picture in place of the live thumbnail while the disconnect flag is
     /// true.
     /// </summary>
-    public class ThumbnailmageConverter : IMultiValueConverter
+    public class ThumbnailImageConverter : IMultiValueConverter
     {
         public object Convert(object[] value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            bool discnnectFlag = (bool)value[0];
+            bool disconnectFlag = (bool)value[0];
             var thumbImage = (System.Windows.Media.ImageSource)value[1];
 
             // A disconnected device always gets the fixed picture, whatever thumbnail image is
             // bound.
-            if (discnnectFlag == true)
+            if (disconnectFlag == true)
             {
-                BitmapImage dcBitmm = new BitmapImage();
-                dcBitmm.BeginInit();
-                dcBitmm.UriSource = new Uri(@"pack://application:,,,/PELNETO;component/img/thumbnail_disconnect.png", UriKind.Absolute);
-                dcBitmm.EndInit();
-                return dcBitmm;
+                BitmapImage disconnectImage = new BitmapImage();
+                disconnectImage.BeginInit();
+                disconnectImage.UriSource = new Uri(@"pack://application:,,,/PELNETO;component/img/thumbnail_disconnect.png", UriKind.Absolute);
+                disconnectImage.EndInit();
+                return disconnectImage;
             }
             else
             {

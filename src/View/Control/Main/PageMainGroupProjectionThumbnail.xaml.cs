@@ -18,7 +18,7 @@ using System.Windows.Threading;
 
 namespace PELNETO.View.Control.Main
 {
-    public partial class PageMainGroupProjectionThumnail : PageMainGroupProjection
+    public partial class PageMainGroupProjectionThumbnail : PageMainGroupProjection
     {
         /// <summary>
         /// 行数の定数です。
@@ -89,7 +89,7 @@ namespace PELNETO.View.Control.Main
         //GA送信ビューモデル
         private SendDataToGA senddata = SendDataToGA.GetInstance();
 
-        public PageMainGroupProjectionThumnail()
+        public PageMainGroupProjectionThumbnail()
         {
             InitializeComponent();
             FlowDirection = MppApi.LanguageFlowDirection();
@@ -152,7 +152,7 @@ namespace PELNETO.View.Control.Main
             }
 
             // サムネイル表示用のユーザーコントロールを作成
-            CreateUserControll();
+            CreateUserControl();
 
             // 〔Projection(P)〕ボタンのセンシティブをOFF
             btn_Projection.IsEnabled = false;
@@ -165,7 +165,7 @@ namespace PELNETO.View.Control.Main
             //applyのボタンを表示されないように、サムネイル種類の切り替えボタンを表示する
             btn_Thumbnailsmall.Visibility = System.Windows.Visibility.Visible;
 
-            btn_forward.Visibility = System.Windows.Visibility.Visible;
+            btn_prev.Visibility = System.Windows.Visibility.Visible;
             comboBox_Pagelist.Visibility = System.Windows.Visibility.Visible;
             textBlock_Pagelist.Visibility = System.Windows.Visibility.Visible;
             btn_next.Visibility = System.Windows.Visibility.Visible;
@@ -179,11 +179,11 @@ namespace PELNETO.View.Control.Main
             projectionInfo.UpdateThumbnailListType(btn_Thumbnailsmall.IsChecked);
             if (btn_Thumbnailsmall.IsChecked == true)
             {
-                ShowSmallUserControllU();
+                ShowSmallUserControl();
             }
             else
             {
-                ShowBigUserControllU();
+                ShowBigUserControl();
             }
 
             // ページ数を再計算
@@ -274,7 +274,7 @@ namespace PELNETO.View.Control.Main
         /// <summary>
         /// 5×6表示処理
         /// </summary>
-        private void ShowBigUserControllU()
+        private void ShowBigUserControl()
         {
             if (projectionInfo == null)
             {
@@ -302,7 +302,7 @@ namespace PELNETO.View.Control.Main
         /// <summary>
         /// 6×5表示の切替
         /// </summary>
-        private void ShowSmallUserControllU()
+        private void ShowSmallUserControl()
         {
             if (projectionInfo == null)
             {
@@ -330,7 +330,7 @@ namespace PELNETO.View.Control.Main
         /// <summary>
         /// 12人表示の切替
         /// </summary>
-        private void Show12UserControllU()
+        private void Show12UserControl()
         {
             int select_show = 0;
             if (projectionInfo == null)
@@ -375,7 +375,7 @@ namespace PELNETO.View.Control.Main
         /// <summary>
         ///　ユーザーコントロール作成
         /// </summary>
-        private void CreateUserControll()
+        private void CreateUserControl()
         {
             // The handler is added each time the page loads, so it is removed first and a page
             // loaded again keeps one subscription.
@@ -552,12 +552,12 @@ namespace PELNETO.View.Control.Main
                     if (mode == DisplayMode.DM_BIG)
                     {
                         start_pos = (page_no - 1) * MODE_BIG_COUNT;
-                        ShowBigUserControllU();
+                        ShowBigUserControl();
                     }
                     else if (mode == DisplayMode.DM_SMALL)
                     {
                         start_pos = (page_no - 1) * MODE_SMALL_COUNT;
-                        ShowSmallUserControllU();
+                        ShowSmallUserControl();
                     }
                     break;
                 case MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_WXGA_NORMAL:
@@ -566,12 +566,12 @@ namespace PELNETO.View.Control.Main
                     if (mode == DisplayMode.XGA_DM_BIG)
                     {
                         start_pos = (page_no - 1) * MODE_XGA_BIG_COUNT;
-                        ShowBigUserControllU();
+                        ShowBigUserControl();
                     }
                     else if (mode == DisplayMode.XGA_DM_SMALL)
                     {
                         start_pos = (page_no - 1) * MODE_XGA_SMALL_COUNT;
-                        ShowSmallUserControllU();
+                        ShowSmallUserControl();
                     }
                     break;
                 default:
@@ -713,7 +713,7 @@ namespace PELNETO.View.Control.Main
             {
                 return;
             }
-            ShowBigUserControllU();
+            ShowBigUserControl();
 
             senddata.SendDataToGA4_event(senddata.LARGESCREENDISPLAY_THUMBNAIL, senddata.EXECUTION);
 
@@ -767,7 +767,7 @@ namespace PELNETO.View.Control.Main
             {
                 return;
             }
-            ShowSmallUserControllU();
+            ShowSmallUserControl();
 
             senddata.SendDataToGA4_event(senddata.SMALLSCREENDISPLAY_THUMBNAIL, senddata.EXECUTION);
 
@@ -813,7 +813,7 @@ namespace PELNETO.View.Control.Main
         /// <summary>
         /// [　＜　]のボタンをクリックしたときの処理
         /// </summary>
-        private void Btn_forward_Click(object sender, RoutedEventArgs e)
+        private void Btn_prev_Click(object sender, RoutedEventArgs e)
         {
             int cbp_index = comboBox_Pagelist.SelectedIndex;
             // Page moves stop at the first and last page, yet the projection request is still sent
@@ -852,18 +852,18 @@ namespace PELNETO.View.Control.Main
             //applyのボタンを表示されないように、サムネイル種類の切り替えボタンを表示する
             btn_Thumbnailsmall.Visibility = System.Windows.Visibility.Visible;
 
-            btn_forward.Visibility = System.Windows.Visibility.Visible;
+            btn_prev.Visibility = System.Windows.Visibility.Visible;
             comboBox_Pagelist.Visibility = System.Windows.Visibility.Visible;
             textBlock_Pagelist.Visibility = System.Windows.Visibility.Visible;
             btn_next.Visibility = System.Windows.Visibility.Visible;
             btn_Projection.Visibility = System.Windows.Visibility.Visible;
             if (btn_Thumbnailbig.IsChecked == true)
             {
-                ShowBigUserControllU();
+                ShowBigUserControl();
             }
             else
             {
-                ShowSmallUserControllU();
+                ShowSmallUserControl();
             }
             ReCalcPageCount();
             // The page list is rebuilt first so that the saved index exists when it is selected
@@ -920,12 +920,12 @@ namespace PELNETO.View.Control.Main
                 //applyのボタンを表示されないように、サムネイル種類の切り替えボタンを表示する
                 btn_Thumbnailsmall.Visibility = System.Windows.Visibility.Collapsed;
 
-                btn_forward.Visibility = System.Windows.Visibility.Collapsed;
+                btn_prev.Visibility = System.Windows.Visibility.Collapsed;
                 comboBox_Pagelist.Visibility = System.Windows.Visibility.Collapsed;
                 textBlock_Pagelist.Visibility = System.Windows.Visibility.Collapsed;
                 btn_next.Visibility = System.Windows.Visibility.Collapsed;
                 btn_Projection.Visibility = System.Windows.Visibility.Visible;
-                Show12UserControllU();
+                Show12UserControl();
 
                 projectionInfo.SwitchThumbnailTypeNarrowing();
                 senddata.SendDataToGA4_event(senddata.NARROWINGSCREEN_THUMBNAIL, senddata.DISPLAY);
@@ -955,7 +955,7 @@ namespace PELNETO.View.Control.Main
         /// <summary>
         /// チェックボックスのクリック時のイベント
         /// </summary>
-        private void HandleThumnailCtrlClick(object sender, RoutedEventArgs e)
+        private void HandleThumbnailCtrlClick(object sender, RoutedEventArgs e)
         {
             // A false result means the twelve-user limit was exceeded, so the clicked checkbox is
             // unchecked.
@@ -970,7 +970,7 @@ namespace PELNETO.View.Control.Main
         /// </summary>
         private void ThumbnailbigWrapPanel_ItemCheck_Click(object sender, RoutedEventArgs e)
         {
-            HandleThumnailCtrlClick(sender, e);
+            HandleThumbnailCtrlClick(sender, e);
         }
 
         /// <summary>
@@ -978,7 +978,7 @@ namespace PELNETO.View.Control.Main
         /// </summary>
         private void ThumbnailbigWrapPanel_ItemCheck_Checked(object sender, RoutedEventArgs e)
         {
-            HandleThumnailCtrlClick(sender, e);
+            HandleThumbnailCtrlClick(sender, e);
         }
 
         /// <summary>
@@ -986,7 +986,7 @@ namespace PELNETO.View.Control.Main
         /// </summary>
         private void ThumbnailbigWrapPanel_ItemCheck_Unchecked(object sender, RoutedEventArgs e)
         {
-            HandleThumnailCtrlClick(sender, e);
+            HandleThumbnailCtrlClick(sender, e);
         }
 
         /// <summary>
@@ -1022,7 +1022,7 @@ namespace PELNETO.View.Control.Main
                     int cbp_index = comboBox_Pagelist.SelectedIndex;
                     int cbp_count = comboBox_Pagelist.Items.Count;
 
-                    btn_forward.IsEnabled = false;
+                    btn_prev.IsEnabled = false;
                     comboBox_Pagelist.IsEnabled = false;
                     btn_next.IsEnabled = false;
                     if (cbp_count > 1)
@@ -1034,11 +1034,11 @@ namespace PELNETO.View.Control.Main
                         }
                         else if (cbp_index == (cbp_count - 1))
                         {
-                            btn_forward.IsEnabled = true;   // 前のボタンを有効にする
+                            btn_prev.IsEnabled = true;   // 前のボタンを有効にする
                         }
                         else
                         {
-                            btn_forward.IsEnabled = true;   // 前のボタンを有効にする
+                            btn_prev.IsEnabled = true;   // 前のボタンを有効にする
                             btn_next.IsEnabled = true;      // 次のボタンを有効にする
                         }
                     }
@@ -1059,7 +1059,7 @@ namespace PELNETO.View.Control.Main
                     btn_Thumbnailbig.IsEnabled = false;
                     btn_Thumbnailsmall.IsEnabled = false;
                     btn_return.IsEnabled = false;
-                    btn_forward.IsEnabled = false;
+                    btn_prev.IsEnabled = false;
                     comboBox_Pagelist.IsEnabled = false;
                     btn_next.IsEnabled = false;
                     break;
