@@ -841,7 +841,7 @@ namespace PELNETO.Model
             MppApi_UnInitialize();
         }
 
-        public static int ShowMessage(int nMsgCode, _e_MessageBoxButton button, _e_MessageBoxIcon icon, bool bMutexCheckTitle = false, int nDetailError = 0, Window onwer = null)
+        public static int ShowMessage(int nMsgCode, _e_MessageBoxButton button, _e_MessageBoxIcon icon, bool bMutexCheckTitle = false, int nDetailError = 0, Window owner = null)
         {
             UI_TRACE(LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, LOG_LEVEL.LOG_LEVEL_TRACE, "ShowMessage nMsgCode:" + nMsgCode.ToString());
             MESSAGE_BOX_INFO stInfo = new MESSAGE_BOX_INFO();
@@ -861,10 +861,10 @@ namespace PELNETO.Model
             }
 
             // UIDは、共通代理スレッドから呼ぶ仕様になっているため、そのままメッセージボックスを表示する
-            return ShowMessageCore(onwer, ref stInfo);
+            return ShowMessageCore(owner, ref stInfo);
         }
 
-        public static int ShowEngineErrorMessage(int nErrCode, ref bool pbEnd, int nDetailError = 0, Window onwer = null)
+        public static int ShowEngineErrorMessage(int nErrCode, ref bool pbEnd, int nDetailError = 0, Window owner = null)
         {
             UI_TRACE(LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, LOG_LEVEL.LOG_LEVEL_TRACE, "ShowEngineErrorMessage nErrCode:" + nErrCode.ToString());
             MESSAGE_BOX_INFO stInfo = new MESSAGE_BOX_INFO();
@@ -877,15 +877,15 @@ namespace PELNETO.Model
             // Suppressed errors return 0, the same value as an OK answer.
             if (pbIsNonShow == false)
             {
-                return ShowMessageCore(onwer, ref stInfo);
+                return ShowMessageCore(owner, ref stInfo);
             }
             return 0;
         }
 
 
-        public static string GetEngineErrorCode(int nErrCode, ref bool pbEnd, int nDetailError = 0, Window onwer = null)
+        public static string GetEngineErrorCode(int nErrCode, ref bool pbEnd, int nDetailError = 0, Window owner = null)
         {
-            // This only reads the message text for its code. No box is shown and onwer is not
+            // This only reads the message text for its code. No box is shown and owner is not
             // used.
             MESSAGE_BOX_INFO stInfo = new MESSAGE_BOX_INFO();
             bool pbIsNonShow = false;
@@ -911,7 +911,7 @@ namespace PELNETO.Model
             return strCode;
         }
 
-        public static int ShowFormatMessageNumber(int nMsgFormatCode, int nNum, _e_MessageBoxButton button, _e_MessageBoxIcon icon, bool bMutexCheckTitle = false, Window onwer = null)
+        public static int ShowFormatMessageNumber(int nMsgFormatCode, int nNum, _e_MessageBoxButton button, _e_MessageBoxIcon icon, bool bMutexCheckTitle = false, Window owner = null)
         {
             UI_TRACE(LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, LOG_LEVEL.LOG_LEVEL_TRACE, "ShowFormatMessageNumber nMsgFormatCode:" + nMsgFormatCode.ToString());
             MESSAGE_BOX_INFO stInfo = new MESSAGE_BOX_INFO();
@@ -920,10 +920,10 @@ namespace PELNETO.Model
             stInfo.nIcon = (int)icon;
             MppApi_GetShowFormatMessageNumber(ref stInfo, nMsgFormatCode, nNum, bMutexCheckTitle);
 
-            return ShowMessageCore(onwer, ref stInfo);
+            return ShowMessageCore(owner, ref stInfo);
         }
 
-        public static int ShowFormatMessage(int nMsgFormatCode, string lpszStr1, _e_MessageBoxButton button, _e_MessageBoxIcon icon, bool bMutexCheckTitle = false, Window onwer = null)
+        public static int ShowFormatMessage(int nMsgFormatCode, string lpszStr1, _e_MessageBoxButton button, _e_MessageBoxIcon icon, bool bMutexCheckTitle = false, Window owner = null)
         {
             UI_TRACE(LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, LOG_LEVEL.LOG_LEVEL_TRACE, "ShowFormatMessage nMsgFormatCode:" + nMsgFormatCode.ToString());
             MESSAGE_BOX_INFO stInfo = new MESSAGE_BOX_INFO();
@@ -931,7 +931,7 @@ namespace PELNETO.Model
             stInfo.nIcon = (int)icon;
             MppApi_GetShowFormatMessage(ref stInfo, nMsgFormatCode, lpszStr1, bMutexCheckTitle);
 
-            return ShowMessageCore(onwer, ref stInfo);
+            return ShowMessageCore(owner, ref stInfo);
         }
 
         protected static int ShowMessageCore(Window owner, ref MESSAGE_BOX_INFO info)

@@ -96,7 +96,7 @@ namespace PELNETO.View
 			if (num == default)
 			{
 				// Close() does not leave this method; with num at 0 the loop below adds nothing.
-				MppApi.ShowMessage(15, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, this);
+				MppApi.ShowMessage(LocalizeDefine.LZD_ERR_NO_ENABLE_NETWORK_ADAPTER, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, this);
 				this.SelectIndex = -1;
 				DialogResult = false;
 				Close();

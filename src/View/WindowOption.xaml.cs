@@ -230,8 +230,8 @@ namespace PELNETO.View
             checkBox_NoUseIDD.IsChecked = !setting.m_bUseIDD;
             // Only the value 4 selects image quality. 3 and any other stored value show the speed
             // option.
-            radioButton_ImageQuality.IsChecked = (setting.m_nPerformance == 4 );
-            radioButton_ImageSpeed.IsChecked = !( setting.m_nPerformance == 4 );
+            radioButton_ImageQuality.IsChecked = (setting.m_nPerformance == MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_QUALITY );
+            radioButton_ImageSpeed.IsChecked = !( setting.m_nPerformance == MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_QUALITY );
             comboBox_ProjectionBand.SelectedValue = setting.m_nProjectionBand;
 
             checkBox_WebRTC.IsChecked = setting.m_bBtnWebRTC;
@@ -253,8 +253,8 @@ namespace PELNETO.View
             if (bInit)
             {
                 // The mirror driver check box is enabled only when the OS version value is from
-                // 501 up to 601 and desktop composition is off.
-                if ((501 > wOSVer) || (602 <= wOSVer))
+                // OS_VERSION_XP up to OS_VERSION_7 and desktop composition is off.
+                if ((MppApiEnvironment.OS_VERSION_XP > wOSVer) || (MppApiEnvironment.OS_VERSION_8 <= wOSVer))
                 {
                     // WindowsVista/WindowsXPであれば、コントロールを制御しない
                     checkBox_UseMirrorDriver.IsEnabled = false;
@@ -268,8 +268,8 @@ namespace PELNETO.View
                     checkBox_UseMirrorDriver.IsEnabled = true;
                 }
 
-                // Below 604 the IDD check box is disabled; otherwise its state is left as it is.
-                if (604 > wOSVer)
+                // Below OS_VERSION_10 the IDD check box is disabled; otherwise its state is left as it is.
+                if (MppApiEnvironment.OS_VERSION_10 > wOSVer)
                 {
                     checkBox_NoUseIDD.IsEnabled = false;
                 }
@@ -278,7 +278,7 @@ namespace PELNETO.View
             if (!MppApiEnvironment.MppApi_IsClientMode())
             {
                 checkBox_ShowModeSelect.Visibility = System.Windows.Visibility.Visible;      //受講モードで起動
-                if( MppApiEnvironment.MppApi_GetHideShowConnectionModeItem() == 1 )
+                if( MppApiEnvironment.MppApi_GetHideShowConnectionModeItem() == MppApiEnvironment.ENV_HIDE_SHOW_CONNECTIONMODE_ITEM_HIDE )
                 {
                     checkBox_ShowModeSelect.IsEnabled = false;       // 模擬授業モード起動チェックボックス
                 }
@@ -402,7 +402,7 @@ namespace PELNETO.View
 
             // 再接続
             ShowWaitDialog(this);
-            MppApiNetwork.MppApi_SetNSCNetworkEnv( 2, nNicSel );    //  引数2:WLAN 切替え
+            MppApiNetwork.MppApi_SetNSCNetworkEnv( MppApiNetwork.PRJ_SEARCH_NETWORK_ENV_CHG_NIC, nNicSel );    //  WLAN 切替え
             // The UI thread blocks for 2 seconds here. The wait window stays responsive only
             // because it runs on its own dispatcher thread.
             Thread.Sleep(2000);
@@ -494,16 +494,16 @@ namespace PELNETO.View
         {
             if( MppApi.MppApi_OpenDeliverySavefolder() == false )
             {
-                MppApi.ShowMessage( 435, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, this );
+                MppApi.ShowMessage( LocalizeDefine.LZD_ERR_STR_FAIL_OPEN_SAVEFOLDER, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, this );
             }
         }
 
         private void Btn_Initialvalue_Click( object sender, RoutedEventArgs e )
         {
-            int wResultMsg = MppApi.ShowMessage(609, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion, false, 0, this);
-            // Proceeds only when ShowMessage returns 2 from the Yes/No prompt. Any other result
+            int wResultMsg = MppApi.ShowMessage(LocalizeDefine.LZN_MSG_RESET_CONFIRM, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion, false, 0, this);
+            // Proceeds only when ShowMessage returns Yes from the Yes/No prompt. Any other result
             // leaves everything unchanged.
-            if (wResultMsg != 2) return;
+            if (wResultMsg != (int)MppApi._e_MessageBoxResult._e_MessageBoxResultYes) return;
 
             // レジストリクリアの時投影中かを判断するための引数追加
             ResetData( BConnecting );
@@ -581,8 +581,8 @@ namespace PELNETO.View
             checkBox_UseInteractivePen.IsChecked = setting.m_bUseInteractivePen;
             checkBox_CheckRemoveUSBKey.IsChecked = setting.m_bCheckRemoveUSBKey;
             checkBox_NoUseIDD.IsChecked = !setting.m_bUseIDD;
-            radioButton_ImageQuality.IsChecked = (setting.m_nPerformance == 4);
-            radioButton_ImageSpeed.IsChecked = !(setting.m_nPerformance == 4);
+            radioButton_ImageQuality.IsChecked = (setting.m_nPerformance == MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_QUALITY);
+            radioButton_ImageSpeed.IsChecked = !(setting.m_nPerformance == MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_QUALITY);
             // Open is already false here, so this assignment runs the full band logic in
             // ComboBox_ProjectionBand_SelectionChanged and can bring up the band confirmation during a reset.
             comboBox_ProjectionBand.SelectedValue = setting.m_nProjectionBand;
@@ -612,9 +612,9 @@ namespace PELNETO.View
                 if (string.IsNullOrEmpty(strUserName))
                 {
                     bWarning = true;
-                    MppApi.ShowMessage( 63, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, this );
+                    MppApi.ShowMessage( LocalizeDefine.LZD_ERR_INPUT_USER_NAME, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, this );
                 }
-                else if (nUserNameLen > 32)
+                else if (nUserNameLen > MppApiEnvironment.ENV_USERNAME_MAX_LENGTH)
                 {
                     bWarning = true;
                     MppApi.ShowMessage( 20, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, this );
@@ -651,7 +651,7 @@ namespace PELNETO.View
                 if( nExpectLen < nActLen )
                 {
                     bWarning = true;
-                    MppApi.ShowFormatMessageNumber( 328, nExpectLen, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null );
+                    MppApi.ShowFormatMessageNumber( LocalizeDefine.LZD_ERR_STR_PROFILE_PATH_MAX_OVER, nExpectLen, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null );
                 }
                 if (bWarning)
                 {
@@ -732,7 +732,7 @@ namespace PELNETO.View
                         if (MppApiEnvironment.MppApi_GetShowBandConfirmFlag())
                         {
                             string strAppName = Properties.Resources.LZD_APPLICATION_NAME;
-                            string strMessage = MppApiStringTable.MppApi_GetFormatLocalizedString(408, 405);
+                            string strMessage = MppApiStringTable.MppApi_GetFormatLocalizedString(LocalizeDefine.LZD_ERR_STR_BAND_PROHIBITS_AUDIOTRANSTER, LocalizeDefine.LZD_MENUITEM_BAND_1M);
                             string strCheckBoxMessage = Properties.Resources.LZD_ERR_DONOT_SHOW_THIS_DLG;
 
                             CheckableMessageBox checkableMsgBox = new CheckableMessageBox(
@@ -889,7 +889,7 @@ namespace PELNETO.View
         /// <param name="e"></param>
         private void RadioButton_ImageQuality_Click( object sender, RoutedEventArgs e )
         {
-            uint nPerf = 4;
+            uint nPerf = MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_QUALITY;
             // ApplySetting writes 4 for image quality and 3 for speed. Apply is enabled here only
             // when IsUpdatedPerformance reports true for the value.
             if( setting.IsUpdatedPerformance( nPerf ) )
@@ -905,7 +905,7 @@ namespace PELNETO.View
         /// <param name="e"></param>
         private void RadioButton_ImageSpeed_Click( object sender, RoutedEventArgs e )
         {
-            uint nPerf = 3;
+            uint nPerf = MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_SPEED;
             if( setting.IsUpdatedPerformance( nPerf ) )
             {
                 btn_Apply.IsEnabled = true;
@@ -1026,9 +1026,9 @@ namespace PELNETO.View
         /// </summary>
         protected void DeleteAllWlanPwSettingFile()
         {
-            // Files are deleted only when the prompt returns 2.
-            int wResultMsg = MppApi.ShowMessage( 372, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion,false,0,this );
-            if( wResultMsg == 2 )
+            // Files are deleted only when the prompt returns Yes.
+            int wResultMsg = MppApi.ShowMessage( LocalizeDefine.LZD_MSG_ENV_WLAN_PROFILE_ALLDEL, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion,false,0,this );
+            if( wResultMsg == (int)MppApi._e_MessageBoxResult._e_MessageBoxResultYes )
             {
                 MppApi.MppApi_DeleteAllWlanPwSettingFile();
             }
@@ -1222,17 +1222,17 @@ namespace PELNETO.View
                 MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_OPTION_SETTING, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "[Apply] ProjectionBand:" + setting.m_nProjectionBand.ToString());
             }
 
-            // Starts at 3 so that speed is written if neither radio button is checked.
-            uint nPerformance = 3;
+            // Starts at speed priority so that speed is written if neither radio button is checked.
+            uint nPerformance = MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_SPEED;
             if (radioButton_ImageSpeed.IsChecked == true)
             {
                 // 高速動作のとき
-                nPerformance = 3;
+                nPerformance = MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_SPEED;
             }
             else if (radioButton_ImageQuality.IsChecked == true)
             {
                 // 高画質のとき
-                nPerformance = 4;
+                nPerformance = MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_QUALITY;
             }
             if( setting.IsUpdatedPerformance( nPerformance ) )
             {
@@ -1240,7 +1240,7 @@ namespace PELNETO.View
                 // 保存した設定を、大域変数化しておく。
                 MppApiEnvironment.MppApi_SetPerformance(setting.m_nPerformance,true);
                 MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_OPTION_SETTING, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "[Apply] Performance:" + setting.m_nPerformance.ToString());
-                if( 3 == setting.m_nPerformance )
+                if( MppApiEnvironment.ENV_PERFORMANCE_PRIORITY_SPEED == setting.m_nPerformance )
                 {
                     radioButton_ImageQuality.Focusable = false;
                     radioButton_ImageSpeed.Focusable = true;
@@ -1333,8 +1333,8 @@ namespace PELNETO.View
             // pending changes are discarded without being applied.
             if (btn_Apply.IsEnabled)
             {
-                int wResultMsg = MppApi.ShowMessage(594, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion, false, 0, this);
-                if (wResultMsg != 2) return;
+                int wResultMsg = MppApi.ShowMessage(LocalizeDefine.LZD_MSG_CLOSE_NOTAPPLY, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion, false, 0, this);
+                if (wResultMsg != (int)MppApi._e_MessageBoxResult._e_MessageBoxResultYes) return;
 
             }
 

@@ -101,11 +101,11 @@ namespace PELNETO.View
                 //13f以降の静止画プロジェクト名入力チェック
                 if(strInput == null || strInput == string.Empty)
                 {
-                    // Validation stops the close only when ShowMessage returns 0; any other result
+                    // Validation stops the close only when ShowMessage returns OK; any other result
                     // falls through and closes with DialogResult true.
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_UNAVAILABLE,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, owner: this) == MppApi.OK)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         return;
@@ -115,7 +115,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_LIMIT_OVER,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, owner: this) == MppApi.OK)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         return;
@@ -162,7 +162,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_UNAVAILABLE,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, owner: this) == MppApi.OK)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         e.Handled = true;
@@ -172,7 +172,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_LIMIT_OVER,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, owner: this) == MppApi.OK)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         e.Handled = true;
@@ -187,7 +187,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_UNAVAILABLE,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, owner: this) == MppApi.OK)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         e.Handled = true;
@@ -197,7 +197,7 @@ namespace PELNETO.View
                 {
                     if (MppApi.ShowMessage((int)MppApi._e_MessageType._MESSAGE_COMMENT_LIMIT_OVER,
                         MppApi._e_MessageBoxButton._e_MessageBoxButtonOK,
-                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, onwer: this) == 0)
+                        MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, owner: this) == MppApi.OK)
                     {
                         textBox_ProjectFileName.Text = Backup_PrjName;
                         e.Handled = true;

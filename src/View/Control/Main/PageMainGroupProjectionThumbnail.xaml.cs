@@ -357,7 +357,6 @@ namespace PELNETO.View.Control.Main
 
             // In the twelve-user view all selected users are shown at once and paging is ignored,
             // so the page count for this mode is fixed at one.
-            int i = 0;
             foreach (UserInfo user in ItemsViewSource.View)
             {
                 if (user.SelectFlg == true)
@@ -368,7 +367,6 @@ namespace PELNETO.View.Control.Main
                 {
                     user.ShowMode = 0;
                 }
-                ++i;
             }
         }
 
@@ -380,7 +378,7 @@ namespace PELNETO.View.Control.Main
             // The handler is added each time the page loads, so it is removed first and a page
             // loaded again keeps one subscription.
             projectionInfo.tnlInfo.userInfos.CollectionChanged -= CollectionChangedMethod;
-            projectionInfo.tnlInfo.userInfos.CollectionChanged += CollectionChangedMethod; ;
+            projectionInfo.tnlInfo.userInfos.CollectionChanged += CollectionChangedMethod;
 
             comboBox_Pagelist.ItemsSource = PageSelectorList;
 
@@ -588,14 +586,12 @@ namespace PELNETO.View.Control.Main
         internal bool UpdateCheckCountCallback(bool showMsgBox = true)
         {
             int count = 0;
-            int i = 0;
             foreach (UserInfo u in projectionInfo.tnlInfo.userInfos)
             {
                 if (u.SelectFlg)
                 {
                     count++;
                 }
-                ++i;
             }
             // With no selection, the select-all box is cleared and projection is disabled, since
             // there is nothing to project.
@@ -612,7 +608,7 @@ namespace PELNETO.View.Control.Main
                 if (showMsgBox)
                 {
                     //参加者が12人以上を超えた場合
-                    ShowMessage(396, _e_MessageBoxButton._e_MessageBoxButtonOK, _e_MessageBoxIcon._e_MessageBoxIconWarning);
+                    ShowMessage(LocalizeDefine.LZD_ERR_STR_SELECT_USER_LIMIT, _e_MessageBoxButton._e_MessageBoxButtonOK, _e_MessageBoxIcon._e_MessageBoxIconWarning);
                     label_Checkcount.Content = count.ToString();
                     return false;
                 }
@@ -891,7 +887,6 @@ namespace PELNETO.View.Control.Main
         {
             // コンボボックスから投影UIに変更した時に、選択状態を保存
             int selected_count = 0;
-            int i = 0;
 
             foreach (UserInfo user in projectionInfo.tnlInfo.userInfos)
             {
@@ -900,7 +895,6 @@ namespace PELNETO.View.Control.Main
                 {
                     selected_count++;
                 }
-                ++i;
             }
 
             // With more than four selected, projection is not started. The page switches to the
@@ -909,7 +903,7 @@ namespace PELNETO.View.Control.Main
             if (selected_count > SelectNarrowingUserLimit)
             {
                 //参加者が4人以上選択を超えた場合
-                ShowMessage(397, _e_MessageBoxButton._e_MessageBoxButtonOK, _e_MessageBoxIcon._e_MessageBoxIconWarning);
+                ShowMessage(LocalizeDefine.LZD_ERR_STR_PROJECTION_USER_LIMIT, _e_MessageBoxButton._e_MessageBoxButtonOK, _e_MessageBoxIcon._e_MessageBoxIconWarning);
                 btn_Projection.IsEnabled = false;
                 // Saved before the paging controls are hidden, so Return can reselect this page
                 // after the page list is rebuilt.

@@ -76,8 +76,6 @@ namespace PELNETO.View.Control.Parts
 
         private void CheckBox_Thumbnail_Unchecked(object sender, RoutedEventArgs e)
         {
-            string name = this.Name;    //怪しいが無害
-
             this.count--;
         }
     }
