@@ -84,7 +84,7 @@ namespace PELNETO
                             Marshal.StructureToPtr(dataMessage, stCallBackInfo.wParam, false);
                         }
                         break;
-                    case (int)MppApi._e_CallbackMsg.WM_SHOW_ENGINE_ERROR_MESSAG:
+                    case (int)MppApi._e_CallbackMsg.WM_SHOW_ENGINE_ERROR_MESSAGE:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "WM_SHOW_MESSAGE");
                             MppApi.REQUEST_SHOW_ENGINE_ERROR_MESSAGE_INFO dataEngineError = new MppApi.REQUEST_SHOW_ENGINE_ERROR_MESSAGE_INFO();

@@ -43,7 +43,7 @@ namespace PELNETO.Model
         /* EMPback Canonicalized call time-out 2020.07.28 MOD START */
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         /* EMPback Canonicalized call time-out 2020.07.28 MOD END */
-        protected static extern bool MppApi_Initialize(PFUNC_CALLBACK_DLL callback, string[] args, int argsLengs);
+        protected static extern bool MppApi_Initialize(PFUNC_CALLBACK_DLL callback, string[] args, int argsLength);
         /* EMPback Canonicalized call time-out 2020.07.28 MOD START */
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         /* EMPback Canonicalized call time-out 2020.07.28 MOD END */
@@ -54,17 +54,17 @@ namespace PELNETO.Model
         public static extern int MppApi_GetOSVersion();
 
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        protected static extern void MppApi_GetCmdLineFileName(StringBuilder sbProfpath, int nTextSize);
+        protected static extern void MppApi_GetCmdLineFileName(StringBuilder sbFileName, int nTextSize);
 
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        protected static extern Int32 MppApi_GetShowMessage(ref MESSAGE_BOX_INFO stIfo, int nMsgCode, bool bMutexCheckTitle, int nDetailError);
+        protected static extern Int32 MppApi_GetShowMessage(ref MESSAGE_BOX_INFO stInfo, int nMsgCode, bool bMutexCheckTitle, int nDetailError);
 
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        protected static extern Int32 MppApi_GetShowEngineErrorMessage(ref MESSAGE_BOX_INFO stIfo, int nErrCode, ref bool pbEnd, int nDetailError, ref bool pbIsNonShow);
+        protected static extern Int32 MppApi_GetShowEngineErrorMessage(ref MESSAGE_BOX_INFO stInfo, int nErrCode, ref bool pbEnd, int nDetailError, ref bool pbIsNonShow);
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        protected static extern Int32 MppApi_GetShowFormatMessageNumber(ref MESSAGE_BOX_INFO stIfo, int nMsgFormatCode, int nNum, bool bMutexCheckTitle);
+        protected static extern Int32 MppApi_GetShowFormatMessageNumber(ref MESSAGE_BOX_INFO stInfo, int nMsgFormatCode, int nNum, bool bMutexCheckTitle);
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        protected static extern Int32 MppApi_GetShowFormatMessage(ref MESSAGE_BOX_INFO stIfo, int nMsgFormatCode, string lpszStr1, bool bMutexCheckTitle);
+        protected static extern Int32 MppApi_GetShowFormatMessage(ref MESSAGE_BOX_INFO stInfo, int nMsgFormatCode, string lpszStr1, bool bMutexCheckTitle);
 
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool MppApi_IsDebugUI();
@@ -101,9 +101,9 @@ namespace PELNETO.Model
         public static extern Int32 MppApi_CloseMessageBox(IntPtr handle);
 
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void MppApi_GetDefNameFolder(StringBuilder sbProfpath, int nTextSize);
+        public static extern void MppApi_GetDefNameFolder(StringBuilder sbName, int nTextSize);
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void MppApi_GetDefNameProjector(StringBuilder sbProfpath, int nTextSize);
+        public static extern void MppApi_GetDefNameProjector(StringBuilder sbName, int nTextSize);
 
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         public static extern Boolean MppApi_InitUsbKeyInfo(ref Boolean pbIsUpdate);
@@ -150,19 +150,19 @@ namespace PELNETO.Model
         public static extern bool MppApi_OpenDeliverySavefolder();
 
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        private static extern void MppApi_GetModulePath(StringBuilder sbTitle);
+        private static extern void MppApi_GetModulePath(StringBuilder sbPath);
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool MppApi_GetUseTestServerFlg();
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool MppApi_IsProxySetting();
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        private static extern void MppApi_GetProxy(StringBuilder sbTitle);
+        private static extern void MppApi_GetProxy(StringBuilder sbProxy);
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         public static extern int MppApi_GetProxyPort();
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        private static extern void MppApi_GetProxyUserName(StringBuilder sbTitle);
+        private static extern void MppApi_GetProxyUserName(StringBuilder sbUserName);
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        private static extern void MppApi_GetProxyPassword(StringBuilder sbTitle);
+        private static extern void MppApi_GetProxyPassword(StringBuilder sbPassword);
 
         /* EMPback 2022.12.27 ADD START */
         [DllImport(DLL_NAME_MPP_CORE, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
@@ -387,7 +387,7 @@ namespace PELNETO.Model
             /// <summary>
             /// Logged by name, in the same way as LOG_TYPE.
             /// </summary>
-            LOG_LEVEL_NOTIHNG = 0,
+            LOG_LEVEL_NOTHING = 0,
             LOG_LEVEL_ERROR,
             LOG_LEVEL_INFO,
             LOG_LEVEL_TRACE,
@@ -407,7 +407,7 @@ namespace PELNETO.Model
             WM_ADD_TREE_DATA,
             WM_INPUT_KEYWORD,
             WM_INPUT_KEYWORD_ERROR,
-            WM_CONNET_END,
+            WM_CONNECT_END,
             WM_DISCONNECT_END,
             WM_SHOW_OPTION_DIALOG,
             WM_EXIT_APP,
@@ -438,7 +438,7 @@ namespace PELNETO.Model
             WM_NOTIFY_DISCONNECT_MYSELFONLY,
             WM_UPDATE_THUMBNAIL,
             WM_RESIZE_THUMBNAIL_WINDOW,
-            WM_NOTIFY_THUMGNAIL_STATUS_ERR,
+            WM_NOTIFY_THUMBNAIL_STATUS_ERR,
             WM_UPDATE_DELIVERY,
             WM_NOTIFY_DELIVERY_STATUS_START,
             WM_NOTIFY_DELIVERY_STATUS_END,
@@ -450,22 +450,22 @@ namespace PELNETO.Model
             WM_FORWARD_CONNECTING_WND,
             WM_MGR_SEARCH_UPDATE,
             WM_MGR_SEARCH_END,
-            WM_MGR_CONNET_END,
-            WM_MGR_CONNETING_END,
-            WM_MGR_CONNETING_END2,
+            WM_MGR_CONNECT_END,
+            WM_MGR_CONNECTING_END,
+            WM_MGR_CONNECTING_END2,
             WM_MGR_SHOW_OPTION_DIALOG_END,
             WM_MGR_ENGINE_ERT_INFO,
             WM_MGR_EXIT_APP,
             WM_MGR_DISCONNECT_END1,
             WM_MGR_DISCONNECT_END2,
-            WM_MGR_CONNET_END2,
-            WM_MGR_CONNETING_END1,
+            WM_MGR_CONNECT_END2,
+            WM_MGR_CONNECTING_END1,
             WM_MSG_HTTP_FILE_ACCESS_NOTFY,
             WM_MGR_CANCEL_USB_KEY,
             WM_MGR_WAIT_USB_KEY,
             WM_CHANGE_APP_BAR,
             WM_SHOW_MESSAGE,
-            WM_SHOW_ENGINE_ERROR_MESSAG,
+            WM_SHOW_ENGINE_ERROR_MESSAGE,
             WM_SHOW_FORMAT_MESSAGE_NUMBER,
             WM_SHOW_DIALOG_MODE_SELECT,
             WM_SHOW_DIALOG_NIC_SELECT,
@@ -503,8 +503,8 @@ namespace PELNETO.Model
             WM_INIT_OK,
             WM_INIT_NG,
             WM_PJ_CONNECT_REQUEST,
-            WM_RELESE_DMA,
-            WM_RELESE_PROJECTION,
+            WM_RELEASE_DMA,
+            WM_RELEASE_PROJECTION,
             WM_RESET_PRJ_SIZE,
             WM_MODERATOR_PLAY_REQUEST,
             WM_MODERATOR_START_FILE,
@@ -523,7 +523,7 @@ namespace PELNETO.Model
         public const int WM_CHANGE_AUDIO_DRIVER = (int)_e_CallbackMsg.WM_CHANGE_AUDIO_DRIVER;
         public const int WM_MODERATOR_SUPPORT_PJ_ERROR = (int)_e_CallbackMsg.WM_MODERATOR_SUPPORT_PJ_ERROR;
         public const int WM_SHOW_MESSAGE = (int)_e_CallbackMsg.WM_SHOW_MESSAGE;
-        public const int WM_SHOW_ENGINE_ERROR_MESSAGE = (int)_e_CallbackMsg.WM_SHOW_ENGINE_ERROR_MESSAG;
+        public const int WM_SHOW_ENGINE_ERROR_MESSAGE = (int)_e_CallbackMsg.WM_SHOW_ENGINE_ERROR_MESSAGE;
         public const int WM_SHOW_FORMAT_MESSAGE_NUMBER = (int)_e_CallbackMsg.WM_SHOW_FORMAT_MESSAGE_NUMBER;
         public const int WM_SHOW_DIALOG_NIC_SELECT = (int)_e_CallbackMsg.WM_SHOW_DIALOG_NIC_SELECT;
         public const int WM_CONNECT_DISCONNECT_REQUEST = (int)_e_CallbackMsg.WM_CONNECT_DISCONNECT_REQUEST;
@@ -548,8 +548,8 @@ namespace PELNETO.Model
         public const int WM_INIT_OK = (int)_e_CallbackMsg.WM_INIT_OK;
         public const int WM_INIT_NG = (int)_e_CallbackMsg.WM_INIT_NG;
         public const int WM_PJ_CONNECT_REQUEST = (int)_e_CallbackMsg.WM_PJ_CONNECT_REQUEST;
-        public const int WM_RELESE_DMA = (int)_e_CallbackMsg.WM_RELESE_DMA;
-        public const int WM_RELESE_PROJECTION = (int)_e_CallbackMsg.WM_RELESE_PROJECTION;
+        public const int WM_RELEASE_DMA = (int)_e_CallbackMsg.WM_RELEASE_DMA;
+        public const int WM_RELEASE_PROJECTION = (int)_e_CallbackMsg.WM_RELEASE_PROJECTION;
         public const int WM_RESET_PRJ_SIZE = (int)_e_CallbackMsg.WM_RESET_PRJ_SIZE;
         public const int WM_MODERATOR_PLAY_REQUEST = (int)_e_CallbackMsg.WM_MODERATOR_PLAY_REQUEST;
         public const int WM_MODERATOR_START_FILE = (int)_e_CallbackMsg.WM_MODERATOR_START_FILE;
@@ -621,7 +621,7 @@ namespace PELNETO.Model
         {
             e_DeliveryCommand_RequestDelivery = 0,
             e_DeliveryCommand_DeliveryWhitePaper,
-            e_DeliveryCommand_ChangeParmission,
+            e_DeliveryCommand_ChangePermission,
             e_DeliveryCommand_FinishDelivery,
             e_DeliveryCommand_DeliveryModeUnicast,
             e_DeliveryCommand_DeliveryModeMulticast,
@@ -699,7 +699,7 @@ namespace PELNETO.Model
         public struct MPP_COPY_DATA_USB_KEY        // Do not modify please.
         {
             public int cDrive;
-            public bool bUsbKeyDevArrval;
+            public bool bUsbKeyDevArrival;
         };
         //******************************** USBK-Plus - Power_Off END *************************************//
 
@@ -855,9 +855,9 @@ namespace PELNETO.Model
             // メッセージが設定されていない場合、バグ防止で処理結果を返しておく
             if (stInfo.strText.Length == 0 && stInfo.strTitle.Length == 0)
             {
-                // When the core supplies neither text nor title, no box is shown and 0 is
-                // returned. 0 equals _e_MessageBoxResultOK, so callers see it as an OK answer.
-                return 0;
+                // When the core supplies neither text nor title, no box is shown and OK is
+                // returned, so callers see it as an OK answer.
+                return OK;
             }
 
             // UIDは、共通代理スレッドから呼ぶ仕様になっているため、そのままメッセージボックスを表示する
@@ -874,12 +874,12 @@ namespace PELNETO.Model
             // pbIsNonShow. pbEnd is passed back to the caller unchanged by this wrapper.
             MppApi_GetShowEngineErrorMessage(ref stInfo, nErrCode, ref pbEnd, nDetailError, ref pbIsNonShow);
 
-            // Suppressed errors return 0, the same value as an OK answer.
+            // Suppressed errors return OK, as an OK answer would.
             if (pbIsNonShow == false)
             {
                 return ShowMessageCore(owner, ref stInfo);
             }
-            return 0;
+            return OK;
         }
 
 
@@ -988,9 +988,7 @@ namespace PELNETO.Model
             MessageBoxImage nIcon = MessageBoxImage.None ;
             // Unlike the core-driven boxes, the version box sets OK as the default button.
             MessageBoxResult nDefButton = MessageBoxResult.OK;
-            int nRet = CustomMessageBox(owner, strLabel, strTitle, nButton, nIcon, nDefButton);
-
-            return nRet;
+            return CustomMessageBox(owner, strLabel, strTitle, nButton, nIcon, nDefButton);
         }
 
         public static int CustomMessageBox(Window owner, string strText, string strTitle, MessageBoxButton button, MessageBoxImage icon, MessageBoxResult defaultResult)
@@ -1077,11 +1075,11 @@ namespace PELNETO.Model
             return stringBuilder.ToString();
         }
 
-        public static void UI_TRACE(LOG_TYPE type, LOG_LEVEL kind, string strLog)
+        public static void UI_TRACE(LOG_TYPE type, LOG_LEVEL level, string strLog)
         {
             // For example, this produces "LOG_TYPE_CALLBACK_COMMON, LOG_LEVEL_TRACE, ShowMessage
             // nMsgCode:5".
-            MppApi_UI_TRACE((type.ToString() + ", " + kind.ToString() + ", " + strLog));
+            MppApi_UI_TRACE((type.ToString() + ", " + level.ToString() + ", " + strLog));
         }
 
         public static FlowDirection LanguageFlowDirection()

@@ -258,7 +258,7 @@ namespace PELNETO.ViewModel
 
                 case MppApi.WM_SHOW_ENGINE_ERROR_MESSAGE:
                     {
-                        MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_SEARCH_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "WM_SHOW_ENGINE_ERROR_MESSAG");
+                        MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_SEARCH_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "WM_SHOW_ENGINE_ERROR_MESSAGE");
 
                         MppApi.REQUEST_SHOW_ENGINE_ERROR_MESSAGE_INFO stInfo = new MppApi.REQUEST_SHOW_ENGINE_ERROR_MESSAGE_INFO();
 
@@ -313,8 +313,8 @@ namespace PELNETO.ViewModel
                 case MppApi.WM_INIT_OK:
                 case MppApi.WM_INIT_NG:
                 case MppApi.WM_PJ_CONNECT_REQUEST:
-                case MppApi.WM_RELESE_DMA:
-                case MppApi.WM_RELESE_PROJECTION:
+                case MppApi.WM_RELEASE_DMA:
+                case MppApi.WM_RELEASE_PROJECTION:
                 case MppApi.WM_RESET_PRJ_SIZE:
                 case MppApi.WM_MODERATOR_PLAY_REQUEST:
                 case MppApi.WM_MODERATOR_START_FILE:

@@ -55,8 +55,8 @@ namespace PELNETO.ViewModel
                     ShowOption();
                     return 0;
 
-                case (int)MppApi._e_CallbackMsg.WM_CONNET_END:
-                case (int)MppApi._e_CallbackMsg.WM_MGR_CONNET_END:
+                case (int)MppApi._e_CallbackMsg.WM_CONNECT_END:
+                case (int)MppApi._e_CallbackMsg.WM_MGR_CONNECT_END:
                     MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_SEARCH_NORMAL, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "Connect End Connected:" + GetMainWindow().IsConnected().ToString() + " Carry:" + carryCallBackInfoPrjectionMsgList.Count.ToString());
                     if (GetMainWindow().IsConnected())
                     {

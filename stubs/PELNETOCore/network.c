@@ -655,12 +655,12 @@ EXPORT int32_t CDECL MppApi_AddCommuCmdConnect(void)
     }
     if (proj_count_flag(0) == 0) {
         g_status = CONNECT_NON;
-        stub_send(WM_MGR_CONNET_END, ERR_SUCCESS, 0);
+        stub_send(WM_MGR_CONNECT_END, ERR_SUCCESS, 0);
         return ERR_SUCCESS;
     }
     g_status = CONNECT_CONNECTED;
     users_fill();
-    stub_send(WM_MGR_CONNET_END, ERR_SUCCESS, proj_count_flag(0));
+    stub_send(WM_MGR_CONNECT_END, ERR_SUCCESS, proj_count_flag(0));
     stub_send(WM_UPDATE_USER_LIST, 0, 0);
     return ERR_SUCCESS;
 }

@@ -84,7 +84,7 @@ namespace PELNETO.Model.Core
         public const int HTTP_FILE_ACCESS_RET_ERR_INETSESSION = -7;
         public const int HTTP_FILE_ACCESS_RET_ERR_HTTPCONNECT = -3;
         public const int HTTP_FILE_ACCESS_RET_ERR_HTTPREQOPEN = -4;
-        public const int HTTP_FILE_ACCESS_RET_ERR_GETSTAUTS = -5;
+        public const int HTTP_FILE_ACCESS_RET_ERR_GETSTATUS = -5;
         public const int HTTP_FILE_ACCESS_RET_ERR_GETFILE = -6;
         public const int HTTP_FILE_ACCESS_RET_ERR_FILE_EMPTY = -7;
         public const int HTTP_FILE_ACCESS_RET_ERR_FILEPATH_EMPTY = -8;
@@ -161,7 +161,7 @@ namespace PELNETO.Model.Core
         [DllImport("PELNETOCore.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         public static extern int MPP_ADDRFILE_GetChildLayeredDirectoryCount(ref ADDR_FILE_INFO stInfo);
         [DllImport("PELNETOCore.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        protected static extern void MPP_ADDRFILE_GetNextNewFileName(ref ADDR_FILE_INFO pstInfo, int nFileType, string strBaseName, string strDefNameFolder, string strDefNameProjector, StringBuilder sbProfpath, int nTextSize);
+        protected static extern void MPP_ADDRFILE_GetNextNewFileName(ref ADDR_FILE_INFO pstInfo, int nFileType, string strBaseName, string strDefNameFolder, string strDefNameProjector, StringBuilder sbFileName, int nTextSize);
         [DllImport("PELNETOCore.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         public static extern bool MPP_ADDRFILE_IsAlreadySameData(ref ADDR_FILE_INFO stInfo, ref ADDR_FILE_INFO stInfoChk);
         [DllImport("PELNETOCore.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
@@ -242,18 +242,18 @@ namespace PELNETO.Model.Core
             public UInt32 m_nIP;
         } ;
 
-        public static int MppApi_CreateDragDropAddr(ref string sbOutput, ref ADDR_FILE_INFO stInfoAddrFile)
+        public static int MppApi_CreateDragDropAddr(ref string strOutput, ref ADDR_FILE_INFO stInfoAddrFile)
         {
             // The builder is shared, so its text is copied out immediately after the call, before
-            // any other wrapper can overwrite it. The 1024 passed as the size must not exceed the
+            // any other wrapper can overwrite it. The BUFF_SIZE_STRING passed as the size must not exceed the
             // builder's capacity.
-            int nRet = MppApi_CreateDragDropAddr(MppApi.stringBuilder, 1024, ref stInfoAddrFile);
+            int nRet = MppApi_CreateDragDropAddr(MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING, ref stInfoAddrFile);
             // Only a zero result means the buffer holds valid text. Any other code leaves the
             // output empty, so callers can test either the return value or the string.
             if (nRet == 0)
-                sbOutput = MppApi.stringBuilder.ToString();
+                strOutput = MppApi.stringBuilder.ToString();
             else
-                sbOutput = "";
+                strOutput = "";
             return nRet;
         }
 
@@ -261,15 +261,15 @@ namespace PELNETO.Model.Core
         /// nProjListIndex is handed to native code unchecked, so callers must supply an index the
         /// native list accepts.
         /// </summary>
-        public static int MppApi_CreateDragDropProj(ref string sbOutput, int nProjListIndex)
+        public static int MppApi_CreateDragDropProj(ref string strOutput, int nProjListIndex)
         {
             // Same shared-buffer rule as the address variant: read the text right away, and keep
             // the size within the builder's capacity.
-            int nRet = MppApi_CreateDragDropProj(MppApi.stringBuilder, 1024, nProjListIndex);
+            int nRet = MppApi_CreateDragDropProj(MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING, nProjListIndex);
             if (nRet == 0)
-                sbOutput = MppApi.stringBuilder.ToString();
+                strOutput = MppApi.stringBuilder.ToString();
             else
-                sbOutput = "";
+                strOutput = "";
             return nRet;
         }
 
@@ -281,7 +281,7 @@ namespace PELNETO.Model.Core
         {
             // The native call returns nothing, so the builder's contents are returned
             // unconditionally as the new name.
-            MPP_ADDRFILE_GetNextNewFileName(ref pstInfo, nFileType, strBaseName, strDefNameFolder, strDefNameProjector, MppApi.stringBuilder, 1024);
+            MPP_ADDRFILE_GetNextNewFileName(ref pstInfo, nFileType, strBaseName, strDefNameFolder, strDefNameProjector, MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING);
             return MppApi.stringBuilder.ToString();
         }
     }

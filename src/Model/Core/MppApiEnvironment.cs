@@ -121,11 +121,11 @@ namespace PELNETO.Model.Core
 
         [DllImport("PELNETOCore.dll",
             CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        public static extern bool MppApi_SetUserName(string sbName);
+        public static extern bool MppApi_SetUserName(string strName);
 
         [DllImport("PELNETOCore.dll",
             CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        public static extern bool MppApi_SetShareProfilePath(string sbPath);
+        public static extern bool MppApi_SetShareProfilePath(string strPath);
 
         [DllImport("PELNETOCore.dll",
             CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
@@ -531,7 +531,7 @@ namespace PELNETO.Model.Core
             string strUserName;
 
             // 取得
-            if (MppApi_GetUserName(MppApi.stringBuilder, 1024))
+            if (MppApi_GetUserName(MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING))
             {   // 成功
                 strUserName = MppApi.stringBuilder.ToString();
             }
@@ -558,7 +558,7 @@ namespace PELNETO.Model.Core
             string strPath;
 
             // 取得
-            if (MppApi_GetShareProfilePath(MppApi.stringBuilder, 1024))
+            if (MppApi_GetShareProfilePath(MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING))
             {   // 成功
                 strPath = MppApi.stringBuilder.ToString();
             }
@@ -585,7 +585,7 @@ namespace PELNETO.Model.Core
             string strPath;
 
             // 取得
-            if (MppApi_GetDeliveryOutputPath(MppApi.stringBuilder, 1024))
+            if (MppApi_GetDeliveryOutputPath(MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING))
             {   // 成功
                 strPath = MppApi.stringBuilder.ToString();
             }
@@ -610,7 +610,7 @@ namespace PELNETO.Model.Core
             string strIPAddr;
 
             // 取得
-            if (MppApi_GetPrjSearchHistory(nIndex, MppApi.stringBuilder, 1024))
+            if (MppApi_GetPrjSearchHistory(nIndex, MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING))
             {   // 成功
                 strIPAddr = MppApi.stringBuilder.ToString();
             }

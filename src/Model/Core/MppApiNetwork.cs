@@ -374,7 +374,7 @@ namespace PELNETO.Model.Core
         public extern static Int32 MppApi_GetConnectStatus();
 
         [DllImport("PELNETOCore.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        protected extern static void MppApi_GetModeratorPassword(StringBuilder sbLang, Int32 nTextSize);
+        protected extern static void MppApi_GetModeratorPassword(StringBuilder sbPassword, Int32 nTextSize);
 
         [DllImport("PELNETOCore.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         public extern static bool MppApi_IsCommandShowOption();
@@ -449,15 +449,15 @@ namespace PELNETO.Model.Core
         public extern static void MppApi_SetHybridUsbKeyMode(bool bHybridUsbKeyMode);
 
         /// <summary>
-        /// Reads into the shared MppApi.stringBuilder with a capacity argument of 1024 characters,
+        /// Reads into the shared MppApi.stringBuilder with a capacity argument of BUFF_SIZE_STRING characters,
         /// so the result is whatever the native side wrote up to that size. Concurrent callers
         /// share that one buffer.
         /// </summary>
         public static string MppApi_GetModeratorPassword()
         {
-            // The 1024 passed here is only a size hint to the native side; the StringBuilder's
+            // The BUFF_SIZE_STRING passed here is only a size hint to the native side; the StringBuilder's
             // real capacity is set wherever MppApi.stringBuilder is created.
-            MppApi_GetModeratorPassword(MppApi.stringBuilder, 1024);
+            MppApi_GetModeratorPassword(MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING);
 
             return MppApi.stringBuilder.ToString();
         }

@@ -23,7 +23,7 @@ namespace PELNETO.Model.Core
         [DllImport("PELNETOCore.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private static extern bool MppApi_GetLanguage(StringBuilder sbLang, int nTextSize);
         [DllImport("PELNETOCore.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        private static extern bool MppApi_GetVersionInfoString(StringBuilder sbLang, int nTextSize);
+        private static extern bool MppApi_GetVersionInfoString(StringBuilder sbText, int nTextSize);
 
         /// <summary>
         /// Every wrapper here writes into the one shared MppApi.stringBuilder, so calls from
@@ -33,9 +33,9 @@ namespace PELNETO.Model.Core
         public static string MppApi_GetLocalizedString(int nID)
         {
             string strText = "";
-            // The 1024 passed as the buffer size has to stay within the capacity of
+            // The BUFF_SIZE_STRING passed as the buffer size has to stay within the capacity of
             // MppApi.stringBuilder.
-            bool bRet = MppApi_GetLocalizedString(nID, MppApi.stringBuilder, 1024);
+            bool bRet = MppApi_GetLocalizedString(nID, MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING);
             // When the native call fails, an empty string is returned instead of whatever the
             // shared builder still holds.
             if (bRet)
@@ -47,7 +47,7 @@ namespace PELNETO.Model.Core
         public static string MppApi_GetFormatLocalizedString(int nFormatID, int nID)
         {
             string strText = "";
-            bool bRet = MppApi_GetFormatLocalizedString(nFormatID, nID, MppApi.stringBuilder, 1024);
+            bool bRet = MppApi_GetFormatLocalizedString(nFormatID, nID, MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING);
             if (bRet)
             {
                 strText = MppApi.stringBuilder.ToString();
@@ -57,7 +57,7 @@ namespace PELNETO.Model.Core
         public static string MppApi_GetLanguage()
         {
             string strLanguage = "";
-            bool bRet = MppApi_GetLanguage(MppApi.stringBuilder, 1024);
+            bool bRet = MppApi_GetLanguage(MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING);
             if (bRet)
             {
                 strLanguage = MppApi.stringBuilder.ToString();
@@ -67,7 +67,7 @@ namespace PELNETO.Model.Core
         public static string MppApi_GetVersionInfoString()
         {
             string strVersionInfoString = "";
-            bool bRet = MppApi_GetVersionInfoString(MppApi.stringBuilder, 1024);
+            bool bRet = MppApi_GetVersionInfoString(MppApi.stringBuilder, MppApi.BUFF_SIZE_STRING);
             if (bRet)
             {
                 strVersionInfoString = MppApi.stringBuilder.ToString();

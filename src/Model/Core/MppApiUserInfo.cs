@@ -51,7 +51,7 @@ namespace PELNETO.Model.Core
 
 		public const int CTRLPAD_PRJVIEW_BOTTOMLEFT = 2;
 
-		public const int CTRLPAD_PRJVIEW_BOTTOMRIGTH = 3;
+		public const int CTRLPAD_PRJVIEW_BOTTOMRIGHT = 3;
 
 		/// <summary>
 		/// Screen split counts, matching the 1, 2 and 4 quadrant layouts above.
@@ -99,7 +99,7 @@ namespace PELNETO.Model.Core
 		/// Layout of one thumbnail grid: cell size in pixels, the name label's height and
 		/// placement, and the grid's rows and columns.
 		/// </summary>
-		public struct THUMBNAIL_IFNO
+		public struct THUMBNAIL_INFO
 		{
 			public int nThumbnailWidth;
 
@@ -113,7 +113,7 @@ namespace PELNETO.Model.Core
 
 			public int nColumns;
 
-			public THUMBNAIL_IFNO(int thumbnailWidth, int thumbnailHeight, bool userNameOverThumbnailFlg, int userNameSpaceHeight, int rows, int columns)
+			public THUMBNAIL_INFO(int thumbnailWidth, int thumbnailHeight, bool userNameOverThumbnailFlg, int userNameSpaceHeight, int rows, int columns)
 			{
 				nThumbnailWidth = thumbnailWidth;
 				nThumbnailHeight = thumbnailHeight;
@@ -290,14 +290,14 @@ namespace PELNETO.Model.Core
 		/// XGA. Each cell is 16:10; for example, WXGA_SMALL is a 6 by 5 grid, giving 30 thumbnails
 		/// of 192 by 120.
 		/// </summary>
-		public static THUMBNAIL_IFNO[] g_stThumbnailInfoList = new THUMBNAIL_IFNO[6]
+		public static THUMBNAIL_INFO[] g_stThumbnailInfoList = new THUMBNAIL_INFO[6]
 		{
-			new THUMBNAIL_IFNO(192, 120, userNameOverThumbnailFlg: true, 16, 6, 5),
-			new THUMBNAIL_IFNO(288, 180, userNameOverThumbnailFlg: false, 20, 4, 3),
-			new THUMBNAIL_IFNO(384, 240, userNameOverThumbnailFlg: false, 22, 3, 2),
-			new THUMBNAIL_IFNO(192, 120, userNameOverThumbnailFlg: true, 16, 5, 5),
-			new THUMBNAIL_IFNO(240, 150, userNameOverThumbnailFlg: false, 20, 4, 3),
-			new THUMBNAIL_IFNO(448, 280, userNameOverThumbnailFlg: false, 22, 2, 2)
+			new THUMBNAIL_INFO(192, 120, userNameOverThumbnailFlg: true, 16, 6, 5),
+			new THUMBNAIL_INFO(288, 180, userNameOverThumbnailFlg: false, 20, 4, 3),
+			new THUMBNAIL_INFO(384, 240, userNameOverThumbnailFlg: false, 22, 3, 2),
+			new THUMBNAIL_INFO(192, 120, userNameOverThumbnailFlg: true, 16, 5, 5),
+			new THUMBNAIL_INFO(240, 150, userNameOverThumbnailFlg: false, 20, 4, 3),
+			new THUMBNAIL_INFO(448, 280, userNameOverThumbnailFlg: false, 22, 2, 2)
 		};
 	}
 }
