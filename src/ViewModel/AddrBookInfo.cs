@@ -202,11 +202,11 @@ namespace PELNETO.ViewModel
         /// <summary>
         /// 子アイテムをDLLのデータから作り直す。既存のアイテムは残して更新し、無くなったものは削除する。
         /// </summary>
-        /// <param name="isSetForcus">true:新たに追加されたアイテムを選択する</param>
+        /// <param name="isSetFocus">true:新たに追加されたアイテムを選択する</param>
         /// <param name="mode">ツリーモード (保存先ツリーはフォルダのみ)</param>
         /// <param name="strIndent">ログのインデント</param>
         /// <returns>新たに追加されたアイテム (無ければ null)</returns>
-        public AddrBookInfo UpdateChildItem(bool isSetForcus, _e_tree_mode mode, string strIndent)
+        public AddrBookInfo UpdateChildItem(bool isSetFocus, _e_tree_mode mode, string strIndent)
         {
             AddrBookInfo hNewItem = null;
             ObservableCollection<AddrBookInfo> oldChilds = new ObservableCollection<AddrBookInfo>(Childs);
@@ -253,7 +253,7 @@ namespace PELNETO.ViewModel
                 child.Update(this, ref infoChild, (int)SHARE_ADDR_STATUS.SHARE_ADDR_STATUS_FALSE);
                 MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_ADDR_BOOK_INFO, MppApi.LOG_LEVEL.LOG_LEVEL_TRACE, strIndent + (bNew ? "Add:" : "Update:") + child.ProfileName);
 
-                AddrBookInfo hNewChildItem = child.UpdateChildItem(isSetForcus, mode, strIndent + "  ");
+                AddrBookInfo hNewChildItem = child.UpdateChildItem(isSetFocus, mode, strIndent + "  ");
                 // 最初に見つかった新しいアイテムを返す (新しいフォルダの配下より、そのフォルダ自身)
                 if (hNewItem == null)
                 {
@@ -268,7 +268,7 @@ namespace PELNETO.ViewModel
             }
 
             // 追加されたアイテムを選択する (親を展開して表示させる)
-            if (isSetForcus && hNewItem != null && hNewItem.Parent == this)
+            if (isSetFocus && hNewItem != null && hNewItem.Parent == this)
             {
                 for (AddrBookInfo item = this; item != null; item = item.Parent)
                 {

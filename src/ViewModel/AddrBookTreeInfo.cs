@@ -13,8 +13,8 @@ namespace PELNETO.ViewModel
         public AddrBookInfo addrbookInfoRootLocal = null; //ルートのツリーアイテム
         public AddrBookInfo addrbookInfoRootShare = null; //共有資産のツリーアイテム
         public AddrBookInfo addrbookInfoCopy = null; //移動、貼り付け用アイテム
-        private _e_copy_type m_nPaseteFlag = 0; //貼り付け時の情報取得の切り替え
-        public bool m_bInportFlag = false;
+        private _e_copy_type m_nPasteFlag = _e_copy_type.COPY_TYPE_NON; //貼り付け時の情報取得の切り替え
+        public bool m_bImportFlag = false;
         public AddrBookInfo treeSource = null;
         public Window Parent = null;
 
@@ -71,27 +71,27 @@ namespace PELNETO.ViewModel
                 int iLayeredCount = MppApiAddrFile.MPP_ADDRFILE_GetChildLayeredDirectoryCount(ref infoAddData);
                 if (!MppApiAddrFile.MPP_ADDRFILE_IsEnableAddNewFolder(ref infoParent, iLayeredCount))
                 {
-                    // Which warning appears depends on who called this check. m_bInportFlag is set
+                    // Which warning appears depends on who called this check. m_bImportFlag is set
                     // only by Import, and bMoveFlg is true only for a paste that moves.
-                    if (m_bInportFlag == true)
+                    if (m_bImportFlag == true)
                     {
-                        MppApi.ShowMessage(28, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  // 子にフォルダを追加できません。(8レイヤ以上)
+                        MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FOLDER_MAX_HIERARCHY_ADDR_FILE, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  // 子にフォルダを追加できません。(8レイヤ以上)
                     }
                     else
                     {
                         if (bMoveFlg == true)
                         {
-                            MppApi.ShowMessage(29, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  // 子に移動できません。(8レイヤ以上)
+                            MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FOLDER_MAX_HIERARCHY_MOVE, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  // 子に移動できません。(8レイヤ以上)
                         }
                         else
                         {
-                            MppApi.ShowMessage(30, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  // 子に貼り付けできません。(8レイヤ以上)
+                            MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FOLDER_MAX_HIERARCHY_COPY, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  // 子に貼り付けできません。(8レイヤ以上)
                         }
                     }
                     // The import flag is cleared on both refusal and success. A later paste or add
                     // then never shows the import message. When the overwrite question is answered
                     // Cancel, the function returns before this point and Import clears the flag.
-                    m_bInportFlag = false;
+                    m_bImportFlag = false;
                     return false;
                 }
             }
@@ -99,19 +99,19 @@ namespace PELNETO.ViewModel
             if (MppApiAddrFile.MPP_ADDRFILE_IsAlreadySameData(ref infoParent, ref infoAddData))
             {
                 //上書き確認
-                if (MppApi.ShowMessage(31, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion, false, 0, Parent) == 3/*Cancel*/)
+                if (MppApi.ShowMessage(LocalizeDefine.LZD_QSTN_ADDRBOOK_OVERWRITE, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion, false, 0, Parent) == (int)MppApi._e_MessageBoxResult._e_MessageBoxResultNo)
                 {
                     return false;
                 }
             }
             // This is reached whether or not a same-name entry existed, so the import flag is
             // cleared on every successful check.
-            m_bInportFlag = false;
+            m_bImportFlag = false;
             return true;
         }
 
         //ツリー更新
-        private AddrBookInfo UpdateTreeItem(bool isSetForcus, AddrBookInfo hItem)
+        private AddrBookInfo UpdateTreeItem(bool isSetFocus, AddrBookInfo hItem)
         {
             // Passing null refreshes from the local root.
             if (hItem == null)
@@ -124,7 +124,7 @@ namespace PELNETO.ViewModel
             // The refresh runs from hItem down. A null argument means the whole local tree. The
             // returned node is the one UpdateChildItem picks, and NewFolderCore returns it as the
             // new folder.
-            hNewItem = hItem.UpdateChildItem(isSetForcus, m_nTreeType, "  ");
+            hNewItem = hItem.UpdateChildItem(isSetFocus, m_nTreeType, "  ");
 
             MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_ADDR_BOOK_TREE_INFO, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "UppdateTreeInfo Start");
             hItem.OutputLog("  |-");
@@ -143,7 +143,7 @@ namespace PELNETO.ViewModel
                 return;
             }
             addrbookInfoCopy = item;
-            m_nPaseteFlag = _e_copy_type.COPY_TYPE_COPY;
+            m_nPasteFlag = _e_copy_type.COPY_TYPE_COPY;
         }
         //切り取り
         private void CutItem(AddrBookInfo item)
@@ -162,7 +162,7 @@ namespace PELNETO.ViewModel
                 return;
             }
             addrbookInfoCopy = item;
-            m_nPaseteFlag = _e_copy_type.COPY_TYPE_CUT;
+            m_nPasteFlag = _e_copy_type.COPY_TYPE_CUT;
         }
         //貼り付け
         private void PasteItem(AddrBookInfo item)
@@ -172,21 +172,21 @@ namespace PELNETO.ViewModel
             if (addrbookInfoCopy == null)
             {
                 addrbookInfoCopy = null;
-                m_nPaseteFlag = _e_copy_type.COPY_TYPE_NON;
+                m_nPasteFlag = _e_copy_type.COPY_TYPE_NON;
                 return;
             }
-            if (_e_copy_type.COPY_TYPE_COPY == m_nPaseteFlag)
+            if (_e_copy_type.COPY_TYPE_COPY == m_nPasteFlag)
             {
                 PasteItemCore(addrbookInfoCopy, item, false);
             }
-            else if (_e_copy_type.COPY_TYPE_CUT == m_nPaseteFlag)
+            else if (_e_copy_type.COPY_TYPE_CUT == m_nPasteFlag)
             {
                 PasteItemCore(addrbookInfoCopy, item, true);
             }
             // The clipboard is emptied after every paste attempt, even a refused one, so each copy
             // or cut can be pasted only once.
             addrbookInfoCopy = null;
-            m_nPaseteFlag=_e_copy_type.COPY_TYPE_NON;
+            m_nPasteFlag=_e_copy_type.COPY_TYPE_NON;
         }
         //貼り付けCore
         public void PasteItemCore(AddrBookInfo item, AddrBookInfo parent, bool bIsMove)
@@ -307,9 +307,9 @@ namespace PELNETO.ViewModel
             }
             if (bCheck == true)
             {
-                // A return value of 3 is treated as Cancel. Moves pass bCheck false and skip this
+                // A No answer cancels the delete. Moves pass bCheck false and skip this
                 // question.
-                if (MppApi.ShowFormatMessage(32, item.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion, false, null) == 3/*Cancel*/)  // "{0}を削除します。よろしいですか？"
+                if (MppApi.ShowFormatMessage(LocalizeDefine.LZD_QSTN_ADDRBOOK_DELETE, item.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonYesNo, MppApi._e_MessageBoxIcon._e_MessageBoxIconQuestion, false, null) == (int)MppApi._e_MessageBoxResult._e_MessageBoxResultNo)  // "{0}を削除します。よろしいですか？"
                 {
                     return;
                 }
@@ -317,33 +317,33 @@ namespace PELNETO.ViewModel
             // The clipboard is cleared before the delete, so it cannot keep pointing at a removed
             // node or at something inside it.
             addrbookInfoCopy = null;
-            m_nPaseteFlag = _e_copy_type.COPY_TYPE_NON;
+            m_nPasteFlag = _e_copy_type.COPY_TYPE_NON;
             // The node is removed from the view tree first and then from the address book data.
             // After that the parent subtree is rebuilt from the data.
             hParent.DeleteChildItem(item);
             MppApiAddrFile.MPP_ADDRFILE_RemoveChild(ref hParent.infoDllData, ref item.infoDllData); // DLL側の削除
             UpdateTreeItem(false, hParent);
         }
-        public bool AddItem(bool isSetForcus, MppApiAddrFile.ADDR_FILE_INFO pcInfoParent, MppApiAddrFile.ADDR_FILE_INFO pcInfoAddData, bool bChkLayeredDirectory = true, bool bSelect = false)
+        public bool AddItem(bool isSetFocus, MppApiAddrFile.ADDR_FILE_INFO pcInfoParent, MppApiAddrFile.ADDR_FILE_INFO pcInfoAddData, bool bChkLayeredDirectory = true, bool bSelect = false)
         {
             // Nothing is ever added under a shared parent. The tree is still refreshed so the view
             // matches the address book data.
             if (pcInfoParent.m_bShare == true)
             {
-                UpdateTreeItem(isSetForcus, null);
+                UpdateTreeItem(isSetFocus, null);
                 return false;
             }
             if (ChkAddItem(ref pcInfoParent, ref pcInfoAddData, bChkLayeredDirectory, false) == false)
             {
-                UpdateTreeItem(isSetForcus, null);
+                UpdateTreeItem(isSetFocus, null);
                 return false;
             }
             MppApiAddrFile.ADDR_FILE_INFO infoAddFolderData = new MppApiAddrFile.ADDR_FILE_INFO();
             MppApiAddrFile.MPP_ADDRFILE_AddData(ref pcInfoParent, ref pcInfoAddData, MppApi.MppApi_GetDefNameFolder(), MppApi.MppApi_GetDefNameProjector(), false, false, ref infoAddFolderData, false);
-            UpdateTreeItem(isSetForcus, null);
+            UpdateTreeItem(isSetFocus, null);
             return true;
         }
-        private bool AddItem(bool isSetForcus, MppApiAddrFile.ADDR_FILE_INFO pcInfoAddrFile, AddrBookInfo hParent, bool bChkLayeredDirectory = true, bool bSelect = false)
+        private bool AddItem(bool isSetFocus, MppApiAddrFile.ADDR_FILE_INFO pcInfoAddrFile, AddrBookInfo hParent, bool bChkLayeredDirectory = true, bool bSelect = false)
         {
             MppApiAddrFile.ADDR_FILE_INFO infoDllDataParent = hParent.infoDllData;
             // When the selected node is a project file, the add goes into its parent folder. This
@@ -354,7 +354,7 @@ namespace PELNETO.ViewModel
                 hParent = hParent.Parent;
                 infoDllDataParent = hParent.infoDllData;
             }
-            return AddItem(isSetForcus, infoDllDataParent, pcInfoAddrFile, bChkLayeredDirectory, bSelect);
+            return AddItem(isSetFocus, infoDllDataParent, pcInfoAddrFile, bChkLayeredDirectory, bSelect);
         }
         //新規フォルダ
         private AddrBookInfo NewFolderCore(ref AddrBookInfo addrbookInfoTarget)
@@ -373,12 +373,12 @@ namespace PELNETO.ViewModel
             //子にフォルダを追加可能か？
             if (!MppApiAddrFile.MPP_ADDRFILE_IsEnableAddNewFolder(ref addrbookInfoTarget.infoDllData, 1))
             {
-                MppApi.ShowMessage(22, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  // 新規フォルダを作成できません。(8レイヤ以上)
+                MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FOLDER_MAX_HIERARCHY, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  // 新規フォルダを作成できません。(8レイヤ以上)
                 return null;
             }
             // strFolderName is always empty here, so the new name comes only from the library's
             // default names.
-            string stFileName = MppApiAddrFile.MPP_ADDRFILE_GetNextNewFileName(ref addrbookInfoTarget.infoDllData, (int)MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_DIR, strFolderName, MppApi.MppApi_GetDefNameFolder(), MppApi.MppApi_GetDefNameProjector());
+            string stFileName = MppApiAddrFile.MPP_ADDRFILE_GetNextNewFileName(ref addrbookInfoTarget.infoDllData, MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_DIR, strFolderName, MppApi.MppApi_GetDefNameFolder(), MppApi.MppApi_GetDefNameProjector());
             if (string.IsNullOrEmpty(stFileName))
             {
                 return null;
@@ -398,13 +398,13 @@ namespace PELNETO.ViewModel
         {
             string strFileName = "";
             MppApiAddrFile.ADDR_FILE_INFO infoAddrFile = addrbookInfoTarget.infoDllData;
-            if (MppApi.MppApi_ShowFileDialog(MppApi.eShowFileDialogKind.eShowFileDialogKind_AddrBook, true, 4100, ref strFileName) == false)
+            if (MppApi.MppApi_ShowFileDialog(MppApi.eShowFileDialogKind.eShowFileDialogKind_AddrBook, true, MppApi.OFN_FILEMUSTEXIST | MppApi.OFN_HIDEREADONLY, ref strFileName) == false)
             {
                 return;
             }
             if (string.IsNullOrEmpty(strFileName))
             {
-                MppApi.ShowMessage(72, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
+                MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FAIL_FILE_READ, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                 return;
             }
             MppApiAddrFile.ADDR_FILE_INFO infoPublicAddrFile = new MppApiAddrFile.ADDR_FILE_INFO();
@@ -419,7 +419,7 @@ namespace PELNETO.ViewModel
                     {
                         if (infoProjectAddrFile.m_bReadFlg == false)
                         {
-                            MppApi.ShowMessage(440, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent); //アドレスファイルが存在しません。
+                            MppApi.ShowMessage(LocalizeDefine.LZD_ERR_STR_FAIL_IMPORT, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent); //アドレスファイルが存在しません。
                             return;
                         }
                     }
@@ -427,21 +427,21 @@ namespace PELNETO.ViewModel
                     {
                         if (infoPublicAddrFile.m_bReadFlg == false)
                         {
-                            MppApi.ShowMessage(440, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent); //アドレスファイルが存在しません。
+                            MppApi.ShowMessage(LocalizeDefine.LZD_ERR_STR_FAIL_IMPORT, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent); //アドレスファイルが存在しません。
                             return;
                         }
                     }
                     break;
                 case (int)MppApiDefine.MppApi_Result.MppApi_ERR_NO_FILE: //-1 // ファイルが存在しない
-                    MppApi.ShowMessage(72, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
+                    MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FAIL_FILE_READ, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                     return;
                 case (int)MppApiDefine.MppApi_Result.MppApi_ERR_INVALID_PARAM: //-4 // INファイルパラメータＮＧ
                     // An invalid-parameter result reuses the too-many-layers warning, the same one
                     // ChkAddItem shows for import.
-                    MppApi.ShowMessage(28, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  //子にフォルダを追加できません。(8レイヤ以上)
+                    MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FOLDER_MAX_HIERARCHY_ADDR_FILE, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);  //子にフォルダを追加できません。(8レイヤ以上)
                     return;
                 default:
-                    MppApi.ShowMessage(27, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
+                    MppApi.ShowMessage(LocalizeDefine.LZD_ERR_ADDR_FILE_UNKNOWN_FORMAT, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                     return;
             }
             //現在選択アイテムに取込む
@@ -468,19 +468,19 @@ namespace PELNETO.ViewModel
                 strFileName = "Root";    // ルートアイコン
             }
             // ファイルダイアログ起動
-            if (MppApi.MppApi_ShowFileDialog(MppApi.eShowFileDialogKind.eShowFileDialogKind_AddrBook, false, 6, ref strFileName) == false)
+            if (MppApi.MppApi_ShowFileDialog(MppApi.eShowFileDialogKind.eShowFileDialogKind_AddrBook, false, MppApi.OFN_OVERWRITEPROMPT | MppApi.OFN_HIDEREADONLY, ref strFileName) == false)
             {
                 return;
             }
 
             if (string.IsNullOrEmpty(strFileName))
             {
-                MppApi.ShowMessage(73, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
+                MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FAIL_FILE_WRITE, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                 return;
             }
             if (MppApiAddrFile.MppApi_WriteExportFile(strFileName, ref addrbookInfoTarget.infoDllData) == false)
             {
-                MppApi.ShowMessage(73, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
+                MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FAIL_FILE_WRITE, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                 return;
             }
         }
@@ -496,18 +496,18 @@ namespace PELNETO.ViewModel
                 strFileName = "Root";    // ルートアイコン
             }
             // ファイルダイアログ起動
-            if (MppApi.MppApi_ShowFileDialog(MppApi.eShowFileDialogKind.eShowFileDialogKind_Shortcut, false, 6, ref strFileName) == false)
+            if (MppApi.MppApi_ShowFileDialog(MppApi.eShowFileDialogKind.eShowFileDialogKind_Shortcut, false, MppApi.OFN_OVERWRITEPROMPT | MppApi.OFN_HIDEREADONLY, ref strFileName) == false)
             {
                 return;
             }
             if (string.IsNullOrEmpty(strFileName))
             {
-                MppApi.ShowMessage(73, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
+                MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FAIL_FILE_WRITE, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                 return;
             }
             if (MppApiAddrFile.MppApi_WriteShortCutFile(strFileName, ref addrbookInfoTarget.infoDllData) == false)
             {
-                MppApi.ShowMessage(73, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
+                MppApi.ShowMessage(LocalizeDefine.LZD_ERR_FAIL_FILE_WRITE, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                 return;
             }
         }
@@ -571,11 +571,11 @@ namespace PELNETO.ViewModel
                 case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_SAME:
                     if (MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_DIR == info.infoDllData.m_nType)
                     {
-                        MppApi.ShowFormatMessage(23, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null);  // 同一名のフォルダあり
+                        MppApi.ShowFormatMessage(LocalizeDefine.LZD_ERR_ALREADY_SAME_NAME_FOLDER, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null);  // 同一名のフォルダあり
                     }
                     else
                     {
-                        MppApi.ShowFormatMessage(24, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null);  // 同一名のプロジェクトファイルあり
+                        MppApi.ShowFormatMessage(LocalizeDefine.LZD_ERR_ALREADY_SAME_NAME_PRJFILE, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, null);  // 同一名のプロジェクトファイルあり
                     }
                     //元の名称に戻す
                     info.ProfileName = strBeforeFileName;
@@ -584,18 +584,18 @@ namespace PELNETO.ViewModel
                 case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_CANCELED:
                     if (MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_DIR == info.infoDllData.m_nType)
                     {
-                        MppApi.ShowMessage(21, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
+                        MppApi.ShowMessage(LocalizeDefine.LZD_ERR_INPUT_FOLDER_NAME, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, 0, Parent);
                     }
                     else
                     {
-                        MppApi.ShowFormatMessage(26, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, Parent);
+                        MppApi.ShowFormatMessage(LocalizeDefine.LZD_ERR_INPUT_PRJ_FILE_NAME, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, Parent);
                     }
                     //元の名称に戻す
                     info.ProfileName = strBeforeFileName;
                     bIsReEdit = false;
                     break;
                 case (int)MppApiAddrFile.eAddrFileNameCheckResult.ADDR_FILE_NAME_CHECK_RESULT_TOO_LONG:
-                    MppApi.ShowFormatMessage(20, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, Parent);
+                    MppApi.ShowFormatMessage(LocalizeDefine.LZD_ERR_PROFILE_NAME_MAX_OVER, info.ProfileName, MppApi._e_MessageBoxButton._e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconWarning, false, Parent);
                     //元の名称に戻す
                     info.ProfileName = strBeforeFileName;
                     bIsReEdit = false;
@@ -1067,9 +1067,9 @@ namespace PELNETO.ViewModel
         //取込み
         public void Import(ref AddrBookInfo addrbookInfoTarget)
         {
-            m_bInportFlag = true;
+            m_bImportFlag = true;
             ImportCore(ref addrbookInfoTarget);
-            m_bInportFlag = false;
+            m_bImportFlag = false;
         }
 
         //出力

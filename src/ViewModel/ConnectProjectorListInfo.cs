@@ -130,9 +130,9 @@ namespace PELNETO.ViewModel
                         
                         // If the number of mirror entries changed, the children are rebuilt. If it
                         // is the same, each child is refreshed in place by its position.
-                        int ntargetRecordChilldCount = targetRecord.childs.Count;
+                        int nTargetRecordChildCount = targetRecord.childs.Count;
                         int nOtherMirrorCount = MppApiProjectorInfo.MPP_PROJECTOR_GetOtherMirrorCount(ref targetRecord.infoDllData);
-                        if(ntargetRecordChilldCount != nOtherMirrorCount)
+                        if(nTargetRecordChildCount != nOtherMirrorCount)
                         {
                             RecreateChildRecord(recordIndex,ref targetRecord);
                         }
@@ -157,7 +157,7 @@ namespace PELNETO.ViewModel
                 // leave only with their parent, through RemoveInfo and RemoveChildRecord.
                 if(!targetRecord.IsMirrorInfo)
                 {
-                    bool bExits = false;
+                    bool bExists = false;
                     // The count is read again for each record rather than reusing the value from
                     // the first pass.
                     pjTbCount = MppApiProjectorInfo.MppApi_GetSelectProjectorCount();
@@ -166,11 +166,11 @@ namespace PELNETO.ViewModel
                         int nProjInfoIndex = MppApiProjectorInfo.MppApi_GetProjectorIndexFromSelectProjListIndex(cnt);
                         if (targetRecord.IsEqualInfo(nProjInfoIndex))
                         {
-                            bExits = true;
+                            bExists = true;
                             break;
                         }
                     }
-                    if (!bExits)
+                    if (!bExists)
                     {
                         MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CONNECT_PROJECTOR_LIST_INFO, MppApi.LOG_LEVEL.LOG_LEVEL_TRACE, "ConnectProjectorList Del:" + targetRecord.ProjectorName);
                         RemoveInfo(recordIndex, targetRecord);
@@ -213,7 +213,7 @@ namespace PELNETO.ViewModel
             foreach (ProjectorInfo info in pjInfos)
             {
                 strTmpFileName = MppApiAddrFile.MPP_ADDRFILE_GetNextNewFileName(ref addrInfo.infoDllData,
-                    1, info.ProjectorName, MppApi.MppApi_GetDefNameFolder(), MppApi.MppApi_GetDefNameProjector());
+                    MppApiAddrFile.ADDR_FILE_ITEM_TYPE.ADDR_FILE_ITEM_TYPE_PROJECT, info.ProjectorName, MppApi.MppApi_GetDefNameFolder(), MppApi.MppApi_GetDefNameProjector());
                 // An empty file name means no entry is added for that projector, but it is still
                 // counted.
                 if (!string.IsNullOrEmpty(strTmpFileName))

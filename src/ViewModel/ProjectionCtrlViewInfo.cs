@@ -12,7 +12,7 @@ namespace PELNETO.ViewModel
         /// <summary>
         /// 表示モード(シングル)
         /// </summary>
-        public int m_nDispMode = 1;
+        public int m_nDispMode = MppApiUserInfo.DISP_MODE_1;
         /// <summary>
         /// 選択しているスクリーンエリア
         /// <remarks>
@@ -73,7 +73,7 @@ namespace PELNETO.ViewModel
         /// <returns>0(A),1(B),2(C),3(D)</returns>
         public int GetSelectArea()
         {
-            UnpdateSelectArea();
+            UpdateSelectArea();
             return SelectedScreenArea;
         }
 
@@ -107,7 +107,7 @@ namespace PELNETO.ViewModel
         /// <summary>
         /// 選択しているスクリーンエリア情報更新のみ
         /// </summary>
-        public void UnpdateSelectArea()
+        public void UpdateSelectArea()
         {
             int nSelection = -1;
             // If several areas are flagged, the last one in the list wins. If none is flagged,
@@ -141,7 +141,7 @@ namespace PELNETO.ViewModel
                 ActiveFrame = 0;
             }
             // The active state of all four areas, 0 to 3, is pushed for the new mode.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < MppApiUserInfo.NUM_SCREEN_MAX; i++)
             {
                 bool bActive = false;
                 bActive = IsActiveScreenArea(i);
@@ -158,14 +158,14 @@ namespace PELNETO.ViewModel
         {
             bool bActive = false;
             // In Single mode only the area equal to ActiveFrame is active.
-            if (m_nDispMode == 1)
+            if (m_nDispMode == MppApiUserInfo.DISP_MODE_1)
             {
                 if (ActiveFrame == nIndex)
                 {
                     bActive = true;
                 }
             }
-            else if (m_nDispMode == 2)
+            else if (m_nDispMode == MppApiUserInfo.DISP_MODE_2)
             {
                 if ((ActiveFrame == 0) || (ActiveFrame == 1))
                 {
@@ -182,7 +182,7 @@ namespace PELNETO.ViewModel
                     }
                 }
             }
-            else if (m_nDispMode == 4)
+            else if (m_nDispMode == MppApiUserInfo.DISP_MODE_4)
             {
                 // In All mode (4) every area is active. Any mode other than 1, 2 or 4 leaves all
                 // areas inactive.

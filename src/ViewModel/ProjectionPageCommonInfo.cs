@@ -75,7 +75,7 @@ namespace PELNETO.ViewModel
         /// <summary>
         /// 作業領域が WXGA 幅以上か
         /// </summary>
-        public bool IsScreenWitdhWxga { get; set; }
+        public bool IsScreenWidthWxga { get; set; }
 
         /// <summary>
         /// プロジェクション画面を表示しているか
@@ -252,7 +252,7 @@ namespace PELNETO.ViewModel
                 if (null == user)
                 {
                     user = new UserInfo();
-                    user.Update(ref stInfo, tnlInfo.GetThumbnaileWidth(), tnlInfo.GetThumbnaileHeight());
+                    user.Update(ref stInfo, tnlInfo.GetThumbnailWidth(), tnlInfo.GetThumbnailHeight());
                     userInfos.Add(user);
                     // 自分以外の参加者をサムネイル一覧に追加
                     if (!(bMyself && 0 == cnt))
@@ -262,7 +262,7 @@ namespace PELNETO.ViewModel
                 }
                 else
                 {
-                    user.Update(ref stInfo, tnlInfo.GetThumbnaileWidth(), tnlInfo.GetThumbnaileHeight());
+                    user.Update(ref stInfo, tnlInfo.GetThumbnailWidth(), tnlInfo.GetThumbnailHeight());
                 }
             }
 
@@ -324,9 +324,9 @@ namespace PELNETO.ViewModel
         /// <summary>
         /// 作業領域が WXGA 幅以上かを更新
         /// </summary>
-        public void UpdateScreenWitdhWxga()
+        public void UpdateScreenWidthWxga()
         {
-            IsScreenWitdhWxga = (SystemParameters.WorkArea.Width >= SCREEN_WIDTH_WXGA);
+            IsScreenWidthWxga = (SystemParameters.WorkArea.Width >= SCREEN_WIDTH_WXGA);
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace PELNETO.ViewModel
         /// <param name="bSmall">true:小さいサムネイル(30人/25人), それ以外:大きいサムネイル(6人/4人)</param>
         public void UpdateThumbnailListType(bool? bSmall)
         {
-            if (IsScreenWitdhWxga)
+            if (IsScreenWidthWxga)
             {
                 m_eType = (bSmall == true) ? MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_WXGA_SMALL : MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_WXGA_BIG;
             }
@@ -390,7 +390,7 @@ namespace PELNETO.ViewModel
         /// <summary>
         /// 大きいサムネイルに切り替え
         /// </summary>
-        public void BrtnSwitchBigThumbnail()
+        public void BtnSwitchBigThumbnail()
         {
             UpdateThumbnailListType(false);
             RequestThumbnail(true);
@@ -399,7 +399,7 @@ namespace PELNETO.ViewModel
         /// <summary>
         /// 小さいサムネイルに切り替え
         /// </summary>
-        public void BrtnSwitchSmallThumbnail()
+        public void BtnSwitchSmallThumbnail()
         {
             UpdateThumbnailListType(true);
             RequestThumbnail(true);
@@ -410,7 +410,7 @@ namespace PELNETO.ViewModel
         /// </summary>
         public void SwitchThumbnailTypeNarrowing()
         {
-            if (IsScreenWitdhWxga)
+            if (IsScreenWidthWxga)
             {
                 m_eType = MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_WXGA_NARROWING_DOWN;
             }
@@ -435,7 +435,7 @@ namespace PELNETO.ViewModel
         /// <summary>
         /// サムネイル画面を閉じる時にサムネイルの要求をやめる
         /// </summary>
-        public void BrtnCloseThumbnail()
+        public void BtnCloseThumbnail()
         {
             MppApiNetwork.MppApi_SetThumbnailSetting(new int[0], 0, 0);
         }
@@ -477,7 +477,7 @@ namespace PELNETO.ViewModel
                 ctrlViewInfo.GetScreenAreaInfo(i).IsPlay = true;
             }
 
-            BrtnCloseThumbnail();
+            BtnCloseThumbnail();
             ShowProjectionWindow(_e_ctrl_pad_show_mode.ctrl_pad_show_mode_ctrl_pad);
         }
 
@@ -506,7 +506,7 @@ namespace PELNETO.ViewModel
             tnlInfo.GetRequestThumbnailList(ref nTargetList, bAllByNowPage);
             if (null != nTargetList)
             {
-                MppApiNetwork.MppApi_SetThumbnailSetting(nTargetList, tnlInfo.GetThumbnaileWidth(), tnlInfo.GetThumbnaileHeight());
+                MppApiNetwork.MppApi_SetThumbnailSetting(nTargetList, tnlInfo.GetThumbnailWidth(), tnlInfo.GetThumbnailHeight());
             }
         }
         #endregion

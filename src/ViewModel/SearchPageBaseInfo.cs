@@ -27,7 +27,7 @@ namespace PELNETO.ViewModel
         /// Connection messages that arrive while a connect is in progress but the main window is
         /// not yet connected are held here so they can be passed on later instead of being lost.
         /// </summary>
-        protected List<MppApi.CALLBACK_DLL_INFO> carryCallBackInfoPrjectionMsgList = new List<MppApi.CALLBACK_DLL_INFO>();
+        protected List<MppApi.CALLBACK_DLL_INFO> carryCallBackInfoProjectionMsgList = new List<MppApi.CALLBACK_DLL_INFO>();
         protected List<MppApi.CALLBACK_DLL_INFO> carryCallBackInfoUSBKeyDisconnectList = new List<MppApi.CALLBACK_DLL_INFO>();
 
         protected ProjectionPageCommonInfo prjPageInfo = null;
@@ -160,7 +160,7 @@ namespace PELNETO.ViewModel
                             // The struct is added by value, so later changes through the ref
                             // parameter do not affect the held copy. Messages are held only while
                             // connecting or connected; in any other state they are dropped.
-                            carryCallBackInfoPrjectionMsgList.Add(stCallBackInfo);
+                            carryCallBackInfoProjectionMsgList.Add(stCallBackInfo);
                         }
                         break;
                     }
@@ -186,7 +186,7 @@ namespace PELNETO.ViewModel
                         else if (e_connect_status == MppApiNetwork._e_connect_status.connect_connecting ||
                             e_connect_status == MppApiNetwork._e_connect_status.connect_connected)
                         {
-                            carryCallBackInfoPrjectionMsgList.Add(stCallBackInfo);
+                            carryCallBackInfoProjectionMsgList.Add(stCallBackInfo);
                         }
                         break;
                     }
@@ -227,7 +227,7 @@ namespace PELNETO.ViewModel
                         else if (e_connect_status == MppApiNetwork._e_connect_status.connect_connecting ||
                             e_connect_status == MppApiNetwork._e_connect_status.connect_connected)
                         {
-                            carryCallBackInfoPrjectionMsgList.Add(stCallBackInfo);
+                            carryCallBackInfoProjectionMsgList.Add(stCallBackInfo);
                         }
                         break;
                     }
@@ -399,7 +399,7 @@ namespace PELNETO.ViewModel
             {
                 passphraseInfo.strPassPhrase = wndInputPassphrase.passwordBox_Passphrase.Password;
                 // A null (indeterminate) checkbox counts as checked.
-                passphraseInfo.bRegPassPhrase = (bool)!(false == wndInputPassphrase.checkBox_PassSave.IsChecked);
+                passphraseInfo.bRegPassPhrase = !(false == wndInputPassphrase.checkBox_PassSave.IsChecked);
 
                 // The passphrase itself is masked in the log; only the save flag is written.
                 MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_SEARCH_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_TRACE, "InputPassphrase Input : ****" + " Check : " + passphraseInfo.bRegPassPhrase.ToString());

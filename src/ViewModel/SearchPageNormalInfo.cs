@@ -57,17 +57,17 @@ namespace PELNETO.ViewModel
 
                 case (int)MppApi._e_CallbackMsg.WM_CONNECT_END:
                 case (int)MppApi._e_CallbackMsg.WM_MGR_CONNECT_END:
-                    MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_SEARCH_NORMAL, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "Connect End Connected:" + GetMainWindow().IsConnected().ToString() + " Carry:" + carryCallBackInfoPrjectionMsgList.Count.ToString());
+                    MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_SEARCH_NORMAL, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "Connect End Connected:" + GetMainWindow().IsConnected().ToString() + " Carry:" + carryCallBackInfoProjectionMsgList.Count.ToString());
                     if (GetMainWindow().IsConnected())
                     {
                         // プロジェクション操作ページへ切り替え、退避していたメッセージを渡す
                         ChangePage(_e_ctrl_pad_show_mode.ctrl_pad_show_mode_ctrl_pad);
-                        foreach (MppApi.CALLBACK_DLL_INFO stCarryInfo in carryCallBackInfoPrjectionMsgList)
+                        foreach (MppApi.CALLBACK_DLL_INFO stCarryInfo in carryCallBackInfoProjectionMsgList)
                         {
                             MppApi.CALLBACK_DLL_INFO stInfo = stCarryInfo;
                             GetMainWindow()._CallBackDll(ref stInfo);
                         }
-                        carryCallBackInfoPrjectionMsgList.Clear();
+                        carryCallBackInfoProjectionMsgList.Clear();
                     }
                     return 0;
 

@@ -77,7 +77,6 @@ namespace PELNETO.ViewModel
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void CreatePoolPayLoadJSONFile()
     {
-      string FilePath = PoolFilePath;
       // Setting this flag first makes later timer ticks return without sending while the exit
       // flush runs.
       timerEndFlag = true;
@@ -85,10 +84,10 @@ namespace PELNETO.ViewModel
       //終了時にまだPostしていないデータをすべて送信を試す。
       if (0 != Waiting_payLoadData.Count)
       {
-        int IntialWaitngPayloadDataCount = Waiting_payLoadData.Count;
+        int initialWaitingCount = Waiting_payLoadData.Count;
         // The count is taken once at the start, so each queued payload gets at most one final
         // attempt, and the first failure stops the loop.
-        for (int i = 0; i < IntialWaitngPayloadDataCount; i++)
+        for (int i = 0; i < initialWaitingCount; i++)
         {
           
           string payload = Waiting_payLoadData.First();
@@ -114,7 +113,7 @@ namespace PELNETO.ViewModel
 
       try
       {
-        using StreamWriter streamWriter = new StreamWriter(FilePath, false, encode);                           //JSONファイルに保存するデータ
+        using StreamWriter streamWriter = new StreamWriter(PoolFilePath, false, encode);                           //JSONファイルに保存するデータ
         int startIndex = 0;
         // Only the newest 1024 entries are written. With 1500 pooled, startIndex is 476 and
         // entries 476..1499 are saved.
@@ -234,8 +233,7 @@ namespace PELNETO.ViewModel
 
         if (true == IsProxySetting)
         {
-          WebProxy proxyVar = null;
-          proxyVar = new WebProxy(ProxyName, ProxyPort);
+          WebProxy proxyVar = new WebProxy(ProxyName, ProxyPort);
           // The user name and password are the proxy's, so they go with the proxy.
           proxyVar.Credentials = new NetworkCredential(ProxyUserName, ProxyPassword);
           clientHandler.Proxy = proxyVar;

@@ -107,7 +107,7 @@ namespace PELNETO.ViewModel
       }
     }
 
-    public int GetThumbnaileWidth()
+    public int GetThumbnailWidth()
     {
       //Add 2022/01/21 BUG_1259 --->
       //ダイレクト送信時は、0xFFに変換しないため、WXGAで変換する
@@ -123,7 +123,7 @@ namespace PELNETO.ViewModel
       //Add 2022/01/21 BUG_1259 <---
     }
 
-    public int GetThumbnaileHeight()
+    public int GetThumbnailHeight()
     {
       //Add 2022/01/21 BUG_1259 --->
       //ダイレクト送信時は、0xFFに変換しないため、WXGAで変換する
@@ -145,22 +145,22 @@ namespace PELNETO.ViewModel
       {
         if (nUserUniqID == userInfo.UniqID)
         {
-          userInfo.UpdateThumbnail(GetThumbnaileWidth(), GetThumbnaileHeight(), false);
+          userInfo.UpdateThumbnail(GetThumbnailWidth(), GetThumbnailHeight(), false);
         }
       }
 
     }
 
-    public void Initialize(MppApiUserInfo.THUMBNAIL_LIST_TYPE m_eType, bool bCashClear = false)
+    public void Initialize(MppApiUserInfo.THUMBNAIL_LIST_TYPE eListType, bool bCacheClear = false)
     {
       bool bChanged = false;
-      if (m_eListType != m_eType)
+      if (m_eListType != eListType)
       {
         bChanged = true;
       }
       // Compared before it is assigned, so thumbnails are refreshed only when the type really
       // changes or a clear is requested.
-      m_eListType = m_eType;
+      m_eListType = eListType;
 
       bool bDebugUI = false;
       if (Model.MppApi.MppApi_IsDebugUI())
@@ -168,12 +168,12 @@ namespace PELNETO.ViewModel
         bDebugUI = true;
       }
 
-      if (bCashClear || bChanged)
+      if (bCacheClear || bChanged)
       {
         MppApiUserInfo.MppApi_RefreshThumbnail(m_eListType);
         foreach (var userInfo in userInfos)
         {
-          userInfo.UpdateThumbnail(GetThumbnaileWidth(), GetThumbnaileHeight(), bDebugUI);
+          userInfo.UpdateThumbnail(GetThumbnailWidth(), GetThumbnailHeight(), bDebugUI);
         }
       }
     }

@@ -9,7 +9,7 @@ namespace PELNETO.ViewModel
         /// Only 0 means the name passed; every other value is a failure reason.
         /// </summary>
         CHK_RET_FILE_NAME_OK = 0,       // 정상 디렉토리
-        CHK_RET_FILE_NAME_ALREAY,       // 이미 디렉토리 존재
+        CHK_RET_FILE_NAME_ALREADY,       // 이미 디렉토리 존재
         CHK_RET_FILE_NAME_LENGTH_OVER,  // 파일 이름 길이 260개 오버
         CHK_RET_FILE_NAME_LENGTH_0,     // 파일 이름 길이 0
     }

@@ -105,7 +105,7 @@ namespace PELNETO.View.Control.Main
             UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_PAGE_PROJECTION_THUMBNAIL, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "Thumbnail Page Loaded");
             GetMainWindow().Title = PELNETO.Properties.Resources.LZD_APPLICATION_NAME;
 
-            projectionInfo.UpdateScreenWitdhWxga();
+            projectionInfo.UpdateScreenWidthWxga();
 
             _prevSelectedIndex = 0;
 
@@ -116,7 +116,7 @@ namespace PELNETO.View.Control.Main
             // ウインドウのサイズを調整
             double w_offset = GetMainWindow().ActualWidth - scrollViewerThumbnail.ActualWidth;
             double h_offset = GetMainWindow().ActualHeight - scrollViewerThumbnail.ActualHeight;
-            if (projectionInfo.IsScreenWitdhWxga)
+            if (projectionInfo.IsScreenWidthWxga)
             {
                 GetMainWindow().MinWidth = 790;
                 GetMainWindow().MinHeight = 400;
@@ -227,7 +227,7 @@ namespace PELNETO.View.Control.Main
             {
 
                 // 親機接続解除
-                projectionInfo.BrtnCloseThumbnail();
+                projectionInfo.BtnCloseThumbnail();
 
                 SavePosition();
                 _w = GetMainWindow().Width;
@@ -750,7 +750,7 @@ namespace PELNETO.View.Control.Main
             noRequestThumbnail = false;
             if (projectionInfo != null)
             {
-                projectionInfo.BrtnSwitchBigThumbnail();
+                projectionInfo.BtnSwitchBigThumbnail();
             }
         }
 
@@ -802,7 +802,7 @@ namespace PELNETO.View.Control.Main
             noRequestThumbnail = false;
             if (projectionInfo != null)
             {
-                projectionInfo.BrtnSwitchSmallThumbnail();
+                projectionInfo.BtnSwitchSmallThumbnail();
             }
         }
 
@@ -937,7 +937,7 @@ namespace PELNETO.View.Control.Main
         /// </summary>
         private void Btn_Close_Click(object sender, RoutedEventArgs e)
         {
-            projectionInfo.BrtnCloseThumbnail();
+            projectionInfo.BtnCloseThumbnail();
             SavePosition();
             _w = GetMainWindow().Width;
             _h = GetMainWindow().Height;
