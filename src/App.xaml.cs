@@ -107,26 +107,26 @@ namespace PELNETO
                     case (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_MODE_SELECT:
                         {
 							MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_CALLBACK_COMMON, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "CallBackDll():WM_SHOW_DIALOG_MODE_SELECT");
-                            MppApi.MODE_SELECT_INFO measureData = new MppApi.MODE_SELECT_INFO();
-                            measureData = (MppApi.MODE_SELECT_INFO)Marshal.PtrToStructure(stCallBackInfo.wParam, typeof(MppApi.MODE_SELECT_INFO));
+                            MppApi.MODE_SELECT_INFO modeSelectData = new MppApi.MODE_SELECT_INFO();
+                            modeSelectData = (MppApi.MODE_SELECT_INFO)Marshal.PtrToStructure(stCallBackInfo.wParam, typeof(MppApi.MODE_SELECT_INFO));
                             WindowModeSelect dlg = new WindowModeSelect();
                             dlg.Owner = null;
                             dlg.WindowStartupLocation = WindowStartupLocation.CenterScreen;
-                            // Any nonzero nMode opens as manual. The result is written back as
-                            // exactly 1 or 0.
-                            dlg.IsManual = measureData.nMode == 0 ? false : true;
-                            dlg.IsCheck = measureData.bCheck;
-                            // Any result other than OK returns 1 and leaves the engine's struct
-                            // unchanged. OK writes the choices back and returns 0.
+                            // Any nMode other than WLAN easy opens as manual. The result is written
+                            // back as exactly standard or WLAN easy.
+                            dlg.IsManual = modeSelectData.nMode == MppApi.CONNECT_MODE_WLAN_EASY ? false : true;
+                            dlg.IsCheck = modeSelectData.bCheck;
+                            // Any result other than OK returns CANCEL and leaves the engine's struct
+                            // unchanged. OK writes the choices back and returns OK.
                             if (dlg.ShowDialog() != true)
                             {
                                 // OK以外ダイアログを閉じた場合
-                                return 1;
+                                return MppApi.CANCEL;
                             }
-                            measureData.nMode = dlg.IsManual == true ? 1 : 0;
-                            measureData.bCheck = dlg.IsCheck;
-                            Marshal.StructureToPtr(measureData, stCallBackInfo.wParam, false);
-                            return 0;
+                            modeSelectData.nMode = dlg.IsManual == true ? MppApi.CONNECT_MODE_STANDARD : MppApi.CONNECT_MODE_WLAN_EASY;
+                            modeSelectData.bCheck = dlg.IsCheck;
+                            Marshal.StructureToPtr(modeSelectData, stCallBackInfo.wParam, false);
+                            return MppApi.OK;
                         }
 
                     case (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_NIC_SELECT:
@@ -165,14 +165,14 @@ namespace PELNETO
                             VerificationMessageBox dlg = new VerificationMessageBox((_e_VerificationType)verificationData.type);
                             dlg.Owner = null;
                             dlg.WindowStartupLocation = WindowStartupLocation.CenterScreen;
-                            // Only an explicit false result returns 1. Every other result returns
-                            // 0.
+                            // Only an explicit false result returns CANCEL. Every other result
+                            // returns OK.
                             if (dlg.ShowDialog() == false)
                             {
                                 // OK以外ダイアログを閉じた場合
-                                return 1;
+                                return MppApi.CANCEL;
                             }
-                            return 0;
+                            return MppApi.OK;
                         }
 
                     case (int)MppApi._e_CallbackMsg.WM_SHOW_DIALOG_DRM_READ_USAGE_RIGHTS:
@@ -263,7 +263,6 @@ namespace PELNETO
 
         private void Application_Startup(object sender, System.Windows.StartupEventArgs e)
         {
-            var x = ShutdownMode;
             // During Initialize the only windows are callback dialogs. Under the default mode,
             // closing the last of them would end the application, so shutdown stays manual until
             // the main window exists.

@@ -33,9 +33,9 @@ namespace PELNETO
         protected override void OnSourceInitialized(EventArgs e)
         {
             // This runs when the window handle is created, after the constructor's button switch
-            // has set Closebutton. Only Start/Cancel leaves the system menu in place.
+            // has set hideCloseButton. Only Start/Cancel leaves the system menu in place.
             base.OnSourceInitialized(e);
-            if (Closebutton)
+            if (hideCloseButton)
             {
 
                 // ウィンドウハンドルを取得
@@ -52,10 +52,9 @@ namespace PELNETO
         /// <summary>
         /// Starts true, so every button set except Start/Cancel loses the close button.
         /// </summary>
-        private bool Closebutton = true;
+        private bool hideCloseButton = true;
         private PELNETO.Model.MppApi._e_MessageBoxButton buttonType;
         private string caption;
-        private PELNETO.Model.MppApi._e_MessageBoxButton _e_MessageBoxButtonOK;
 
         private CheckableMessageBoxViewModel ViewModel = new CheckableMessageBoxViewModel();
 
@@ -91,7 +90,7 @@ namespace PELNETO
                     btn_OK.Visibility = System.Windows.Visibility.Visible;
                     btn_OK.Margin = new Thickness(0, 0, 0, 0);
                     this.ViewModel.OkLabel = Properties.Resources.LZD_BTN_OK;
-                    this.Closebutton = true;
+                    this.hideCloseButton = true;
                     // Hidden rather than Collapsed keeps Cancel's space in the row, so the
                     // right-aligned OK button stays where it is.
                     btn_Cancel.Visibility = System.Windows.Visibility.Hidden;
@@ -107,7 +106,7 @@ namespace PELNETO
                     this.ViewModel.OkLabel = Properties.Resources.LZD_STR_START;
                     btn_Cancel.Visibility = System.Windows.Visibility.Visible;
                     this.ViewModel.CancelLabel = Properties.Resources.LZD_BTN_CANCEL;
-                    this.Closebutton = false;
+                    this.hideCloseButton = false;
                     break;
                 // An unlisted button set keeps both buttons visible with empty labels, since the
                 // labels start empty.
@@ -168,13 +167,13 @@ namespace PELNETO
 
 
 
-        public CheckableMessageBox(string caption, string title, PELNETO.Model.MppApi._e_MessageBoxButton e_MessageBoxButtonOK)
-            : this(caption, title, e_MessageBoxButtonOK, MppApi._e_MessageBoxIcon._e_MessageBoxIconNon)
+        public CheckableMessageBox(string caption, string title, PELNETO.Model.MppApi._e_MessageBoxButton buttonType)
+            : this(caption, title, buttonType, MppApi._e_MessageBoxIcon._e_MessageBoxIconNon)
         {
             this.caption = caption;
 
             this.Title = title;
-            this._e_MessageBoxButtonOK = e_MessageBoxButtonOK;
+            this.buttonType = buttonType;
         }
 
         /// <summary>

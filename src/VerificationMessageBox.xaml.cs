@@ -6,8 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 
-using CM = PELNETO.Model.MppApi;
-
 namespace PELNETO
 {
     /// <summary>
@@ -27,9 +25,9 @@ namespace PELNETO
         // オーバーライド
         protected override void OnSourceInitialized(EventArgs e)
         {
-            // Every constructor path leaves Closebutton true, so this dialog never shows a
+            // Every constructor path leaves hideCloseButton true, so this dialog never shows a
             // title-bar close button.
-            if (Closebutton)
+            if (hideCloseButton)
             {
                 base.OnSourceInitialized(e);
 
@@ -44,7 +42,7 @@ namespace PELNETO
         }
 
 
-        private bool Closebutton = true;
+        private bool hideCloseButton = true;
         private PELNETO.Model.MppApi._e_MessageBoxButton buttonType;
 
         private VerificationMessageBoxViewModel ViewModel = new VerificationMessageBoxViewModel();
@@ -61,7 +59,7 @@ namespace PELNETO
             // Both types share the link label and the button layout; only the texts differ.
             switch (type)
             {
-                case _e_VerificationType.ReserachUsageSituation:
+                case _e_VerificationType.ResearchUsageSituation:
                     //研究用途使用状況確認メッセージ
                     this.ViewModel.TitleLabel = Properties.Resources.LZD_STATIC_RESEARCH_USAGE_SITUATION;
                     this.ViewModel.CaptionLabel = Properties.Resources.LZD_MSG_RESEARCH_USAGE_SITUATION1;
@@ -75,7 +73,7 @@ namespace PELNETO
                     this.ViewModel.OkLabel = Properties.Resources.LZD_BTN_COOPERATE;
                     btn_Cancel.Visibility = System.Windows.Visibility.Visible;
                     this.ViewModel.CancelLabel = Properties.Resources.LZD_BTN_DO_NOT_COOPERATE;
-                    this.Closebutton = true;
+                    this.hideCloseButton = true;
                     break;
                 default:
                     //プライバシーステートメント
@@ -90,7 +88,7 @@ namespace PELNETO
                     this.ViewModel.OkLabel = Properties.Resources.LZD_UD_AGREE;
                     btn_Cancel.Visibility = System.Windows.Visibility.Visible;
                     this.ViewModel.CancelLabel = Properties.Resources.LZD_UD_DISAGREE;
-                    this.Closebutton = true;
+                    this.hideCloseButton = true;
                     break;
             }
         }

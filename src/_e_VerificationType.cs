@@ -5,7 +5,7 @@ namespace PELNETO
     /// </summary>
     public enum _e_VerificationType
     {
-        PrivicyStatement = 0,
-        ReserachUsageSituation,
+        PrivacyStatement = 0,
+        ResearchUsageSituation,
     };
 }

@@ -176,7 +176,7 @@ namespace PELNETO.View
             // applied, while settingBK keeps the loaded values and is compared in
             // CheckProfilePathEdit.
             setting.m_strShareProfilePath = settingBK.m_strShareProfilePath = MppApiEnvironment.MppApi_GetShareProfilePath();
-            setting.m_bReserachUsageSituation = settingBK.m_bReserachUsageSituation = MppApiEnvironment.MppApi_GetReserachUsageSituationFlg();
+            setting.m_bResearchUsageSituation = settingBK.m_bResearchUsageSituation = MppApiEnvironment.MppApi_GetReserachUsageSituationFlg();
             setting.m_bUploadProjectorLog = settingBK.m_bUploadProjectorLog = MppApiEnvironment.MppApi_GetUplodProjectorLogFlg();
 
             setting.m_bEncryptCheck = settingBK.m_bEncryptCheck = MppApiEnvironment.MppApi_GetEncrypt();
@@ -194,7 +194,7 @@ namespace PELNETO.View
             setting.m_bBtnAudioTransfer = settingBK.m_bBtnAudioTransfer = MppApiEnvironment.MppApi_GetAudioTransfer();
             setting.m_bShowImageViewer = settingBK.m_bShowImageViewer = MppApiEnvironment.MppApi_GetShowImageViewer();
             setting.m_strDeliveryOutputPath = settingBK.m_strDeliveryOutputPath = MppApiEnvironment.MppApi_GetDeliveryOutputPath();
-            setting.m_bEnableMonitering = settingBK.m_bEnableMonitering = MppApiEnvironment.MppApi_GetEnableMonitering();
+            setting.m_bEnableMonitoring = settingBK.m_bEnableMonitoring = MppApiEnvironment.MppApi_GetEnableMonitering();
 
             setting.m_nModeRegistry = settingBK.m_nModeRegistry = MppApiEnvironment.MppApi_GetModeRegistry();
 
@@ -213,7 +213,7 @@ namespace PELNETO.View
             textBox_UserName.Text = setting.m_strUserName;
             //公開プロファイルの表示
             textBox_ProfilePath.Text = setting.m_strShareProfilePath;
-            checkBox_ReserachUsageSituation.IsChecked = setting.m_bReserachUsageSituation;
+            checkBox_ResearchUsageSituation.IsChecked = setting.m_bResearchUsageSituation;
             checkBox_UploadProjectorLog.IsChecked = setting.m_bUploadProjectorLog;
 
             checkBox_Encryption.IsChecked = setting.m_bEncryptCheck;
@@ -238,7 +238,7 @@ namespace PELNETO.View
             checkBox_AudioTransfer.IsChecked = setting.m_bBtnAudioTransfer;
             checkBox_ShowImageViewer.IsChecked = setting.m_bShowImageViewer;
             textBox_DeliveryOutputPath.Text = setting.m_strDeliveryOutputPath;
-            checkBox_EnableMonitering.IsChecked = setting.m_bEnableMonitering;
+            checkBox_EnableMonitoring.IsChecked = setting.m_bEnableMonitoring;
         }
         /// <summary>
         /// 接続状況にあわせて画面の活性非活性を制御する
@@ -553,7 +553,7 @@ namespace PELNETO.View
             setting.m_bBtnAudioTransfer = MppApiEnvironment.MppApi_GetAudioTransfer();
             setting.m_bShowImageViewer = MppApiEnvironment.MppApi_GetShowImageViewer();
             setting.m_strDeliveryOutputPath = MppApiEnvironment.MppApi_GetDeliveryOutputPath();
-            setting.m_bEnableMonitering = MppApiEnvironment.MppApi_GetEnableMonitering();
+            setting.m_bEnableMonitoring = MppApiEnvironment.MppApi_GetEnableMonitering();
 
             setting.m_nModeRegistry = MppApiEnvironment.MppApi_GetModeRegistry();
 
@@ -569,7 +569,7 @@ namespace PELNETO.View
 
             textBox_UserName.Text = setting.m_strUserName;
             textBox_ProfilePath.Text = setting.m_strShareProfilePath;
-            checkBox_ReserachUsageSituation.IsChecked = setting.m_bReserachUsageSituation;
+            checkBox_ResearchUsageSituation.IsChecked = setting.m_bResearchUsageSituation;
             checkBox_UploadProjectorLog.IsChecked = setting.m_bUploadProjectorLog;
 
             checkBox_Encryption.IsChecked = setting.m_bEncryptCheck;
@@ -591,7 +591,7 @@ namespace PELNETO.View
             checkBox_AudioTransfer.IsChecked = setting.m_bBtnAudioTransfer;
             checkBox_ShowImageViewer.IsChecked = setting.m_bShowImageViewer;
             textBox_DeliveryOutputPath.Text = setting.m_strDeliveryOutputPath;
-            checkBox_EnableMonitering.IsChecked = setting.m_bEnableMonitering;
+            checkBox_EnableMonitoring.IsChecked = setting.m_bEnableMonitoring;
         }
 
         /// <summary>
@@ -1010,7 +1010,7 @@ namespace PELNETO.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CheckBox_EnableMonitering_Click( object sender, RoutedEventArgs e )
+        private void CheckBox_EnableMonitoring_Click( object sender, RoutedEventArgs e )
         {
             btn_Apply.IsEnabled = true;
         }
@@ -1081,7 +1081,7 @@ namespace PELNETO.View
 
         }
 
-        private void CheckBox_ReserachUsageSituation_Click( object sender, RoutedEventArgs e )
+        private void CheckBox_ResearchUsageSituation_Click( object sender, RoutedEventArgs e )
         {
             btn_Apply.IsEnabled = true;
         }
@@ -1132,15 +1132,15 @@ namespace PELNETO.View
 
             //Enviromentに反映する。
             //利用状況リサーの調査
-            bool bResearchCheck = setting.m_bReserachUsageSituation;
+            bool bResearchCheck = setting.m_bResearchUsageSituation;
             // The (bool) casts assume two-state check boxes. A null IsChecked would throw
             // InvalidOperationException.
-            if (bResearchCheck != (bool)checkBox_ReserachUsageSituation.IsChecked)
+            if (bResearchCheck != (bool)checkBox_ResearchUsageSituation.IsChecked)
             {
-                setting.m_bReserachUsageSituation = (bool)checkBox_ReserachUsageSituation.IsChecked;
+                setting.m_bResearchUsageSituation = (bool)checkBox_ResearchUsageSituation.IsChecked;
                 // 保存した設定を、大域変数化しておく。
-                MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(setting.m_bReserachUsageSituation,true);
-                MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_OPTION_SETTING, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "[Apply] ReserachUsageSituation:" + setting.m_bReserachUsageSituation.ToString());
+                MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(setting.m_bResearchUsageSituation,true);
+                MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_OPTION_SETTING, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "[Apply] ReserachUsageSituation:" + setting.m_bResearchUsageSituation.ToString());
             }
             bool bUploadProjector = setting.m_bUploadProjectorLog;
             if (bUploadProjector != (bool)checkBox_UploadProjectorLog.IsChecked)
@@ -1278,13 +1278,13 @@ namespace PELNETO.View
                 MppApiEnvironment.MppApi_SetShowImageViewer(setting.m_bShowImageViewer);
                 MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_OPTION_SETTING, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "[Apply] ShowImageViewer:" + setting.m_bShowImageViewer.ToString());
             }
-            bool bEnableMonitering = setting.m_bEnableMonitering;
-            if (bEnableMonitering != (bool)checkBox_EnableMonitering.IsChecked)
+            bool bEnableMonitoring = setting.m_bEnableMonitoring;
+            if (bEnableMonitoring != (bool)checkBox_EnableMonitoring.IsChecked)
             {
-                setting.m_bEnableMonitering = (bool)checkBox_EnableMonitering.IsChecked;
+                setting.m_bEnableMonitoring = (bool)checkBox_EnableMonitoring.IsChecked;
                 // 保存した設定を、大域変数化しておく。
-                MppApiEnvironment.MppApi_SetEnableMonitering(setting.m_bEnableMonitering, true);
-                MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_OPTION_SETTING, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "[Apply] EnableMonitering:" + setting.m_bEnableMonitering.ToString());
+                MppApiEnvironment.MppApi_SetEnableMonitering(setting.m_bEnableMonitoring, true);
+                MppApi.UI_TRACE(MppApi.LOG_TYPE.LOG_TYPE_OPTION_SETTING, MppApi.LOG_LEVEL.LOG_LEVEL_INFO, "[Apply] EnableMonitering:" + setting.m_bEnableMonitoring.ToString());
             }
 
             ApplySettingEnd();

@@ -249,7 +249,7 @@ namespace PELNETO.ViewModel
                 windowOption.checkBox_UseInteractivePen.IsEnabled = false;
                 windowOption.checkBox_NoUseIDD.IsEnabled = false;
                 windowOption.btn_Lan.IsEnabled = false;
-                windowOption.checkBox_EnableMonitering.IsEnabled = false;
+                windowOption.checkBox_EnableMonitoring.IsEnabled = false;
                 windowOption.btn_Edit.IsEnabled = false;
                 windowOption.btn_DeleteAll.IsEnabled = false;
             }

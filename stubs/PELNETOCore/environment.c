@@ -26,7 +26,7 @@
 #define APP_MODE_STANDALONE 0
 #define APP_MODE_AP         2
 
-/* VERIFICATION_INFO.type of the usage consent question (_e_VerificationType.ReserachUsageSituation). */
+/* VERIFICATION_INFO.type of the usage consent question (_e_VerificationType.ResearchUsageSituation). */
 #define VERIFICATION_RESEARCH_USAGE_SITUATION 1
 /* The callback's answers to it. */
 #define CONSENT_AGREE  0
@@ -56,7 +56,7 @@ typedef struct {
     uint32_t hideShowConnectionModeItem;
     BOOL32 useInteractivePen;
     BOOL32 showImageViewer;
-    BOOL32 enableMonitering;
+    BOOL32 enableMonitoring;
     uint32_t projectionBand;
     BOOL32 showBandConfirm;
     BOOL32 checkRemoveUSBKey;
@@ -78,11 +78,11 @@ typedef struct {
     .researchUsageSituation = 0,                                                        \
     .uploadProjectorLog = 0,                                                            \
     .connectTypeFlag = 0,                                                               \
-    .modeRegistry = 0,               /* MPP_APP_MODE_STANDALONE */                      \
+    .modeRegistry = APP_MODE_STANDALONE,                                                \
     .hideShowConnectionModeItem = 0, /* ENV_HIDE_SHOW_CONNECTIONMODE_ITEM_DEFAULT */    \
     .useInteractivePen = 0,                                                             \
     .showImageViewer = 0,                                                               \
-    .enableMonitering = 0,                                                              \
+    .enableMonitoring = 0,                                                              \
     .projectionBand = 0,             /* eBandWidthControl_NoControl */                  \
     .showBandConfirm = 1,                                                               \
     .checkRemoveUSBKey = 1,                                                             \
@@ -320,13 +320,13 @@ EXPORT BOOL32 CDECL MppApi_GetUseInteractivePen(void)
 
 EXPORT BOOL32 CDECL MppApi_SetEnableMonitering(BOOL32 bVal, BOOL32 bRegEngine)
 {
-    ENV_SET(enableMonitering, bVal != 0, bRegEngine);
+    ENV_SET(enableMonitoring, bVal != 0, bRegEngine);
     return 1;
 }
 
 EXPORT BOOL32 CDECL MppApi_GetEnableMonitering(void)
 {
-    return g_env.enableMonitering;
+    return g_env.enableMonitoring;
 }
 
 /* 0 (no control) .. 5 (256 kbps); anything else is refused. */

@@ -486,7 +486,7 @@ void net_ask_mode_and_nic(void)
     if (env_connect_type_flag() != 0) {
         mode.nMode = g_easy ? CONNECT_MODE_WLAN_EASY : CONNECT_MODE_STANDARD;
         mode.bCheck = 1;
-        if (stub_send(WM_SHOW_DIALOG_MODE_SELECT, (intptr_t)&mode, 0) == 0) {
+        if (stub_send(WM_SHOW_DIALOG_MODE_SELECT, (intptr_t)&mode, 0) == RESULT_OK) {
             g_easy = mode.nMode == CONNECT_MODE_WLAN_EASY;
             env_set_connect_type_flag(mode.bCheck ? 1 : 0);
         }

@@ -41,7 +41,7 @@ namespace PELNETO.Tests
                 return 0;
             }, new string[0]));
 
-            Assert.Equal(new[] { (int)_e_VerificationType.ReserachUsageSituation }, asked);
+            Assert.Equal(new[] { (int)_e_VerificationType.ResearchUsageSituation }, asked);
             Assert.True(MppApiEnvironment.MppApi_GetReserachUsageSituationFlg());
             MppApiEnvironment.MppApi_SetReserachUsageSituationFlg(false, false);
         }

@@ -12,7 +12,7 @@ namespace PELNETO.View
         /// <summary>
         /// 利用状態調査
         /// </summary>
-        public bool m_bReserachUsageSituation;
+        public bool m_bResearchUsageSituation;
         /// <summary>
         /// Projectorログアップロード
         /// </summary>
@@ -72,7 +72,7 @@ namespace PELNETO.View
         /// <summary>
         /// モニタリング機能
         /// </summary>
-        public bool m_bEnableMonitering;
+        public bool m_bEnableMonitoring;
         /// <summary>
         /// 互換性レジストリ
         /// </summary>
