@@ -1353,14 +1353,14 @@ EXPORT int32_t CDECL MPP_ADDRFILE_GetChildLayeredDirectoryCount(ADDR_FILE_INFO *
     return n ? layers_below(n) : 0;
 }
 
-EXPORT void CDECL MPP_ADDRFILE_GetNextNewFileName(ADDR_FILE_INFO *pstInfo, int32_t nFileType, const WCHAR16 *strBaseName, const WCHAR16 *strDefNameFolder, const WCHAR16 *strDefNameProjector, WCHAR16 *sbProfpath, int32_t nTextSize)
+EXPORT void CDECL MPP_ADDRFILE_GetNextNewFileName(ADDR_FILE_INFO *pstInfo, int32_t nFileType, const WCHAR16 *strBaseName, const WCHAR16 *strDefNameFolder, const WCHAR16 *strDefNameProjector, WCHAR16 *sbFileName, int32_t nTextSize)
 {
     Node *p = node_of(pstInfo);
     WCHAR16 base[FIELD];
-    if (sbProfpath == NULL || nTextSize <= 0) {
+    if (sbFileName == NULL || nTextSize <= 0) {
         return;
     }
-    sbProfpath[0] = 0;
+    sbFileName[0] = 0;
     if (p == NULL) {
         return;
     }
@@ -1372,7 +1372,7 @@ EXPORT void CDECL MPP_ADDRFILE_GetNextNewFileName(ADDR_FILE_INFO *pstInfo, int32
     if (base[0] == 0) {
         return;
     }
-    next_name(p, nFileType, base, sbProfpath, (size_t)nTextSize);
+    next_name(p, nFileType, base, sbFileName, (size_t)nTextSize);
 }
 
 /*

@@ -94,7 +94,7 @@ int wcmp(const WCHAR16 *a, const WCHAR16 *b)
 
 /* MppApi.SELECT_LANGUAGE */
 typedef struct {
-    WCHAR16 strSelectLanguage[1024];
+    WCHAR16 strSelectLanguage[BUFF_SIZE_STRING];
     BOOL32 bRtlFlg;
 } SELECT_LANGUAGE;
 
@@ -113,7 +113,7 @@ EXPORT BOOL32 CDECL MppApi_Initialize(PFUNC_CALLBACK_DLL callback, WCHAR16 **arg
     g_callback = callback;
 
     memset(&lang, 0, sizeof lang);
-    MppApi_GetLanguage(lang.strSelectLanguage, 1024);
+    MppApi_GetLanguage(lang.strSelectLanguage, BUFF_SIZE_STRING);
     lang.bRtlFlg = MppApi_GetRTLFlg();
     stub_send(WM_NOTIFY_LANGUAGE, (intptr_t)&lang, 0);
 
@@ -143,8 +143,8 @@ EXPORT void CDECL MppApi_UnInitialize(void)
 
 /* MppApi.MESSAGE_BOX_INFO */
 typedef struct {
-    WCHAR16 strTitle[1024];
-    WCHAR16 strText[1024];
+    WCHAR16 strTitle[BUFF_SIZE_STRING];
+    WCHAR16 strText[BUFF_SIZE_STRING];
     int32_t nButton;
     int32_t nIcon;
     BOOL32 bRTL;
@@ -226,26 +226,26 @@ EXPORT int32_t CDECL MppApi_GetOSVersion(void)
     return 604; /* Windows 10 */
 }
 
-EXPORT void CDECL MppApi_GetCmdLineFileName(WCHAR16 *sbProfpath, int32_t nTextSize)
+EXPORT void CDECL MppApi_GetCmdLineFileName(WCHAR16 *sbFileName, int32_t nTextSize)
 {
     if (nTextSize > 0) {
-        wcopy(sbProfpath, (size_t)nTextSize, g_cmdLineFile);
+        wcopy(sbFileName, (size_t)nTextSize, g_cmdLineFile);
     }
 }
 
 /* Title and RTL flag common to every message box; the caller's nButton, nIcon and bEnd stay. */
-static void msgbox_begin(MESSAGE_BOX_INFO *stIfo, const char *text)
+static void msgbox_begin(MESSAGE_BOX_INFO *stInfo, const char *text)
 {
-    wfromc(stIfo->strTitle, 1024, APP_NAME);
-    wfromc(stIfo->strText, 1024, text);
-    stIfo->bRTL = 0;
+    wfromc(stInfo->strTitle, BUFF_SIZE_STRING, APP_NAME);
+    wfromc(stInfo->strText, BUFF_SIZE_STRING, text);
+    stInfo->bRTL = 0;
 }
 
-EXPORT int32_t CDECL MppApi_GetShowMessage(MESSAGE_BOX_INFO *stIfo, int32_t nMsgCode, BOOL32 bMutexCheckTitle, int32_t nDetailError)
+EXPORT int32_t CDECL MppApi_GetShowMessage(MESSAGE_BOX_INFO *stInfo, int32_t nMsgCode, BOOL32 bMutexCheckTitle, int32_t nDetailError)
 {
     char text[64];
     (void)bMutexCheckTitle;
-    if (stIfo == NULL) {
+    if (stInfo == NULL) {
         return 0;
     }
     if (nDetailError != 0) {
@@ -253,22 +253,22 @@ EXPORT int32_t CDECL MppApi_GetShowMessage(MESSAGE_BOX_INFO *stIfo, int32_t nMsg
     } else {
         snprintf(text, sizeof text, "Message %d", (int)nMsgCode);
     }
-    msgbox_begin(stIfo, text);
+    msgbox_begin(stInfo, text);
     return 0;
 }
 
-EXPORT int32_t CDECL MppApi_GetShowEngineErrorMessage(MESSAGE_BOX_INFO *stIfo, int32_t nErrCode, BOOL32 *pbEnd, int32_t nDetailError, BOOL32 *pbIsNonShow)
+EXPORT int32_t CDECL MppApi_GetShowEngineErrorMessage(MESSAGE_BOX_INFO *stInfo, int32_t nErrCode, BOOL32 *pbEnd, int32_t nDetailError, BOOL32 *pbIsNonShow)
 {
     char text[64];
     (void)pbEnd;
-    if (stIfo != NULL) {
+    if (stInfo != NULL) {
         /* The error code is the last bracketed number: GetEngineErrorCode reads it from there. */
         if (nDetailError != 0) {
             snprintf(text, sizeof text, "Engine error, detail %d (%d)", (int)nDetailError, (int)nErrCode);
         } else {
             snprintf(text, sizeof text, "Engine error (%d)", (int)nErrCode);
         }
-        msgbox_begin(stIfo, text);
+        msgbox_begin(stInfo, text);
     }
     if (pbIsNonShow != NULL) {
         *pbIsNonShow = 0;
@@ -276,28 +276,28 @@ EXPORT int32_t CDECL MppApi_GetShowEngineErrorMessage(MESSAGE_BOX_INFO *stIfo, i
     return 0;
 }
 
-EXPORT int32_t CDECL MppApi_GetShowFormatMessageNumber(MESSAGE_BOX_INFO *stIfo, int32_t nMsgFormatCode, int32_t nNum, BOOL32 bMutexCheckTitle)
+EXPORT int32_t CDECL MppApi_GetShowFormatMessageNumber(MESSAGE_BOX_INFO *stInfo, int32_t nMsgFormatCode, int32_t nNum, BOOL32 bMutexCheckTitle)
 {
     char text[64];
     (void)bMutexCheckTitle;
-    if (stIfo == NULL) {
+    if (stInfo == NULL) {
         return 0;
     }
     snprintf(text, sizeof text, "Message %d: %d", (int)nMsgFormatCode, (int)nNum);
-    msgbox_begin(stIfo, text);
+    msgbox_begin(stInfo, text);
     return 0;
 }
 
-EXPORT int32_t CDECL MppApi_GetShowFormatMessage(MESSAGE_BOX_INFO *stIfo, int32_t nMsgFormatCode, const WCHAR16 *lpszStr1, BOOL32 bMutexCheckTitle)
+EXPORT int32_t CDECL MppApi_GetShowFormatMessage(MESSAGE_BOX_INFO *stInfo, int32_t nMsgFormatCode, const WCHAR16 *lpszStr1, BOOL32 bMutexCheckTitle)
 {
     char text[64];
     (void)bMutexCheckTitle;
-    if (stIfo == NULL) {
+    if (stInfo == NULL) {
         return 0;
     }
     snprintf(text, sizeof text, "Message %d: ", (int)nMsgFormatCode);
-    msgbox_begin(stIfo, text);
-    wappend(stIfo->strText, 1024, lpszStr1);
+    msgbox_begin(stInfo, text);
+    wappend(stInfo->strText, BUFF_SIZE_STRING, lpszStr1);
     return 0;
 }
 
@@ -339,17 +339,17 @@ EXPORT int32_t CDECL MppApi_CloseMessageBox(intptr_t handle)
     return 0;
 }
 
-EXPORT void CDECL MppApi_GetDefNameFolder(WCHAR16 *sbProfpath, int32_t nTextSize)
+EXPORT void CDECL MppApi_GetDefNameFolder(WCHAR16 *sbName, int32_t nTextSize)
 {
     if (nTextSize > 0) {
-        wfromc(sbProfpath, (size_t)nTextSize, "New Folder");
+        wfromc(sbName, (size_t)nTextSize, "New Folder");
     }
 }
 
-EXPORT void CDECL MppApi_GetDefNameProjector(WCHAR16 *sbProfpath, int32_t nTextSize)
+EXPORT void CDECL MppApi_GetDefNameProjector(WCHAR16 *sbName, int32_t nTextSize)
 {
     if (nTextSize > 0) {
-        wfromc(sbProfpath, (size_t)nTextSize, "New Projector");
+        wfromc(sbName, (size_t)nTextSize, "New Projector");
     }
 }
 
@@ -572,13 +572,13 @@ EXPORT BOOL32 CDECL MppApi_OpenDeliverySavefolder(void)
 }
 
 /* The folder of this library with a trailing separator, or "" when unknown. */
-EXPORT void CDECL MppApi_GetModulePath(WCHAR16 *sbTitle)
+EXPORT void CDECL MppApi_GetModulePath(WCHAR16 *sbPath)
 {
 #ifdef _WIN32
     HMODULE h = NULL;
     wchar_t path[BUFF_SIZE_STRING];
     DWORD n = 0;
-    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+    wcopy(sbPath, BUFF_SIZE_STRING, NULL);
     if (GetModuleHandleExW(GET_MODULE_HANDLE_EX_FLAG_FROM_ADDRESS | GET_MODULE_HANDLE_EX_FLAG_UNCHANGED_REFCOUNT,
                            (LPCWSTR)(const void *)&s_moduleAnchor, &h)) {
         n = GetModuleFileNameW(h, path, BUFF_SIZE_STRING);
@@ -590,12 +590,12 @@ EXPORT void CDECL MppApi_GetModulePath(WCHAR16 *sbTitle)
         n--;
     }
     path[n] = 0;
-    wcopy(sbTitle, BUFF_SIZE_STRING, (const WCHAR16 *)path);
+    wcopy(sbPath, BUFF_SIZE_STRING, (const WCHAR16 *)path);
 #else
     Dl_info info;
     char *full;
     char *slash;
-    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+    wcopy(sbPath, BUFF_SIZE_STRING, NULL);
     if (dladdr((const void *)&s_moduleAnchor, &info) == 0 || info.dli_fname == NULL) {
         return;
     }
@@ -606,7 +606,7 @@ EXPORT void CDECL MppApi_GetModulePath(WCHAR16 *sbTitle)
     slash = strrchr(full, '/');
     if (slash != NULL) {
         slash[1] = 0;
-        w_from_utf8(sbTitle, BUFF_SIZE_STRING, full);
+        w_from_utf8(sbPath, BUFF_SIZE_STRING, full);
     }
     free(full);
 #endif
@@ -623,9 +623,9 @@ EXPORT BOOL32 CDECL MppApi_IsProxySetting(void)
     return 0;
 }
 
-EXPORT void CDECL MppApi_GetProxy(WCHAR16 *sbTitle)
+EXPORT void CDECL MppApi_GetProxy(WCHAR16 *sbProxy)
 {
-    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+    wcopy(sbProxy, BUFF_SIZE_STRING, NULL);
 }
 
 EXPORT int32_t CDECL MppApi_GetProxyPort(void)
@@ -633,14 +633,14 @@ EXPORT int32_t CDECL MppApi_GetProxyPort(void)
     return 0;
 }
 
-EXPORT void CDECL MppApi_GetProxyUserName(WCHAR16 *sbTitle)
+EXPORT void CDECL MppApi_GetProxyUserName(WCHAR16 *sbUserName)
 {
-    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+    wcopy(sbUserName, BUFF_SIZE_STRING, NULL);
 }
 
-EXPORT void CDECL MppApi_GetProxyPassword(WCHAR16 *sbTitle)
+EXPORT void CDECL MppApi_GetProxyPassword(WCHAR16 *sbPassword)
 {
-    wcopy(sbTitle, BUFF_SIZE_STRING, NULL);
+    wcopy(sbPassword, BUFF_SIZE_STRING, NULL);
 }
 
 EXPORT BOOL32 CDECL MppApi_GetShowWebRTCSettingFlg(void)
@@ -688,11 +688,11 @@ EXPORT BOOL32 CDECL MppApi_GetLanguage(WCHAR16 *sbLang, int32_t nTextSize)
     return 1;
 }
 
-EXPORT BOOL32 CDECL MppApi_GetVersionInfoString(WCHAR16 *sbLang, int32_t nTextSize)
+EXPORT BOOL32 CDECL MppApi_GetVersionInfoString(WCHAR16 *sbText, int32_t nTextSize)
 {
-    if (sbLang == NULL || nTextSize <= 0) {
+    if (sbText == NULL || nTextSize <= 0) {
         return 0;
     }
-    wfromc(sbLang, (size_t)nTextSize, APP_NAME " Version 1.0");
+    wfromc(sbText, (size_t)nTextSize, APP_NAME " Version 1.0");
     return 1;
 }

@@ -711,10 +711,10 @@ EXPORT BOOL32 CDECL MppApi_SetProjectionModeOtherUser(USER_INFO *info, int32_t n
 }
 
 /* No moderator password is ever set. */
-EXPORT void CDECL MppApi_GetModeratorPassword(WCHAR16 *sbLang, int32_t nTextSize)
+EXPORT void CDECL MppApi_GetModeratorPassword(WCHAR16 *sbPassword, int32_t nTextSize)
 {
     if (nTextSize > 0) {
-        wcopy(sbLang, (size_t)nTextSize, NULL);
+        wcopy(sbPassword, (size_t)nTextSize, NULL);
     }
 }
 

@@ -49,10 +49,10 @@ namespace PELNETO.Tests
         [Fact]
         public void StringsFilledByTheEngineComeBackForTheIdAsked()
         {
-            string text20 = MppApiStringTable.MppApi_GetLocalizedString(LocalizeDefine.LZD_ERR_PROFILE_NAME_MAX_OVER);
-            string text21 = MppApiStringTable.MppApi_GetLocalizedString(LocalizeDefine.LZD_ERR_INPUT_FOLDER_NAME);
-            Assert.NotEqual("", text20);
-            Assert.NotEqual(text20, text21);
+            string profileNameTooLong = MppApiStringTable.MppApi_GetLocalizedString(LocalizeDefine.LZD_ERR_PROFILE_NAME_MAX_OVER);
+            string folderNameMissing = MppApiStringTable.MppApi_GetLocalizedString(LocalizeDefine.LZD_ERR_INPUT_FOLDER_NAME);
+            Assert.NotEqual("", profileNameTooLong);
+            Assert.NotEqual(profileNameTooLong, folderNameMissing);
             Assert.NotEqual("", MppApi.MppApi_GetWindowTitle());
         }
 

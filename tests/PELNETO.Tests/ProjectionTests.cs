@@ -151,8 +151,8 @@ namespace PELNETO.Tests
         {
             // ShowMode 0 is what the thumbnail page's item template collapses.
             Assert.NotEqual(UserInfo.SHOW_MODE.SHOW_MODE_1, AddedUserShowMode(MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_WXGA_SMALL));
-            Assert.Equal(0, AddedUserShowMode(MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_WXGA_NARROWING_DOWN));
-            Assert.Equal(0, AddedUserShowMode(MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_XGA_NARROWING_DOWN));
+            Assert.Equal(UserInfo.SHOW_MODE.SHOW_MODE_1, AddedUserShowMode(MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_WXGA_NARROWING_DOWN));
+            Assert.Equal(UserInfo.SHOW_MODE.SHOW_MODE_1, AddedUserShowMode(MppApiUserInfo.THUMBNAIL_LIST_TYPE.THUMBNAIL_LIST_TYPE_XGA_NARROWING_DOWN));
         }
 
         private static int AddedUserShowMode(MppApiUserInfo.THUMBNAIL_LIST_TYPE eType)

@@ -11,11 +11,11 @@ namespace PELNETO.Tests
     /// drives it: refreshed on the engine's list messages, Connect with the rows the user chose.
     /// </summary>
     [Collection("Engine")]
-    public class StartTests : IDisposable
+    public class SearchListTests : IDisposable
     {
         private readonly SearchProjectorListInfo list = new SearchProjectorListInfo();
 
-        public StartTests()
+        public SearchListTests()
         {
             // No connection, no selection, the stand-in's projectors found.
             MppApiNetwork.MppApi_AddCommuCmdDisConnect(false, false);
