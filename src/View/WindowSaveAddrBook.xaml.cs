@@ -234,14 +234,14 @@ namespace PELNETO.View
                     tvi.IsSelected = true;
                     if (sender.GetType() == typeof(TextBox))
                     {
-                        TextBox temp = (TextBox)sender;
-                        temp.Dispatcher.BeginInvoke(new MyDelegate(ResetFocus), temp, tvi);
+                        TextBox textBox = (TextBox)sender;
+                        textBox.Dispatcher.BeginInvoke(new ResetFocusDelegate(ResetFocus), textBox, tvi);
                     }
                 }
             }
         }
 
-        public delegate void MyDelegate(TextBox tb, TreeViewItem treeViewItem);
+        public delegate void ResetFocusDelegate(TextBox tb, TreeViewItem treeViewItem);
 
         private void ResetFocus(TextBox tb, TreeViewItem treeViewItem)
         {

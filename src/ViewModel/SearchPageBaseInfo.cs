@@ -15,7 +15,7 @@ namespace PELNETO.ViewModel
     /// </summary>
     public class SearchPageBaseInfo : PageMainBaseInfo
     {
-        #region Fieid
+        #region Field
 
         protected PageMainGroupSearch page = null;
 

@@ -53,7 +53,7 @@ internal class ErrorCode
 
 	public const int ENGINE_ERROR_FW_INITIALIZE = -101;
 
-	public const int ENGINE_ERROR_FW_GET_INFOMATION = -102;
+	public const int ENGINE_ERROR_FW_GET_INFORMATION = -102;
 
 	public const int ENGINE_ERROR_FW_LOAD_MODULE = -103;
 
